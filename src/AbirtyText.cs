@@ -1,0 +1,430 @@
+using UnityEngine;
+/// <summary>
+/// Only static members are shown here, so the builders are called without an instance of the
+/// component.
+/// </summary>
+public class AbirtyText : MonoBehaviour
+{
+	/// <summary>
+	/// Static and shared by every call. It is read only for ID -1, so it must hold the current unit
+	/// before that call.
+	/// </summary>
+	public static int tmpUnitID;
+	/// <summary>
+	/// Returns the colour-tagged line for one upgrade. An ID with no case (for example 24, 26, or
+	/// anything above 36) gives an empty string, not an exception.
+	/// </summary>
+	public static string BuildAbirtyText (int ID, float koukaNum, bool jubFlg)
+	{
+		string fixAmount = string.Empty;
+		string text = string.Empty;
+		// Upgrade 6 is divided by ten before display, so a stored 25 reads "+2.5%".
+		if (ID == 6) {
+			koukaNum /= 10f;
+		}
+		// The value is formatted once and reused by every case. Default float formatting drops a
+		// zero fraction, so 15f shows as "15" and 2.5f as "2.5".
+		text += koukaNum.ToString ();
+		// Language 0 selects Japanese, and every other value falls through to the English texts.
+		if (GlobalParam.langage == 0) {
+			switch (ID) {
+				case -1:
+					// The name comes from the slot after the static tmpUnitID. The caller must set
+					// tmpUnitID before asking for ID -1, and tmpUnitID + 1 must be a valid index
+					// into UnitNameJP. koukaNum plays no part in this entry.
+					fixAmount = fixAmount + "新ジョブ <color=#ffee88>" + PlayerData.UnitNameJP [AbirtyText.tmpUnitID + 1] + "</color> を解放";
+					break;
+				case 0:
+					fixAmount = fixAmount + "攻撃力 <color=#ffee88>+" + text + "</color>";
+					break;
+				case 1:
+					fixAmount = fixAmount + "プレイヤーのヒットバック距離 <color=#ffee88>-" + text + "%</color>";
+					break;
+				case 2:
+					fixAmount = fixAmount + "敵のヒットバック距離 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 3:
+					fixAmount = fixAmount + "ジャンプ攻撃のダメージ <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 4:
+					fixAmount = fixAmount + "被ダメージ時に<color=#ffee88>" + text + "%</color>の確率でカウンター発動";
+					break;
+				case 5:
+					fixAmount = fixAmount + "弾き返した敵の遠距離攻撃で与えるダメージ <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 6:
+					fixAmount = fixAmount + "クリティカル発生率 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 7:
+					fixAmount = fixAmount + "敵から獲得するEXP <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 8:
+					fixAmount = fixAmount + "アイテムのドロップ率 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 9:
+					fixAmount = fixAmount + "移動速度 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 10:
+					fixAmount = fixAmount + "スキルで与えるダメージ <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 11:
+					fixAmount = fixAmount + "スキルのリキャスト速度 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 12:
+					fixAmount = fixAmount + "通常攻撃ヒット時に<color=#ffee88>" + text + "%</color>の確率で敵を凍結させる";
+					break;
+				case 13:
+					fixAmount = fixAmount + "通常攻撃ヒット時に<color=#ffee88>" + text + "%</color>の確率で敵を炎上させる";
+					break;
+				case 14:
+					fixAmount = fixAmount + "ステージボスに与えるダメージ <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 15:
+					fixAmount = fixAmount + "パリィした敵に与えるダメージ <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 16:
+					fixAmount = fixAmount + "スキル装備数 <color=#ffee88>+" + text + "</color>";
+					break;
+				case 17:
+					fixAmount = fixAmount + "アクセサリ-装備数 <color=#ffee88>+" + text + "</color>";
+					break;
+				case 18:
+					fixAmount = fixAmount + "このジョブの攻撃力 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 19:
+					fixAmount = fixAmount + "このジョブの防御力 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 20:
+					fixAmount = fixAmount + "このジョブのHP <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 21:
+					fixAmount = fixAmount + "全ジョブの攻撃力 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 22:
+					fixAmount = fixAmount + "全ジョブの防御力 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 23:
+					fixAmount = fixAmount + "全ジョブのHP <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 25:
+					fixAmount = fixAmount + "攻撃範囲 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 27:
+					fixAmount = fixAmount + "攻撃速度 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 28:
+					fixAmount = fixAmount + "フロア移動時、HPが<color=#ffee88>" + text + "%</color>回復する";
+					break;
+				case 29:
+					fixAmount = fixAmount + "HP回復量 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 30:
+					fixAmount = fixAmount + "チャージ攻撃リキャスト速度 <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 31:
+					fixAmount = fixAmount + "チャージ攻撃のダメージ <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 32:
+					fixAmount = fixAmount + "クリティカルヒットのダメージ <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 33:
+					fixAmount = fixAmount + "敵を倒すたびにHPが<color=#ffee88>" + text + "%</color>回復する";
+					break;
+				case 34:
+					fixAmount = fixAmount + "パリィ成功時に<color=#ffee88>" + text + "%</color>の確率でホームランアタックが発生";
+					break;
+				case 35:
+					fixAmount = fixAmount + "ぶっ飛ばした敵に触れた敵のダメージ <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 36:
+					fixAmount = fixAmount + "敵の遠距離攻撃ダメージ <color=#ffee88>-" + text + "%</color>";
+					break;
+				}
+				// The all-jobs note is added only in the Japanese branch. It needs jubFlg to be
+				// true and the ID to be -1, 16, 17, 21, 22 or 23, and it puts the note on a second
+				// line.
+				if (jubFlg && (ID == -1 || ID == 16 || ID == 17 || ID == 21 || ID == 22 || ID == 23)) {
+					fixAmount += "\n<color=#00ff88>[全ジョブで有効]</color>";
+				}
+		} else {
+			switch (ID) {
+				case -1:
+					fixAmount = fixAmount + "Unlock <color=#ffee88>The " + PlayerData.UnitNameEN [AbirtyText.tmpUnitID + 1] + "</color>";
+					break;
+				case 0:
+					fixAmount = fixAmount + "ATK <color=#ffee88>+" + text + "</color>";
+					break;
+				case 1:
+					fixAmount = fixAmount + "Player hitback distance <color=#ffee88>-" + text + "%</color>";
+					break;
+				case 2:
+					fixAmount = fixAmount + "Enemy hitback distance <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 3:
+					fixAmount = fixAmount + "Jump Attack Damage <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 4:
+					fixAmount = fixAmount + "被ダメージ時に<color=#ffee88>" + text + "%</color>の確率でカウンター発動";
+					break;
+				case 5:
+					fixAmount = fixAmount + "Increases <color=#ffee88>" + text + "%</color> of the damage of the long-range attack that repealed.";
+					break;
+				case 6:
+					fixAmount = fixAmount + "Chance of critical  <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 7:
+					fixAmount = fixAmount + "Increases Exp earned from enemies by <color=#ffee88>" + text + "%</color>";
+					break;
+				case 8:
+					fixAmount = fixAmount + "Increases drop rate of items by <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 9:
+					fixAmount = fixAmount + "Movement speed <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 10:
+					fixAmount = fixAmount + "Skills damage <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 11:
+					fixAmount = fixAmount + "Skills recast speed <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 12:
+					fixAmount = fixAmount + "Freeze enemies with <color=#ffee88>" + text + "%</color> chance";
+					break;
+				case 13:
+					fixAmount = fixAmount + "Fire enemies with <color=#ffee88>" + text + "%</color> chance";
+					break;
+				case 14:
+					fixAmount = fixAmount + "Damage to stage boss <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 15:
+					fixAmount = fixAmount + "Increase your damage to parried enemies by <color=#ffee88>" + text + "%</color>";
+					break;
+				case 16:
+					fixAmount = fixAmount + "Increase the number of skills you can equip by <color=#ffee88>+" + text + "</color>";
+					break;
+				case 17:
+					fixAmount = fixAmount + "Increase the number of Accessories you can equip by <color=#ffee88>+" + text + "</color>";
+					break;
+				case 18:
+					fixAmount = fixAmount + "ATK of this job <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 19:
+					fixAmount = fixAmount + "DEF of this job <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 20:
+					fixAmount = fixAmount + "HP of this job <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 21:
+					fixAmount = fixAmount + "ATK of all job <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 22:
+					fixAmount = fixAmount + "DEF of all job <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 23:
+					fixAmount = fixAmount + "HP of all job <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 25:
+					fixAmount = fixAmount + "Attack range <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 27:
+					fixAmount = fixAmount + "Attack speed <color=#ffee88>+" + text + "%</color>";
+					break;
+				case 28:
+					fixAmount = fixAmount + "When moving floor, HP recovers <color=#ffee88>" + text + "%</color>";
+					break;
+				case 29:
+					fixAmount = fixAmount + "Increase HP recovery by <color=#ffee88>" + text + "%</color>";
+					break;
+				case 30:
+					fixAmount = fixAmount + "Increase Charge Attack recast speed by <color=#ffee88>" + text + "%</color>";
+					break;
+				case 31:
+					fixAmount = fixAmount + "Increase Charge Attack damage by <color=#ffee88>" + text + "%</color>";
+					break;
+				case 32:
+					fixAmount = fixAmount + "Increase Critical damage by  <color=#ffee88>" + text + "%</color>";
+					break;
+				case 33:
+					fixAmount = fixAmount + "Each time you defeat an enemy, HP recovers <color=#ffee88>" + text + "%</color>";
+					break;
+				case 34:
+					fixAmount = fixAmount + "Homerun attack occurs with <color=#ffee88>" + text + "%</color> probability when Parry succeeds";
+					break;
+				case 35:
+					fixAmount = fixAmount + "Increase enemy's damage that touched the knocked enemy by <color=#ffee88>" + text + "%</color>";
+					break;
+				case 36:
+					fixAmount = fixAmount + "Decrease enemy's long-range attack damage by  <color=#ffee88>" + text + "%</color>";
+					break;
+				}
+		}
+		return fixAmount;
+	}
+	/// <summary>
+	/// Returns the colour-tagged description of one skill in the current language.
+	/// </summary>
+	public static string  BuildSkillText (int dataIndex,long[] skillData)
+	{
+		string skillText = string.Empty;
+		long num2;
+		long num3;
+		long num4;
+		long value;
+		if (skillData != null) {
+			// A given skillData array must hold at least 12 entries, because slots 0, 2, 4 and 11
+			// are read. Slot 0 picks the text, slot 2 is the shown number, and slot 4 chooses
+			// single or multiple hits in the fallback.
+			num2 = skillData [0];
+			num3 = skillData [2];
+			num4 = skillData [11];
+			value = skillData [4];
+		} else {
+			// Without an array, the source depends on the loaded scene. In "Home" the owned-skill
+			// list is read. Any other scene reads getMaterialDataList, whose ID, DEF and param2
+			// stand in for skill ID, shown number and hit flag. dataIndex must be in range for
+			// whichever list is used.
+			if (Application.loadedLevelName == "Home") {
+				num2 = GetState.haveSkillDataList [dataIndex].skillID;
+				num3 = GetState.haveSkillDataList [dataIndex].damageKeisuu;
+				num4 = GetState.haveSkillDataList [dataIndex].rechageTime;
+				value = GetState.haveSkillDataList [dataIndex].subParam;
+			} else {
+				num2 = GetState.getMaterialDataList [dataIndex].ID;
+				num3 = GetState.getMaterialDataList [dataIndex].DEF;
+				num4 = GetState.getMaterialDataList [dataIndex].Sp_id_kouka2;
+				value = GetState.getMaterialDataList [dataIndex].param2;
+			}
+		}
+		if (GlobalParam.langage == 0) {
+			switch (num2) {
+				case 0L:
+					skillText = "バリアを張り\n触れた敵に魔法ダメージを与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					break;
+				case 3L:
+					skillText = "高速で移動し\n触れた敵に魔法ダメージを与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					break;
+				case 4L:
+					skillText = "一定時間、物理攻撃力が<color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color>上昇する";
+					break;
+				case 8L:
+					skillText = "このスキル以外のスキルを全てリキャストする";
+					break;
+				case 20L:
+					skillText = "一定時間、敵から獲得する経験値が<color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color>上昇する";
+					break;
+				case 21L:
+					// Integer division drops the remainder, so 25 and 29 both read "2倍".
+					skillText = "敵の遠距離攻撃を吸収し<color=#ffee88>" + num3 / 10L + "倍</color>にして弾き返す";
+					break;
+				case 23L:
+					// Float division keeps the fraction, so 150 reads "1.5倍" and 125 reads
+					// "1.25倍".
+					skillText = "高速の斬撃で物理攻撃力の<color=#ffee88>" + (float)num3 / 100f + "倍</color>のダメージを敵全体に複数回与え、稀に凍結させる";
+					break;
+				case 28L:
+					skillText = "物理攻撃力の<color=#ffee88>" + (float)num3 / 100f + "倍</color>のダメージを与えるクナイを乱射する";
+					break;
+				case 29L:
+					skillText = "強烈な雷撃により物理攻撃力の<color=#ffee88>" + (float)num3 / 100f + "倍</color>のダメージを与える";
+					break;
+				case 32L:
+					skillText = "一定時間\n魔法攻撃力<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>の攻撃を\n行う謎の生物を召喚する";
+					break;
+				case 33L:
+					skillText = "最大HPの<color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color>分、HPを回復する";
+					break;
+				case 34L:
+					skillText = "HPを<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>回復する";
+					break;
+				default:
+					{
+					// Skills without their own case fall back on column 9 of SkillDatas. There, 1
+					// adds freezing, 2 adds burning, and anything else describes damage only. A
+					// value above zero describes multiple hits, while zero or below describes a
+					// single hit. num2 must be a valid row of SkillDatas, or the lookup throws.
+					if (PlayerData.SkillDatas [num2, 9] == 1L) {
+						if (value > 0L) {
+							skillText = "魔法ダメージを複数回与え\n確率で凍結させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						} else {
+							skillText = "魔法ダメージを1回与え\n確率で凍結させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						}
+					} else if (PlayerData.SkillDatas [num2, 9] == 2L) {
+						if (value > 0L) {
+							skillText = "魔法ダメージを複数回与え\n確率で炎上させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						} else {
+							skillText = "魔法ダメージを1回与え\n確率で炎上させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						}
+					} else if (value > 0L) {
+						skillText = "魔法ダメージを複数回与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					} else {
+						skillText = "魔法ダメージを1回与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					}
+					break;
+					}
+				}
+		} else {
+			switch (num2) {
+				case 0L:
+					skillText = "Make a barrier and damage the enemies you touch.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					break;
+				case 3L:
+					skillText = "Move at high speed and damage the enemies you touch.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					break;
+				case 4L:
+					skillText = "Attack power increases by <color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color> for 10 seconds.";
+					break;
+				case 8L:
+					skillText = "Instantly recast all skills except this one.";
+					break;
+				case 20L:
+					skillText = "一定時間、敵から獲得する経験値が<color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color>上昇する";
+					break;
+				case 21L:
+					skillText = "敵の遠距離攻撃を吸収し<color=#ffee88>" + num3 / 10L + "倍</color>にして弾き返す";
+					break;
+				case 23L:
+					// Same scaling as the Japanese text: 150 reads "1.5 times".
+					skillText = "Inflicted <color=#ffee88>" + (float)num3 / 100f + "</color> times damage to the entire enemy multiple times with a high-speed slash and freeze it infrequently.";
+					break;
+				case 28L:
+					skillText = "Fire a kunai that gives <color=#ffee88>" + (float)num3 / 100f + "</color> times the damage.";
+					break;
+				case 29L:
+					skillText = "Gives <color=#ffee88>" + (float)num3 / 100f + "</color> times the damage by lightning.";
+					break;
+				case 32L:
+					skillText = "Summon a mysterious creature that attacks <color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color> magic attacks for a fixed amount of time.";
+					break;
+				case 33L:
+					skillText = "Recover HP <color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color> of the maximum HP.";
+					break;
+				case 34L:
+					skillText = "Recover <color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color> HP.";
+					break;
+				default:
+					{
+					// Same column-9 and hit-count rules as the Japanese fallback.
+					if (PlayerData.SkillDatas [num2, 9] == 1L) {
+						if (value > 0L) {
+							skillText = "Inflicts magical damage multiple times and freezes with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						} else {
+							skillText = "Inflicts magic damage once and freezes with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						}
+					} else if (PlayerData.SkillDatas [num2, 9] == 2L) {
+						if (value > 0L) {
+							skillText = "Inflicts magical damage multiple times and fires with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						} else {
+							skillText = "Inflicts magic damage once and fires with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						}
+					} else if (value > 0L) {
+						skillText = "Inflicts magical damage multiple times.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					} else {
+						skillText = "Inflicts magic damage once.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					}
+					break;
+					}
+				}
+		}
+		return skillText;
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Atlas : MonoBehaviour {
+
+
+	/// <summary>
+	/// Sprite table that callers index by number.
+	/// </summary>
+	public Sprite[] sprite;
+
+}

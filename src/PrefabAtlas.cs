@@ -1,0 +1,7 @@
+using UnityEngine;
+/// <summary>
+/// Inspector-filled list of prefab references, looked up by position.
+/// </summary>
+public class PrefabAtlas : MonoBehaviour {
+	public GameObject[] obj;
+}

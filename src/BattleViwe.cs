@@ -1041,7 +1041,7 @@ public class BattleViwe : MonoBehaviour
 	/// above 0 unless it is a ranker. Rankers speak 50% of the time, and shawtID 1 always shows.
 	/// Ordinary enemies speak 25% of the time, and only in Japanese.
 	/// </summary>
-	public	void ShowShawtWindow(int unitID, int shawtUnitID, int shawtID, bool MastShowFlg, string name, bool rankerFlg)
+	public	void ShowShawtWindow(int unitID, int shawtUnitID, int shawtID, bool MastShowFlg, string name, bool rankerFlg = false)
 	{
 		if (EnemyData.EnemyDatas[unitID, 18] > 0 || rankerFlg)
 		{

@@ -27,7 +27,7 @@ public class SetSkillWindow : MonoBehaviour {
 
             if (i < GetState.GetSkillEpuipeNum())
             {
-                if (PlayerPrefs.GetInt("EquipeSkill_" + i + "_" + GlobalParam.unitID) != -1 && PlayerPrefs.HasKey("EquipeSkill_" + i + "_" + GlobalParam.unitID))
+                if (PlayerPrefs.GetInt("EquipeSkill_" + i) != -1 && PlayerPrefs.HasKey("EquipeSkill_" + i))
                 {
                     skillPlate[i].gameObject.SetActive(true);
                     skillPlate[i].parkEquipPos = i;

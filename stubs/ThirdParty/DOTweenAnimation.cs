@@ -1,0 +1,45 @@
+// Stand-in for DOTween Pro's DG.Tweening.DOTweenAnimation component: a tween of `duration` seconds (scaled time)
+// that plays forward on Awake and then forward/backwards/restart on call. It animates nothing; `progress` is 0..1.
+using UnityEngine;
+
+namespace DG.Tweening
+{
+	public class DOTweenAnimation : MonoBehaviour
+	{
+		public float duration = 1;
+
+		float position;
+		int direction;
+
+		public float progress { get { return position; } }
+
+		void Awake()
+		{
+			direction = 1;
+			TweenRunner.Add(this);
+		}
+
+		public void DOPlayForward()
+		{
+			direction = 1;
+		}
+
+		public void DOPlayBackwards()
+		{
+			direction = -1;
+		}
+
+		public void DORestart()
+		{
+			position = 0;
+			direction = 1;
+		}
+
+		internal void Step(float dt)
+		{
+			if (direction == 0) return;
+			position = duration <= 0 ? (direction > 0 ? 1 : 0) : Mathf.Clamp01(position + direction * dt / duration);
+			if (position == (direction > 0 ? 1 : 0)) direction = 0;
+		}
+	}
+}

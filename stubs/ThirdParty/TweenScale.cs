@@ -1,0 +1,13 @@
+// Stand-in for NGUI's TweenScale: moves transform.localScale from `from` to `to` (see UITweener).
+using UnityEngine;
+
+public class TweenScale : UITweener
+{
+	public Vector3 from = Vector3.one;
+	public Vector3 to = Vector3.one;
+
+	protected override void Sample(float f)
+	{
+		transform.localScale = from * (1f - f) + to * f;
+	}
+}

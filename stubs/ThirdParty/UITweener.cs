@@ -1,0 +1,51 @@
+// Stand-in for NGUI's UITweener, the base of TweenScale / TweenPosition: a factor 0..1 moved over `duration`
+// from Update on unscaled time (NGUI's ignoreTimeScale); when it reaches the end the component disables itself
+// and calls onFinished (the inspector's On Finished).
+using UnityEngine;
+
+public abstract class UITweener : MonoBehaviour
+{
+	public float duration = 1f;
+	public System.Action onFinished;
+
+	float factor;
+	bool forward = true;
+
+	protected abstract void Sample(float f);
+
+	void Update()
+	{
+		factor += (duration > 0 ? Time.unscaledDeltaTime / duration : 1) * (forward ? 1 : -1);
+		bool done = forward ? factor >= 1 : factor <= 0;
+		factor = Mathf.Clamp01(factor);
+		Sample(factor);
+		if (done)
+		{
+			enabled = false;
+			if (onFinished != null) onFinished();
+		}
+	}
+
+	public void Play(bool forward = true)
+	{
+		this.forward = forward;
+		enabled = true;
+	}
+
+	public void PlayForward()
+	{
+		Play(true);
+	}
+
+	public void PlayReverse()
+	{
+		Play(false);
+	}
+
+	// Back to the start of the last direction played (NGUI: 1 after PlayReverse).
+	public void ResetToBeginning()
+	{
+		factor = forward ? 0 : 1;
+		Sample(factor);
+	}
+}

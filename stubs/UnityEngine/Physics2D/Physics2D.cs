@@ -1,0 +1,340 @@
+// Stand-in for Unity's UnityEngine.Physics2D, and the stand-in's once-a-frame physics step (DESIGN.md "Physics 2D, plain"):
+// integrate bodies, stop Dynamic bodies on solid colliders tagged Block, send trigger/collision messages, OnBecameInvisible.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+	public static class Physics2D
+	{
+		const float Gravity = -9.81f;
+		const float Touch = 0.01f;   // boxes this close count as touching (a body resting on a Block)
+		internal const float StepTime = 1f / 60f;   // one physics step, unscaled (AddForce)
+
+		// One live collider of this step, with its world box and body.
+		class Col
+		{
+			public Collider2D c;
+			public Rigidbody2D body;
+			public Vector2 min, max;
+		}
+
+		// A touching pair: kind, and who to tell.
+		class Contact
+		{
+			public Col a, b;
+			public bool trigger;
+			public int offA, offB;
+			public GameObject goA, goB, bodyGoA, bodyGoB;
+			public Transform tA, tB;
+			public bool seen;
+		}
+
+		sealed class PairKey : IEquatable<PairKey>
+		{
+			public readonly object a, b;
+			public PairKey(object a, object b) { this.a = a; this.b = b; }
+			public bool Equals(PairKey o)
+			{
+				return (ReferenceEquals(a, o.a) && ReferenceEquals(b, o.b)) || (ReferenceEquals(a, o.b) && ReferenceEquals(b, o.a));
+			}
+			public override bool Equals(object o) { return o is PairKey k && Equals(k); }
+			public override int GetHashCode() { return RuntimeHelpers.GetHashCode(a) ^ RuntimeHelpers.GetHashCode(b); }
+		}
+
+		sealed class RefEq<T> : IEqualityComparer<T> where T : class
+		{
+			public bool Equals(T x, T y) { return ReferenceEquals(x, y); }
+			public int GetHashCode(T o) { return RuntimeHelpers.GetHashCode(o); }
+		}
+
+		static readonly List<Col> cols = new List<Col>();
+		static readonly List<Rigidbody2D> bodies = new List<Rigidbody2D>();
+		static readonly List<Renderer> renderers = new List<Renderer>();
+		static readonly List<Camera> cameras = new List<Camera>();
+		static List<Contact> contacts = new List<Contact>();
+		static Dictionary<PairKey, Contact> contactMap = new Dictionary<PairKey, Contact>();
+		static HashSet<Renderer> visible = new HashSet<Renderer>(new RefEq<Renderer>());
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
+		static bool hooked;
+
+		// Sets Engine.PhysicsStep (run from the static constructors of Rigidbody2D, Collider2D and Renderer).
+		internal static void Hook()
+		{
+			if (hooked) return;
+			hooked = true;
+			Engine.PhysicsStep = Step;
+		}
+
+		// The whole physics step of one frame. Nothing happens while Time.deltaTime is 0 (as Unity runs no physics step).
+		public static void Step()
+		{
+			float dt = Time.deltaTime;
+			if (dt <= 0f) return;
+			Collect();
+			Integrate(dt);
+			Contacts();
+			Visibility();
+		}
+
+		static void Collect()
+		{
+			cols.Clear();
+			bodies.Clear();
+			renderers.Clear();
+			cameras.Clear();
+			foreach (GameObject root in Engine.Roots) Walk(root.transform);
+		}
+
+		static void Walk(Transform t)
+		{
+			GameObject go = t.gameObject;
+			if (!go.activeSelf) return;
+			foreach (Component c in go.GetComponents<Component>())
+			{
+				if (c is Collider2D col)
+				{
+					if (col.enabled) cols.Add(new Col { c = col, body = col.attachedRigidbody });
+				}
+				else if (c is Rigidbody2D rb) bodies.Add(rb);
+				else if (c is Renderer r) renderers.Add(r);
+				else if (c is Camera cam) { if (cam.enabled) cameras.Add(cam); }
+			}
+			for (int i = 0; i < t.childCount; i++) Walk(t.GetChild(i));
+		}
+
+		static void Integrate(float dt)
+		{
+			foreach (Rigidbody2D rb in bodies)
+			{
+				if (rb.bodyType == RigidbodyType2D.Static) continue;
+				Vector2 v = rb.velocity;
+				if (rb.bodyType == RigidbodyType2D.Dynamic)
+				{
+					v.y += Gravity * rb.gravityScale * dt;
+					if ((rb.constraints & RigidbodyConstraints2D.FreezePositionX) != 0) v.x = 0f;
+					if ((rb.constraints & RigidbodyConstraints2D.FreezePositionY) != 0) v.y = 0f;
+					rb.velocity = v;
+				}
+				Vector2 d = new Vector2(v.x * dt, v.y * dt);
+				if (d.x != 0f || d.y != 0f)
+				{
+					Transform t = rb.transform;
+					Vector3 p = t.position;
+					t.position = new Vector3(p.x + d.x, p.y + d.y, p.z);
+				}
+				if (rb.bodyType == RigidbodyType2D.Dynamic) Block(rb, d);
+			}
+		}
+
+		// Pushes a Dynamic body out of solid Block colliders and stops it on that axis.
+		// The axis is the one it came in by (from where it was before this step's move), else the smaller overlap.
+		static void Block(Rigidbody2D rb, Vector2 d)
+		{
+			foreach (Col own in cols)
+			{
+				if (!ReferenceEquals(own.body, rb) || own.c.isTrigger) continue;
+				foreach (Col blk in cols)
+				{
+					if (blk.c.isTrigger || ReferenceEquals(blk.body, rb) || !blk.c.gameObject.CompareTag("Block")) continue;
+					Vector2 min, max, bmin, bmax;
+					own.c.GetBox(out min, out max);
+					blk.c.GetBox(out bmin, out bmax);
+					float ox = Math.Min(max.x, bmax.x) - Math.Max(min.x, bmin.x);
+					float oy = Math.Min(max.y, bmax.y) - Math.Max(min.y, bmin.y);
+					if (ox <= 0f || oy <= 0f) continue;
+					bool above = min.y - d.y >= bmax.y - Touch, below = max.y - d.y <= bmin.y + Touch;
+					bool left = max.x - d.x <= bmin.x + Touch, right = min.x - d.x >= bmax.x - Touch;
+					bool useY = (above || below) ? true : (left || right) ? false : oy <= ox;
+					Transform t = rb.transform;
+					Vector3 p = t.position;
+					Vector2 v = rb.velocity;
+					if (useY)
+					{
+						bool up = (above || below) ? above : (min.y + max.y) >= (bmin.y + bmax.y);
+						if (up) { p.y += bmax.y - min.y; if (v.y < 0f) v.y = 0f; }
+						else { p.y -= max.y - bmin.y; if (v.y > 0f) v.y = 0f; }
+					}
+					else
+					{
+						bool toRight = (left || right) ? right : (min.x + max.x) >= (bmin.x + bmax.x);
+						if (toRight) { p.x += bmax.x - min.x; if (v.x < 0f) v.x = 0f; }
+						else { p.x -= max.x - bmin.x; if (v.x > 0f) v.x = 0f; }
+					}
+					t.position = p;
+					rb.velocity = v;
+				}
+			}
+		}
+
+		static bool Overlap(Vector2 amin, Vector2 amax, Vector2 bmin, Vector2 bmax)
+		{
+			return amin.x <= bmax.x + Touch && bmin.x <= amax.x + Touch && amin.y <= bmax.y + Touch && bmin.y <= amax.y + Touch;
+		}
+
+		static void Contacts()
+		{
+			foreach (Col x in cols) x.c.GetBox(out x.min, out x.max);
+			List<Contact> now = new List<Contact>();
+			Dictionary<PairKey, Contact> nowMap = new Dictionary<PairKey, Contact>();
+			List<KeyValuePair<Contact, string>> send = new List<KeyValuePair<Contact, string>>();
+			foreach (Contact k in contacts) k.seen = false;
+			for (int i = 0; i < cols.Count; i++)
+			{
+				Col a = cols[i];
+				for (int j = i + 1; j < cols.Count; j++)
+				{
+					Col b = cols[j];
+					if (a.body == null && b.body == null) continue;
+					if (ReferenceEquals(a.body, b.body)) continue;
+					if (!Overlap(a.min, a.max, b.min, b.max)) continue;
+					bool trigger = a.c.isTrigger || b.c.isTrigger;
+					PairKey key = new PairKey(a.c, b.c);
+					Contact old;
+					if (contactMap.TryGetValue(key, out old) && old.trigger == trigger && old.offA == Off(old.a.c) && old.offB == Off(old.b.c))
+					{
+						old.seen = true;
+						bool same = ReferenceEquals(old.a.c, a.c);
+						old.a = same ? a : b;
+						old.b = same ? b : a;
+						Fill(old);
+						now.Add(old);
+						nowMap[key] = old;
+						send.Add(new KeyValuePair<Contact, string>(old, "Stay2D"));
+					}
+					else
+					{
+						Contact k = new Contact { a = a, b = b, trigger = trigger, offA = a.c.offCount, offB = b.c.offCount };
+						Fill(k);
+						now.Add(k);
+						nowMap[key] = k;
+						send.Add(new KeyValuePair<Contact, string>(k, "Enter2D"));
+					}
+				}
+			}
+			List<Contact> gone = new List<Contact>();
+			foreach (Contact k in contacts) if (!k.seen) gone.Add(k);
+			contacts = now;
+			contactMap = nowMap;
+			foreach (Contact k in gone) Dispatch(k, "Exit2D");
+			foreach (KeyValuePair<Contact, string> s in send) Dispatch(s.Key, s.Value);
+		}
+
+		static int Off(Collider2D c) { return c.offCount; }
+
+		static void Fill(Contact k)
+		{
+			k.goA = k.a.c.gameObject;
+			k.goB = k.b.c.gameObject;
+			k.tA = k.goA.transform;
+			k.tB = k.goB.transform;
+			k.bodyGoA = k.a.body != null ? k.a.body.gameObject : null;
+			k.bodyGoB = k.b.body != null ? k.b.body.gameObject : null;
+		}
+
+		static void Dispatch(Contact k, string what)
+		{
+			string name = (k.trigger ? "OnTrigger" : "OnCollision") + what;
+			SendPair(name, k.trigger, k.goA, k.bodyGoA, k.b, k.goB, k.tB);
+			SendPair(name, k.trigger, k.goB, k.bodyGoB, k.a, k.goA, k.tA);
+		}
+
+		// Tells the scripts on self's object and on its body's object about other.
+		static void SendPair(string name, bool trigger, GameObject go, GameObject bodyGo, Col other, GameObject otherGo, Transform otherT)
+		{
+			object arg;
+			if (trigger) arg = other.c;
+			else arg = new Collision2D { collider = other.c, rigidbody = other.body, gameObject = otherGo, transform = otherT };
+			Send(go, name, arg);
+			if (bodyGo != null && !ReferenceEquals(bodyGo, go)) Send(bodyGo, name, arg);
+		}
+
+		// Calls name(arg) (or name()) on every component of go, if go is still live and active; an exception is logged, as in the frame loop.
+		internal static void Send(GameObject go, string name, object arg)
+		{
+			if (go == null || !go.activeInHierarchy) return;
+			foreach (Component c in go.GetComponents<Component>())
+			{
+				if (c == null) continue;
+				MethodInfo m = Find(c.GetType(), name, arg != null ? arg.GetType() : null);
+				if (m == null) continue;
+				try { m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 1 ? new object[] { arg } : null, null); }
+				catch (Exception e) { Engine.ErrorCount++; Debug.LogException(e); }
+			}
+		}
+
+		static MethodInfo Find(Type type, string name, Type argType)
+		{
+			MethodInfo found;
+			if (methods.TryGetValue((type, name), out found)) return found;
+			found = null;
+			for (Type t = type; t != null && found == null; t = t.BaseType)
+			{
+				MethodInfo none = null;
+				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (m.Name != name) continue;
+					ParameterInfo[] ps = m.GetParameters();
+					if (ps.Length == 1 && argType != null && ps[0].ParameterType.IsAssignableFrom(argType)) { found = m; break; }
+					if (ps.Length == 0) none = m;
+				}
+				if (found == null) found = none;
+			}
+			methods[(type, name)] = found;
+			return found;
+		}
+
+		// Rigidbody2D.IsTouching: this body's colliders against the others of the last step, at their current places.
+		internal static bool BodyTouches(Rigidbody2D rb, ContactFilter2D filter)
+		{
+			foreach (Col own in cols)
+			{
+				if (!ReferenceEquals(own.body, rb) || !Live(own.c)) continue;
+				if (own.c.isTrigger && !filter.useTriggers) continue;
+				Vector2 min, max;
+				own.c.GetBox(out min, out max);
+				foreach (Col o in cols)
+				{
+					if (ReferenceEquals(o.body, rb) || !Live(o.c)) continue;
+					if (o.c.isTrigger && !filter.useTriggers) continue;
+					if (filter.useLayerMask && (filter.layerMask.value & (1 << o.c.gameObject.layer)) == 0) continue;
+					Vector2 omin, omax;
+					o.c.GetBox(out omin, out omax);
+					if (Overlap(min, max, omin, omax)) return true;
+				}
+			}
+			return false;
+		}
+
+		static bool Live(Collider2D c)
+		{
+			return c != null && c.enabled && c.gameObject.activeInHierarchy;
+		}
+
+		// OnBecameInvisible once when an enabled renderer that was in the main camera's view leaves it.
+		static void Visibility()
+		{
+			Camera cam = null;
+			foreach (Camera c in cameras) if (c.gameObject.CompareTag("MainCamera")) { cam = c; break; }
+			if (cam == null) return;
+			Vector3 cp = cam.transform.position;
+			float hh = cam.orthographicSize;
+			float hw = hh * Screen.width / Screen.height;
+			HashSet<Renderer> now = new HashSet<Renderer>(new RefEq<Renderer>());
+			List<Renderer> left = new List<Renderer>();
+			foreach (Renderer r in renderers)
+			{
+				Bounds b = r.bounds;
+				Vector3 min = b.min, max = b.max;
+				bool vis = r.enabled && min.x <= cp.x + hw && max.x >= cp.x - hw && min.y <= cp.y + hh && max.y >= cp.y - hh;
+				if (vis) now.Add(r);
+				else if (visible.Contains(r)) left.Add(r);
+			}
+			visible = now;
+			foreach (Renderer r in left) Send(r.gameObject, "OnBecameInvisible", null);
+		}
+	}
+}

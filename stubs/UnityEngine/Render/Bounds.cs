@@ -1,0 +1,19 @@
+// Stand-in for Unity's UnityEngine.Bounds (an axis-aligned box: centre and size).
+namespace UnityEngine
+{
+	public struct Bounds
+	{
+		public Vector3 center;
+		public Vector3 size;
+
+		public Bounds(Vector3 center, Vector3 size)
+		{
+			this.center = center;
+			this.size = size;
+		}
+
+		public Vector3 extents { get { return new Vector3(size.x / 2, size.y / 2, size.z / 2); } }
+		public Vector3 min { get { return center - extents; } }
+		public Vector3 max { get { return center + extents; } }
+	}
+}

@@ -6,6 +6,8 @@ public class EventTests
 {
 	static OpningControoler StartEvent (bool ending, int langage) {
 		Play.Fresh();
+		// The save that Home's first run makes before it plays the opening.
+		GetState.GameDataInstance();
 		GlobalParam.endingFlg = ending;
 		GlobalParam.langage = langage;
 		Play.Load("Event");
@@ -32,7 +34,7 @@ public class EventTests
 		Assert.False(opning.skipButton.activeSelf);
 		Assert.True(opning.backFeed.activeSelf);
 		Play.Run("wait 2");
-		//HOME Assert.Equal("Home", Application.loadedLevelName);
+		Assert.Equal("Home", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -45,7 +47,7 @@ public class EventTests
 		Play.Run("wait 1.9");
 		Assert.Equal("Event", Application.loadedLevelName);
 		Play.Run("wait 0.2");
-		//HOME Assert.Equal("Home", Application.loadedLevelName);
+		Assert.Equal("Home", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -60,6 +62,6 @@ public class EventTests
 		Assert.Equal(1, PlayerPrefs.GetInt("EndingFlg"));
 		Assert.False(GlobalParam.endingFlg);
 		Play.Run("wait 3.1");
-		//HOME Assert.Equal("Home", Application.loadedLevelName);
+		Assert.Equal("Home", Application.loadedLevelName);
 	}
 }

@@ -5,9 +5,10 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
-	public const string First = "Event";
+	public const string First = "Home";
 
 	public static void Register () {
 		Engine.Scenes["Event"] = EventScene.Build;
+		Engine.Scenes["Home"] = HomeScene.Build;
 	}
 }

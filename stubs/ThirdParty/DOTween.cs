@@ -85,7 +85,7 @@ namespace DG.Tweening
 				if (t.target == null) { tweens.Remove(t); continue; }
 				if (!t.isPlaying) continue;
 				t.elapsed += dt;
-				float p = t.duration <= 0 ? 1 : Mathf.Min(1, t.elapsed / t.duration);
+				float p = t.elapsed + 1e-4f >= t.duration ? 1 : t.elapsed / t.duration;
 				t.apply(p);
 				if (p >= 1) tweens.Remove(t);
 			}

@@ -38,8 +38,9 @@ namespace DG.Tweening
 		internal void Step(float dt)
 		{
 			if (direction == 0) return;
-			position = duration <= 0 ? (direction > 0 ? 1 : 0) : Mathf.Clamp01(position + direction * dt / duration);
-			if (position == (direction > 0 ? 1 : 0)) direction = 0;
+			float end = direction > 0 ? 1 : 0;
+			position = duration <= 0 ? end : position + direction * dt / duration;
+			if (Mathf.Abs(end - position) < 1e-4f || (position - end) * direction > 0) { position = end; direction = 0; }
 		}
 	}
 }

@@ -16,8 +16,8 @@ public abstract class UITweener : MonoBehaviour
 	void Update()
 	{
 		factor += (duration > 0 ? Time.unscaledDeltaTime / duration : 1) * (forward ? 1 : -1);
-		bool done = forward ? factor >= 1 : factor <= 0;
-		factor = Mathf.Clamp01(factor);
+		bool done = forward ? factor >= 1 - 1e-4f : factor <= 1e-4f;
+		factor = done ? (forward ? 1 : 0) : Mathf.Clamp01(factor);
 		Sample(factor);
 		if (done)
 		{

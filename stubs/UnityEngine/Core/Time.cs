@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
 		public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
 		public static float time { get { return (float)s_time; } }
-		public static float unscaledTime { get { return (float)s_unscaledTime; } }
 		public static float realtimeSinceStartup { get { return (float)s_unscaledTime; } }
 		public static int frameCount { get; private set; }
 

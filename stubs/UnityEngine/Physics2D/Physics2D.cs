@@ -19,6 +19,7 @@ namespace UnityEngine
 			public Collider2D c;
 			public Rigidbody2D body;
 			public Vector2 min, max;
+			public int idx;
 		}
 
 		// A touching pair: kind, and who to tell.
@@ -97,7 +98,7 @@ namespace UnityEngine
 			{
 				if (c is Collider2D col)
 				{
-					if (col.enabled) cols.Add(new Col { c = col, body = col.attachedRigidbody });
+					if (col.enabled) cols.Add(new Col { c = col, body = col.attachedRigidbody, idx = cols.Count });
 				}
 				else if (c is Rigidbody2D rb) bodies.Add(rb);
 				else if (c is Renderer r) renderers.Add(r);
@@ -108,6 +109,7 @@ namespace UnityEngine
 
 		static void Integrate(float dt)
 		{
+			List<KeyValuePair<Rigidbody2D, Vector2>> moved = new List<KeyValuePair<Rigidbody2D, Vector2>>();
 			foreach (Rigidbody2D rb in bodies)
 			{
 				if (rb.bodyType == RigidbodyType2D.Static) continue;
@@ -126,46 +128,63 @@ namespace UnityEngine
 					Vector3 p = t.position;
 					t.position = new Vector3(p.x + d.x, p.y + d.y, p.z);
 				}
-				if (rb.bodyType == RigidbodyType2D.Dynamic) Block(rb, d);
+				if (rb.bodyType == RigidbodyType2D.Dynamic) moved.Add(new KeyValuePair<Rigidbody2D, Vector2>(rb, d));
+			}
+			foreach (Col x in cols) x.c.GetBox(out x.min, out x.max);
+			List<Col> blocks = new List<Col>();
+			foreach (Col x in cols) if (!x.c.isTrigger && x.c.gameObject.CompareTag("Block")) blocks.Add(x);
+			if (blocks.Count == 0 || moved.Count == 0) return;
+			Dictionary<Rigidbody2D, List<Col>> own = new Dictionary<Rigidbody2D, List<Col>>(new RefEq<Rigidbody2D>());
+			foreach (Col x in cols)
+			{
+				if (x.body == null) continue;
+				List<Col> l;
+				if (!own.TryGetValue(x.body, out l)) own[x.body] = l = new List<Col>();
+				l.Add(x);
+			}
+			foreach (KeyValuePair<Rigidbody2D, Vector2> m in moved)
+			{
+				List<Col> l;
+				if (own.TryGetValue(m.Key, out l)) Block(m.Key, m.Value, l, blocks);
 			}
 		}
 
 		// Pushes a Dynamic body out of solid Block colliders and stops it on that axis.
 		// The axis is the one it came in by (from where it was before this step's move), else the smaller overlap.
-		static void Block(Rigidbody2D rb, Vector2 d)
+		static void Block(Rigidbody2D rb, Vector2 d, List<Col> ownCols, List<Col> blocks)
 		{
-			foreach (Col own in cols)
+			foreach (Col own in ownCols)
 			{
-				if (!ReferenceEquals(own.body, rb) || own.c.isTrigger) continue;
-				foreach (Col blk in cols)
+				if (own.c.isTrigger) continue;
+				foreach (Col blk in blocks)
 				{
-					if (blk.c.isTrigger || ReferenceEquals(blk.body, rb) || !blk.c.gameObject.CompareTag("Block")) continue;
-					Vector2 min, max, bmin, bmax;
-					own.c.GetBox(out min, out max);
-					blk.c.GetBox(out bmin, out bmax);
+					if (ReferenceEquals(blk.body, rb)) continue;
+					Vector2 min = own.min, max = own.max, bmin = blk.min, bmax = blk.max;
 					float ox = Math.Min(max.x, bmax.x) - Math.Max(min.x, bmin.x);
 					float oy = Math.Min(max.y, bmax.y) - Math.Max(min.y, bmin.y);
 					if (ox <= 0f || oy <= 0f) continue;
 					bool above = min.y - d.y >= bmax.y - Touch, below = max.y - d.y <= bmin.y + Touch;
 					bool left = max.x - d.x <= bmin.x + Touch, right = min.x - d.x >= bmax.x - Touch;
 					bool useY = (above || below) ? true : (left || right) ? false : oy <= ox;
-					Transform t = rb.transform;
-					Vector3 p = t.position;
 					Vector2 v = rb.velocity;
+					Vector2 shift = new Vector2(0f, 0f);
 					if (useY)
 					{
 						bool up = (above || below) ? above : (min.y + max.y) >= (bmin.y + bmax.y);
-						if (up) { p.y += bmax.y - min.y; if (v.y < 0f) v.y = 0f; }
-						else { p.y -= max.y - bmin.y; if (v.y > 0f) v.y = 0f; }
+						if (up) { shift.y = bmax.y - min.y; if (v.y < 0f) v.y = 0f; }
+						else { shift.y = bmin.y - max.y; if (v.y > 0f) v.y = 0f; }
 					}
 					else
 					{
 						bool toRight = (left || right) ? right : (min.x + max.x) >= (bmin.x + bmax.x);
-						if (toRight) { p.x += bmax.x - min.x; if (v.x < 0f) v.x = 0f; }
-						else { p.x -= max.x - bmin.x; if (v.x > 0f) v.x = 0f; }
+						if (toRight) { shift.x = bmax.x - min.x; if (v.x < 0f) v.x = 0f; }
+						else { shift.x = bmin.x - max.x; if (v.x > 0f) v.x = 0f; }
 					}
-					t.position = p;
+					Transform t = rb.transform;
+					Vector3 p = t.position;
+					t.position = new Vector3(p.x + shift.x, p.y + shift.y, p.z);
 					rb.velocity = v;
+					foreach (Col o in ownCols) { o.min = o.min + shift; o.max = o.max + shift; }
 				}
 			}
 		}
@@ -175,26 +194,29 @@ namespace UnityEngine
 			return amin.x <= bmax.x + Touch && bmin.x <= amax.x + Touch && amin.y <= bmax.y + Touch && bmin.y <= amax.y + Touch;
 		}
 
+		// Pairs of this step's boxes (set in Integrate) with at least one body; Enter/Stay/Exit by comparing with the last step.
 		static void Contacts()
 		{
-			foreach (Col x in cols) x.c.GetBox(out x.min, out x.max);
 			List<Contact> now = new List<Contact>();
 			Dictionary<PairKey, Contact> nowMap = new Dictionary<PairKey, Contact>();
 			List<KeyValuePair<Contact, string>> send = new List<KeyValuePair<Contact, string>>();
 			foreach (Contact k in contacts) k.seen = false;
-			for (int i = 0; i < cols.Count; i++)
+			// sweep along x: boxes sorted by left edge, each checked against those starting before its right edge
+			List<Col> sorted = new List<Col>(cols);
+			sorted.Sort((p, q) => p.min.x != q.min.x ? p.min.x.CompareTo(q.min.x) : p.idx.CompareTo(q.idx));
+			for (int i = 0; i < sorted.Count; i++)
 			{
-				Col a = cols[i];
-				for (int j = i + 1; j < cols.Count; j++)
+				Col a = sorted[i];
+				float right = a.max.x + Touch;
+				for (int j = i + 1; j < sorted.Count && sorted[j].min.x <= right; j++)
 				{
-					Col b = cols[j];
-					if (a.body == null && b.body == null) continue;
-					if (ReferenceEquals(a.body, b.body)) continue;
+					Col b = sorted[j];
+					if (ReferenceEquals(a.body, b.body)) continue;   // same body, or neither has one
 					if (!Overlap(a.min, a.max, b.min, b.max)) continue;
 					bool trigger = a.c.isTrigger || b.c.isTrigger;
 					PairKey key = new PairKey(a.c, b.c);
 					Contact old;
-					if (contactMap.TryGetValue(key, out old) && old.trigger == trigger && old.offA == Off(old.a.c) && old.offB == Off(old.b.c))
+					if (contactMap.TryGetValue(key, out old) && old.trigger == trigger && old.offA == old.a.c.offCount && old.offB == old.b.c.offCount)
 					{
 						old.seen = true;
 						bool same = ReferenceEquals(old.a.c, a.c);
@@ -222,8 +244,6 @@ namespace UnityEngine
 			foreach (Contact k in gone) Dispatch(k, "Exit2D");
 			foreach (KeyValuePair<Contact, string> s in send) Dispatch(s.Key, s.Value);
 		}
-
-		static int Off(Collider2D c) { return c.offCount; }
 
 		static void Fill(Contact k)
 		{
@@ -287,24 +307,19 @@ namespace UnityEngine
 			return found;
 		}
 
-		// Rigidbody2D.IsTouching: this body's colliders against the others of the last step, at their current places.
+		// Rigidbody2D.IsTouching: the contacts of the last step between this body's colliders and others passing the filter.
 		internal static bool BodyTouches(Rigidbody2D rb, ContactFilter2D filter)
 		{
-			foreach (Col own in cols)
+			foreach (Contact k in contacts)
 			{
-				if (!ReferenceEquals(own.body, rb) || !Live(own.c)) continue;
-				if (own.c.isTrigger && !filter.useTriggers) continue;
-				Vector2 min, max;
-				own.c.GetBox(out min, out max);
-				foreach (Col o in cols)
-				{
-					if (ReferenceEquals(o.body, rb) || !Live(o.c)) continue;
-					if (o.c.isTrigger && !filter.useTriggers) continue;
-					if (filter.useLayerMask && (filter.layerMask.value & (1 << o.c.gameObject.layer)) == 0) continue;
-					Vector2 omin, omax;
-					o.c.GetBox(out omin, out omax);
-					if (Overlap(min, max, omin, omax)) return true;
-				}
+				Col own, o;
+				if (ReferenceEquals(k.a.body, rb)) { own = k.a; o = k.b; }
+				else if (ReferenceEquals(k.b.body, rb)) { own = k.b; o = k.a; }
+				else continue;
+				if (k.trigger && !filter.useTriggers) continue;
+				if (!Live(own.c) || !Live(o.c)) continue;
+				if (filter.useLayerMask && (filter.layerMask.value & (1 << o.c.gameObject.layer)) == 0) continue;
+				return true;
 			}
 			return false;
 		}

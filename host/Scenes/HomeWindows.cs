@@ -1,0 +1,204 @@
+using UnityEngine;
+using UnityEngine.UI;
+using EnhancedUI.EnhancedScroller;
+using B = Build;
+
+/// <summary>
+/// Home's status window and the item and skill lists: the status ("weapon level-up") window, the
+/// equip list, the skill lists, the set-skill window and the equip / strengthen dialog.
+/// </summary>
+public static partial class HomeScene
+{
+	static MaterialPlate materialCell;
+
+	static void BuildWindows () {
+		materialCell = Plate(B.Prefab("MaterialPlate"), false);
+		materialCell.gameObject.AddComponent<RectTransform>().sizeDelta = new Vector2(600f, 250f);
+
+		WeaponLevelUpWindow status = B.Add<WeaponLevelUpWindow>("WeaponLevelUpWindow", canvas, false);
+		home.weaponLevelUpWindow = status;
+		home.materialEqipeWindow = status;
+		status.setting = setting;
+		status.icon = Img("icon", status.gameObject);
+		status.unitSprite = B.Sprites("unitIcon", 6);
+		status.paramText = Labels("paramText", status.gameObject, 9);
+		status.materialAddSprite = B.Sprite("materialAdd");
+		status.materialKoukaText = B.Label("materialKoukaText", status.gameObject);
+
+		GameObject uniq = B.Obj("uniqSkill", status.gameObject);
+		status.uniqSkillSprite = Img("icon", uniq);
+		status.UniqSkillText = Labels("UniqSkillText", uniq, 3);
+
+		// Equipment slots: the 3 base ones and the 2 that abilities unlock.
+		int slots = 5;
+		status.materilaButton = new GameObject[slots];
+		status.materialSprite = new Image[slots];
+		status.materialShaineSprite = new Image[slots];
+		status.reartyText = new Text[slots];
+		status.materialNameText = new Text[slots];
+		for(int i = 0; i < slots; i++){
+			int slot = i;
+			GameObject button = status.materilaButton[i] = B.Button("materialButton_" + i, status.gameObject, () => status.MaterialChangeButton(slot), i < (int)Global.WEAPON.MAX_VALUE).gameObject;
+			status.materialShaineSprite[i] = Img("shaine", button);
+			status.materialSprite[i] = Img("sprite", button);
+			status.reartyText[i] = B.Label("rearty", button);
+			status.materialNameText[i] = B.Label("name", button);
+		}
+
+		// Skill slots: 0 is the unit's own skill (shown above), 1..3 the ones set here.
+		int skills = 4;
+		status.skillButton = new GameObject[skills];
+		status.skillSprite = new Image[skills];
+		status.skillShaineSprite = new Image[skills];
+		status.skillReartyText = new Text[skills];
+		status.skillNameText = new Text[skills];
+		for(int i = 0; i < skills; i++){
+			int slot = i;
+			GameObject button = status.skillButton[i] = B.Button("skillButton_" + i, status.gameObject, () => status.SetSkillButton(slot), i > 0 && i < (int)Global.SKILLPOS.MAX_VALUE).gameObject;
+			status.skillShaineSprite[i] = Img("shaine", button);
+			status.skillSprite[i] = Img("sprite", button);
+			status.skillReartyText[i] = B.Label("rearty", button);
+			status.skillNameText[i] = B.Label("name", button);
+		}
+		B.Button("UnitAbirtyButton", status.gameObject, status.ShowUnitAbirty);
+		B.Button("CloseButton", status.gameObject, home.CloseMaterialEquipeWindow);
+
+		// The equip list, opened from a slot.
+		MaterialWindow equip = status.materialWindow = MaterialList("EquipMaterialWindow", canvas);
+		equip.equipMaterialPlate = Plate(B.Obj("equipMaterialPlate", equip.gameObject), false);
+		equip.equipMaterialPlate.setting = setting;
+		equip.equipMaterialPlate.materialWindow = equip;
+		equip.parkChangeButtonLabel = B.Button("WindowModeChangeButton", equip.gameObject, equip.WindowModeChangeButton).gameObject.AddComponent<Text>();
+		B.Button("CloseButton", equip.gameObject, () => equip.CloseMaterialWindow(true));
+
+		// The skill list for the slots; the status window and the set-skill window share it.
+		SkillWindow skills_ = SkillList("SkillWindow", canvas);
+		home.skillWindow = skills_;
+		status.skillWindow = skills_;
+		skills_.equipMaterialPlate = Plate(B.Obj("equipMaterialPlate", skills_.gameObject), true);
+		skills_.equipMaterialPlate.setting = setting;
+		skills_.equipMaterialPlate.skillWindow = skills_;
+		B.Button("CloseButton", skills_.gameObject, () => skills_.CloseSkillWindow(true));
+
+		SetSkillWindow setSkill = B.Add<SetSkillWindow>("SetSkillWindow", canvas, false);
+		home.setSkillWindow = setSkill;
+		setSkill.setting = setting;
+		setSkill.skillWindow = skills_;
+		setSkill.skillPlate = new SkillPlate[skills];
+		setSkill.nonEquipeSkillButton = new GameObject[skills];
+		setSkill.dontUnlockSkillButton = new GameObject[skills];
+		for(int i = 0; i < skills; i++){
+			int slot = i;
+			SkillPlate plate = setSkill.skillPlate[i] = B.Add<SkillPlate>("skillPlate_" + i, setSkill.gameObject, false);
+			plate.setting = setting;
+			plate.text = Labels("text", plate.gameObject, 2);
+			plate.iconSprite = new Image[] { Img("icon", plate.gameObject), Img("frame", plate.gameObject), Img("frame2", plate.gameObject) };
+			plate.MagicText = Labels("MagicText", plate.gameObject, 2);
+			if(i > 0){
+				On(plate.gameObject, () => setSkill.SetSkillButton(slot));
+			}
+			setSkill.nonEquipeSkillButton[i] = B.Button("nonEquipeSkillButton_" + i, setSkill.gameObject, () => setSkill.SetSkillButton(slot), false).gameObject;
+			setSkill.dontUnlockSkillButton[i] = B.Obj("dontUnlockSkillButton_" + i, setSkill.gameObject, false);
+		}
+		B.Button("CloseButton", setSkill.gameObject, home.CloseSkillSetWindow);
+
+		// Equip / strengthen dialog, over the lists.
+		EpuipeYesNoWindow dialog = B.Add<EpuipeYesNoWindow>("EpuipeYesNoWindow", canvas, false);
+		home.epuipeYesNoWindow = dialog;
+		dialog.setting = setting;
+		dialog.text = B.Label("text", dialog.gameObject);
+		dialog.textObj = Objs("textObj", dialog.gameObject, 2, true);
+		dialog.paramTitileText = Labels("paramTitileText", dialog.textObj[0], 5);
+		dialog.paramText = Labels("paramText", dialog.textObj[0], 5);
+		dialog.skillObjText = Labels("skillObjText", dialog.textObj[1], 2);
+		B.Button("YesButton", dialog.gameObject, dialog.YesButton);
+		B.Button("NoButton", dialog.gameObject, dialog.NoButton);
+	}
+
+	/// <summary>
+	/// One item or skill entry (MaterialPlate): the list cell, and the equipped entry at the top of
+	/// the equip lists. texts 2-9 are the item stats (8 and 9 in rows of their own), the
+	/// MagicTexts the skill's.
+	/// </summary>
+	static MaterialPlate Plate (GameObject obj, bool skillFlg) {
+		MaterialPlate plate = obj.AddComponent<MaterialPlate>();
+		plate.skillFlg = skillFlg;
+		plate.text = new Text[11];
+		plate.text[0] = B.Label("name", obj);
+		plate.text[1] = B.Label("rearty", obj);
+		plate.iconSprite = new Image[] { Img("icon", obj), Img("frame", obj), Img("frame2", obj) };
+		plate.textObj = Objs("textObj", obj, 2, true);
+		for(int i = 2; i < 8; i++){
+			plate.text[i] = B.Label("text_" + i, plate.textObj[0]);
+		}
+		plate.text[8] = B.Label("text_8", B.Obj("rangeRow", plate.textObj[0]));
+		plate.text[9] = B.Label("text_9", B.Obj("speedRow", plate.textObj[0]));
+		plate.text[10] = B.Label("kind", obj);
+		plate.MagicText = Labels("MagicText", plate.textObj[1], 2);
+		plate.equipeMark = B.Obj("equipeMark", obj, false);
+		plate.equipeMark.AddComponent<Text>();
+
+		plate.buttonObj = B.Button("buttonObj", obj, plate.Button).gameObject;
+		plate.buttonObj.AddComponent<Image>();
+		Img("overlay", plate.buttonObj);
+		plate.buttonText = new Text[2];
+		plate.button = plate.buttonText[0] = B.Label("label", plate.buttonObj);
+		plate.goldTextObj = B.Obj("gold", plate.buttonObj, false);
+		plate.buttonText[1] = B.Label("goldText", plate.goldTextObj);
+
+		plate.itemRockMark = B.Button("itemRockMark", obj, plate.ProtectionButton).gameObject;
+		plate.itemRockMark.AddComponent<Image>();
+		plate.protectioButtonSprite = B.Sprites("protection", 2);
+		return plate;
+	}
+
+	/// <summary>
+	/// An item list (MaterialWindow) with its sort button; the caller adds what its kind needs.
+	/// </summary>
+	static MaterialWindow MaterialList (string name, GameObject parent) {
+		MaterialWindow window = B.Add<MaterialWindow>(name, parent, false);
+		window.setting = setting;
+		ScrollerController list = window.scrollerController = B.Add<ScrollerController>("ScrollerController", window.gameObject);
+		list.m_scroller = Scroller("Scroller", window.gameObject);
+		list.m_cellPrefab = materialCell;
+		window.sortText = B.Label("sortText", window.gameObject);
+		window.sortButton = new GameObject[] { B.Button("SortButton", window.gameObject, window.SortButton).gameObject, null };
+		return window;
+	}
+
+	/// <summary>
+	/// A skill list (SkillWindow) with its sort button.
+	/// </summary>
+	static SkillWindow SkillList (string name, GameObject parent) {
+		SkillWindow window = B.Add<SkillWindow>(name, parent, false);
+		window.setting = setting;
+		ScrollerController list = window.scrollerController = B.Add<ScrollerController>("ScrollerController", window.gameObject);
+		list.m_scroller = Scroller("Scroller", window.gameObject);
+		list.m_cellPrefab = materialCell;
+		window.m_cellPrefab = materialCell;
+		window.sortText = B.Label("sortText", window.gameObject);
+		B.Button("SortButton", window.gameObject, window.SortButton);
+		return window;
+	}
+
+	/// <summary>
+	/// The four tabs of the strengthen and sell lists (weapons, armour, accessories, skills). A tab
+	/// to the items also hides the skill list, which lies over the item list.
+	/// </summary>
+	static void Tabs (MaterialWindow window, SkillWindow skills, System.Action<int> change) {
+		window.skillWindow = skills;
+		window.tab = new Image[4];
+		window.tabText = new Text[4];
+		window.tabButton = new Button[4];
+		for(int i = 0; i < 4; i++){
+			int tab = i;
+			Button button = window.tabButton[i] = B.Button("tab_" + i, window.gameObject, () => change(tab));
+			if(i < 3){
+				button.onClick.AddListener(() => skills.gameObject.SetActive(false));
+			}
+			window.tab[i] = button.gameObject.AddComponent<Image>();
+			window.tabText[i] = B.Label("Text", button.gameObject);
+		}
+		window.sortButton[1] = B.Button("SkillSortButton", window.gameObject, skills.SortButton, false).gameObject;
+	}
+}

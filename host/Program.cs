@@ -59,8 +59,9 @@ public static class Program
 	}
 
 	/// <summary>
-	/// A Button's OnClick: calls a public method on the N-th active instance of the class. A
-	/// Button wired to that method that is disabled or inactive takes no tap.
+	/// A Button's OnClick: calls a public method on the N-th active instance of the class, or of
+	/// one an active Button is wired to. A Button wired to that method that is disabled or inactive
+	/// takes no tap.
 	/// </summary>
 	public static string Tap (string target, string[] args) {
 		int dot = target.LastIndexOf('.');
@@ -73,12 +74,11 @@ public static class Program
 			className = className.Substring(0, hash);
 		}
 		List<Component> found = new List<Component>();
+		// As in Unity, an active Button may call a component whose own object is inactive.
 		foreach(GameObject obj in AllObjects()){
-			if(!obj.activeInHierarchy){
-				continue;
-			}
 			foreach(Component c in obj.GetComponents<Component>()){
-				if(c != null && c.GetType().Name == className){
+				if(c != null && c.GetType().Name == className
+					&& (obj.activeInHierarchy || WiredButtons(c, methodName).Any(b => b.gameObject.activeInHierarchy))){
 					found.Add(c);
 				}
 			}

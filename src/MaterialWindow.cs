@@ -230,7 +230,6 @@ public class MaterialWindow : MonoBehaviour {
     public void DoItemUpGread(int itemDataIndex , int kyoukaItemID, bool skillFlg)
     {
         
-        setting.homeControoler.kyoukaWindow.gameObject.SetActive(false);
 
 
         setting.homeControoler.charaText[3].SetActive(true);
@@ -272,6 +271,8 @@ public class MaterialWindow : MonoBehaviour {
         GlobalParam.windowOpenFlg[0] = false;
 
         tmpKyoukaMateriakPlate.InstancePlate(tmpKyoukaMateriakPlate.materialIndex,tmpKyoukaMateriakPlate.listIndex);
+
+        setting.homeControoler.kyoukaWindow.gameObject.SetActive(false); // 隠す前に更新（非表示だと部品が取れない）
 
         kyoukaItemObj[kyoukaItemID].Play();
 

@@ -15,7 +15,8 @@ public static partial class HomeScene
 
 	static void BuildShop () {
 		home.shopWindow = B.Obj("shopWindow", canvas, false);
-		home.showWindowObj = new GameObject[] { B.Obj("buyPage", home.shopWindow), B.Obj("sellPage", home.shopWindow, false) };
+		// The buy page, and the sell page that is the sell list itself (it must be up while its cells are made).
+		home.showWindowObj = new GameObject[] { B.Obj("buyPage", home.shopWindow), null };
 
 		GameObject buy = home.showWindowObj[0];
 		for(int i = 0; i < 5; i++){
@@ -34,8 +35,8 @@ public static partial class HomeScene
 		B.Button("SellButton", buy, home.OpenSellWindow);
 		B.Button("CloseButton", buy, home.CloseShopWindow);
 
-		GameObject sell = home.showWindowObj[1];
-		MaterialWindow sellList = home.shopSellWindow = MaterialList("ShopSellWindow", sell);
+		MaterialWindow sellList = home.shopSellWindow = MaterialList("ShopSellWindow", home.shopWindow);
+		GameObject sell = home.showWindowObj[1] = sellList.gameObject;
 		SkillWindow sellSkills = SkillList("SkillWindow", sellList.gameObject);
 		Tabs(sellList, sellSkills, sellList.SellWindowChangeTabButton);
 		B.Button("AllSellButton", sellList.gameObject, sellList.CallAllSellWindow);

@@ -240,8 +240,13 @@ public static partial class HomeScene
 		// The strengthening side: shop, blacksmith, awakening, demons bonus and the way back.
 		GameObject strong = home.buttonGroop[2] = B.Obj("strongMenu", menu, false);
 		B.Button("ShopButton", strong, home.OpenShopWindow);
-		home.kajiyaObj = B.Button("KyoukaButton", strong, () => home.OpenKyoukaWindow(0)).gameObject;
-		home.kajiyaObj2 = B.Button("MusouButton", strong, home.OpenMusouWindow).gameObject;
+		B.Button("KyoukaButton", strong, () => home.OpenKyoukaWindow(0));
+		B.Button("MusouButton", strong, home.OpenMusouWindow);
+		// The blacksmith and the awakening master stand there once their floors are cleared.
+		home.kajiyaObj = B.Obj("kajiya");
+		home.kajiyaObj.AddComponent<SpriteRenderer>();
+		home.kajiyaObj2 = B.Obj("kajiya2");
+		home.kajiyaObj2.AddComponent<SpriteRenderer>();
 		B.Button("BackCenterButton", strong, home.BackCenterButton);
 		setting.aDController.adMovieButton = adButtons;
 

@@ -10,5 +10,6 @@ public static class Scenes
 	public static void Register () {
 		Engine.Scenes["Event"] = EventScene.Build;
 		Engine.Scenes["Home"] = HomeScene.Build;
+		Engine.Scenes["Main"] = MainScene.Build;
 	}
 }

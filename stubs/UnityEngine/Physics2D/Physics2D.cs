@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.Physics2D, and the stand-in's once-a-frame physics step (DESIGN.md "Physics 2D, plain"):
-// integrate bodies, stop Dynamic bodies on solid colliders tagged Block, send trigger/collision messages, OnBecameInvisible.
+// integrate bodies, stop Dynamic bodies on solid colliders tagged Block, keep solid bodies apart, send trigger/collision
+// messages (but not between layers set to ignore each other), OnBecameInvisible.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -131,9 +132,7 @@ namespace UnityEngine
 				if (rb.bodyType == RigidbodyType2D.Dynamic) moved.Add(new KeyValuePair<Rigidbody2D, Vector2>(rb, d));
 			}
 			foreach (Col x in cols) x.c.GetBox(out x.min, out x.max);
-			List<Col> blocks = new List<Col>();
-			foreach (Col x in cols) if (!x.c.isTrigger && x.c.gameObject.CompareTag("Block")) blocks.Add(x);
-			if (blocks.Count == 0 || moved.Count == 0) return;
+			if (moved.Count == 0) return;
 			Dictionary<Rigidbody2D, List<Col>> own = new Dictionary<Rigidbody2D, List<Col>>(new RefEq<Rigidbody2D>());
 			foreach (Col x in cols)
 			{
@@ -142,6 +141,10 @@ namespace UnityEngine
 				if (!own.TryGetValue(x.body, out l)) own[x.body] = l = new List<Col>();
 				l.Add(x);
 			}
+			Separate(own);
+			List<Col> blocks = new List<Col>();
+			foreach (Col x in cols) if (!x.c.isTrigger && x.c.gameObject.CompareTag("Block")) blocks.Add(x);
+			if (blocks.Count == 0) return;
 			foreach (KeyValuePair<Rigidbody2D, Vector2> m in moved)
 			{
 				List<Col> l;
@@ -158,7 +161,7 @@ namespace UnityEngine
 				if (own.c.isTrigger) continue;
 				foreach (Col blk in blocks)
 				{
-					if (ReferenceEquals(blk.body, rb)) continue;
+					if (ReferenceEquals(blk.body, rb) || Ignored(own, blk)) continue;
 					Vector2 min = own.min, max = own.max, bmin = blk.min, bmax = blk.max;
 					float ox = Math.Min(max.x, bmax.x) - Math.Max(min.x, bmin.x);
 					float oy = Math.Min(max.y, bmax.y) - Math.Max(min.y, bmin.y);
@@ -189,6 +192,64 @@ namespace UnityEngine
 			}
 		}
 
+		// Solid colliders of two bodies (not Block, at least one Dynamic) are kept apart too, as actors push each other:
+		// along the smaller overlap; two Dynamic bodies share the push, a Dynamic one against a Kinematic one takes it all;
+		// the velocities toward each other stop.
+		static void Separate(Dictionary<Rigidbody2D, List<Col>> own)
+		{
+			List<Col> solids = new List<Col>();
+			foreach (List<Col> l in own.Values)
+				foreach (Col x in l)
+					if (!x.c.isTrigger && !x.c.gameObject.CompareTag("Block") && x.body.bodyType != RigidbodyType2D.Static) solids.Add(x);
+			for (int i = 0; i < solids.Count; i++)
+			{
+				for (int j = i + 1; j < solids.Count; j++)
+				{
+					Col a = solids[i], b = solids[j];
+					if (ReferenceEquals(a.body, b.body) || Ignored(a, b)) continue;
+					bool aDyn = a.body.bodyType == RigidbodyType2D.Dynamic, bDyn = b.body.bodyType == RigidbodyType2D.Dynamic;
+					if (!aDyn && !bDyn) continue;
+					float ox = Math.Min(a.max.x, b.max.x) - Math.Max(a.min.x, b.min.x);
+					float oy = Math.Min(a.max.y, b.max.y) - Math.Max(a.min.y, b.min.y);
+					if (ox <= 0f || oy <= 0f) continue;
+					float shareA = aDyn && bDyn ? 0.5f : aDyn ? 1f : 0f;
+					Vector2 dir = ox <= oy
+						? new Vector2((a.min.x + a.max.x) < (b.min.x + b.max.x) ? -1f : 1f, 0f)
+						: new Vector2(0f, (a.min.y + a.max.y) < (b.min.y + b.max.y) ? -1f : 1f);
+					float depth = ox <= oy ? ox : oy;
+					Push(a.body, own[a.body], dir * (depth * shareA));
+					Push(b.body, own[b.body], dir * (-depth * (1f - shareA)));
+				}
+			}
+		}
+
+		// Moves a body (and its colliders' boxes) by shift and stops its velocity against the push.
+		static void Push(Rigidbody2D rb, List<Col> ownCols, Vector2 shift)
+		{
+			if (shift.x == 0f && shift.y == 0f) return;
+			Transform t = rb.transform;
+			Vector3 p = t.position;
+			t.position = new Vector3(p.x + shift.x, p.y + shift.y, p.z);
+			foreach (Col o in ownCols) { o.min = o.min + shift; o.max = o.max + shift; }
+			Vector2 v = rb.velocity;
+			if (shift.x > 0f && v.x < 0f || shift.x < 0f && v.x > 0f) v.x = 0f;
+			if (shift.y > 0f && v.y < 0f || shift.y < 0f && v.y > 0f) v.y = 0f;
+			rb.velocity = v;
+		}
+
+		// The layer collision matrix (Unity's Physics 2D settings; the host sets a scene's): ignored pairs make no contacts.
+		static readonly bool[,] ignored = new bool[32, 32];
+
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+		{
+			ignored[layer1, layer2] = ignore;
+			ignored[layer2, layer1] = ignore;
+		}
+
+		public static bool GetIgnoreLayerCollision(int layer1, int layer2) { return ignored[layer1, layer2]; }
+
+		static bool Ignored(Col a, Col b) { return ignored[a.c.gameObject.layer & 31, b.c.gameObject.layer & 31]; }
+
 		static bool Overlap(Vector2 amin, Vector2 amax, Vector2 bmin, Vector2 bmax)
 		{
 			return amin.x <= bmax.x + Touch && bmin.x <= amax.x + Touch && amin.y <= bmax.y + Touch && bmin.y <= amax.y + Touch;
@@ -211,7 +272,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < sorted.Count && sorted[j].min.x <= right; j++)
 				{
 					Col b = sorted[j];
-					if (ReferenceEquals(a.body, b.body)) continue;   // same body, or neither has one
+					if (ReferenceEquals(a.body, b.body) || Ignored(a, b)) continue;   // same body, or neither has one; or layers that ignore each other
 					if (!Overlap(a.min, a.max, b.min, b.max)) continue;
 					bool trigger = a.c.isTrigger || b.c.isTrigger;
 					PairKey key = new PairKey(a.c, b.c);

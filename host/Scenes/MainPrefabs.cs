@@ -329,7 +329,7 @@ public static class MainPrefabs
 			pos.bossFlg = true;
 		}
 		for(int i = 0; i < enemyTypes.Length; i++){
-			EnemyPosSet pos = grupe.enemyPos[bosses + i] = At("EnemyPos_" + i, obj, -1f + 2f * i, 0f).AddComponent<EnemyPosSet>();
+			EnemyPosSet pos = grupe.enemyPos[bosses + i] = At("EnemyPos_" + i, obj, 1f + 1.5f * i, 0f).AddComponent<EnemyPosSet>();
 			pos.enemyType = enemyTypes[i];
 		}
 		grupe.JumpBoxObj = new JunpBox[0];

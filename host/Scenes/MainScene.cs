@@ -39,7 +39,6 @@ public static partial class MainScene
 		setting.enemyDataBuilder = B.Add<EnemyDataBuilder>("EnemyDataBuilder", settingObj);
 		setting.Pool = BuildPool();
 		setting.damageCanvas = B.Obj("damageCanvas");
-		setting.damageText = MainPrefabs.pools[0];
 		setting.soulTarget = B.Obj("soulTarget", cameraObj).transform;
 		setting.soulTarget.gameObject.tag = "SoulTarget";
 		setting.soulTarget.localPosition = new Vector3(-2.2f, 1.3f, 10f);
@@ -59,7 +58,6 @@ public static partial class MainScene
 		setting.healEff = MainPrefabs.Effect("healEff");
 		setting.soulUpEff = MainPrefabs.Effect("soulUpEff");
 		setting.skillRetyageEff = MainPrefabs.Effect("skillRetyageEff");
-		setting.eff = new GameObject[] { MainPrefabs.Effect("eff") };
 
 		setting.soundController = BuildSound();
 
@@ -84,6 +82,16 @@ public static partial class MainScene
 		floor.floorMargin = MainPrefabs.FloorWidth;
 		floor.Xpos = 0f;
 		floor.yPos = 0f;
+
+		// The wall that follows the run from behind the start and ends it on contact.
+		BlockBleaker wall = B.Add<BlockBleaker>("BlockBleaker");
+		wall.transform.position = new Vector3(-5f, 0.5f, 0f);
+		wall.setting = setting;
+		wall.body2d = wall.gameObject.AddComponent<Rigidbody2D>();
+		wall.body2d.bodyType = RigidbodyType2D.Kinematic;
+		BoxCollider2D wallBox = wall.gameObject.AddComponent<BoxCollider2D>();
+		wallBox.size = new Vector2(0.5f, 4f);
+		wallBox.isTrigger = true;
 
 		// In front of everything: the fades.
 		setting.backSeet = B.Obj("backSeet", canvas, false);
@@ -340,7 +348,6 @@ public static partial class MainScene
 		old.hintText = B.Label("hintText", old.gameObject);
 		old.adMoviewButton = B.Obj("adMoviewButton", old.gameObject, false);
 		old.retryWindow = B.Obj("retryWindow", old.gameObject, false);
-		game.stageClearWindow = null;
 
 		game.materialWindow = BuildMaterialWindow();
 

@@ -246,8 +246,6 @@ namespace UnityEngine
 			ignored[layer2, layer1] = ignore;
 		}
 
-		public static bool GetIgnoreLayerCollision(int layer1, int layer2) { return ignored[layer1, layer2]; }
-
 		static bool Ignored(Col a, Col b) { return ignored[a.c.gameObject.layer & 31, b.c.gameObject.layer & 31]; }
 
 		static bool Overlap(Vector2 amin, Vector2 amax, Vector2 bmin, Vector2 bmax)

@@ -1,12 +1,10 @@
 // Stand-in for NGUI's UITweener, the base of TweenScale / TweenPosition: a factor 0..1 moved over `duration`
-// from Update on unscaled time (NGUI's ignoreTimeScale); when it reaches the end the component disables itself
-// and calls onFinished (the inspector's On Finished).
+// from Update on unscaled time (NGUI's ignoreTimeScale); when it reaches the end the component disables itself.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
-	public System.Action onFinished;
 
 	float factor;
 	bool forward = true;
@@ -19,11 +17,7 @@ public abstract class UITweener : MonoBehaviour
 		bool done = forward ? factor >= 1 - 1e-4f : factor <= 1e-4f;
 		factor = done ? (forward ? 1 : 0) : Mathf.Clamp01(factor);
 		Sample(factor);
-		if (done)
-		{
-			enabled = false;
-			if (onFinished != null) onFinished();
-		}
+		if (done) enabled = false;
 	}
 
 	public void Play(bool forward = true)

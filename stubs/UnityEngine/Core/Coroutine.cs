@@ -38,7 +38,5 @@ namespace UnityEngine
 	// Finished at once (Resources.UnloadUnusedAssets).
 	public class AsyncOperation : YieldInstruction
 	{
-		public bool isDone { get { return true; } }
-		public float progress { get { return 1f; } }
 	}
 }

@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Console.Error.WriteLine(Text(message)); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + Text(message)); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + Text(message)); }
 		public static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
 

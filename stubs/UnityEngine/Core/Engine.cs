@@ -597,13 +597,6 @@ namespace UnityEngine
 			s_invokes.RemoveAll(e => ReferenceEquals(e.target, mb) && (name == null || e.name == name));
 		}
 
-		internal static bool IsInvoking(MonoBehaviour mb, string name)
-		{
-			foreach (InvokeEntry e in s_invokes)
-				if (ReferenceEquals(e.target, mb) && (name == null || e.name == name)) return true;
-			return false;
-		}
-
 		static void RunInvokes()
 		{
 			s_invokes.RemoveAll(e => e.target.m_destroyed);

@@ -9,12 +9,9 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> s_keysPending = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> s_keys = new HashSet<KeyCode>();
 
-		public static Vector3 mousePosition { get { return new Vector3(Screen.width / 2f, Screen.height / 2f, 0f); } }
 
 		public static bool GetMouseButton(int button) { return button == 0 && s_click; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && s_click; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && s_click; }
-		public static bool GetKey(KeyCode key) { return s_keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return s_keys.Contains(key); }
 
 		internal static void PressMouse() { s_clickPending = true; }

@@ -44,7 +44,6 @@ namespace UnityEngine
 		// ---- Destroy ----
 		public static void Destroy(Object obj) { Engine.DestroyLater(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.DestroyLater(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target) { Engine.KeepOnLoad(target); }
 
 		// ---- Find ----

@@ -24,7 +24,6 @@ namespace UnityEngine
 		}
 
 		// Forgets the cached values; the next call reads the file again (tests).
-		public static void Reload() { s_values = null; }
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 

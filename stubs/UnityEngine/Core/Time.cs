@@ -4,7 +4,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static double s_time;
-		static double s_unscaledTime;
 		static float s_timeScale = 1f;
 
 		public static float timeScale
@@ -14,9 +13,7 @@ namespace UnityEngine
 		}
 		public static float deltaTime { get; private set; } = Engine.FrameTime;
 		public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
-		public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
 		public static float time { get { return (float)s_time; } }
-		public static float realtimeSinceStartup { get { return (float)s_unscaledTime; } }
 		public static int frameCount { get; private set; }
 
 		internal static void Advance()
@@ -24,13 +21,11 @@ namespace UnityEngine
 			frameCount++;
 			deltaTime = Engine.FrameTime * s_timeScale;
 			s_time += deltaTime;
-			s_unscaledTime += Engine.FrameTime;
 		}
 
 		internal static void ResetClock()
 		{
 			s_time = 0;
-			s_unscaledTime = 0;
 			s_timeScale = 1f;
 			deltaTime = Engine.FrameTime;
 			frameCount = 0;

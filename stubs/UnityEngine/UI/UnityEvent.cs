@@ -27,22 +27,6 @@ namespace UnityEngine.Events
 			m_Methods.Add(call.Method);
 		}
 
-		public void RemoveListener(UnityAction call)
-		{
-			for (int i = m_Targets.Count - 1; i >= 0; i--)
-				if (ReferenceEquals(m_Targets[i], call.Target) && m_Methods[i] == call.Method)
-				{
-					m_Targets.RemoveAt(i);
-					m_Methods.RemoveAt(i);
-				}
-		}
-
-		public void RemoveAllListeners()
-		{
-			m_Targets.Clear();
-			m_Methods.Clear();
-		}
-
 		public void Invoke()
 		{
 			object[] targets = m_Targets.ToArray();

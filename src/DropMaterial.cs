@@ -43,7 +43,7 @@ public class DropMaterial : MonoBehaviour {
 			}
 		} else if (kind >= stonePar) {
 			//スキル SkillIndexDataと同じ並び [1]は取得表示用に-10000
-			int skillID = GetSkillID();
+			int skillID = GetSkillID(GlobalParam.AreaID);
 			materialData[0] = skillID;
 			materialData[1] = -10000;
 			for (int i = 2; i < 14; i++) {
@@ -77,16 +77,16 @@ public class DropMaterial : MonoBehaviour {
 		Destroy(gameObject, 2f);
 	}
 
-	//SkillGetParの1列目が重み、2列目のエリアから出る
-	int GetSkillID () {
+	//SkillGetParの1列目が重み、2列目のエリアから出る(金の宝箱も使う)
+	public static int GetSkillID (int areaID) {
 		int maxPar = 0;
 		for (int i = 0; i < PlayerData.SkillGetPar.GetLength(0); i++) {
-			if (PlayerData.SkillGetPar[i, 2] <= GlobalParam.AreaID) maxPar += PlayerData.SkillGetPar[i, 1];
+			if (PlayerData.SkillGetPar[i, 2] <= areaID) maxPar += PlayerData.SkillGetPar[i, 1];
 		}
 		int randam = Random.Range(0, maxPar);
 		int outPar = 0;
 		for (int i = 0; i < PlayerData.SkillGetPar.GetLength(0); i++) {
-			if (PlayerData.SkillGetPar[i, 2] <= GlobalParam.AreaID) {
+			if (PlayerData.SkillGetPar[i, 2] <= areaID) {
 				outPar += PlayerData.SkillGetPar[i, 1];
 				if (outPar > randam) return PlayerData.SkillGetPar[i, 0];
 			}

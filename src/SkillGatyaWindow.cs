@@ -16,28 +16,7 @@ public class SkillGatyaWindow : MonoBehaviour {
 	public void StartGetPark(int skillDataIndex)
 	{
 		// 到達フロアで出るスキルを重みで抽選
-		int lastClearArea = PlayerPrefs.GetInt("LastClearArea");
-		int total = 0;
-		for (int i = 0; i < PlayerData.SkillGetPar.GetLength(0); i++)
-		{
-			if (PlayerData.SkillGetPar[i, 2] <= lastClearArea)
-				total += PlayerData.SkillGetPar[i, 1];
-		}
-
-		int rand = Random.Range(0, total);
-		int row = 0;
-		for (int i = 0; i < PlayerData.SkillGetPar.GetLength(0); i++)
-		{
-			if (PlayerData.SkillGetPar[i, 2] <= lastClearArea)
-			{
-				rand -= PlayerData.SkillGetPar[i, 1];
-				if (rand < 0)
-				{
-					row = PlayerData.SkillGetPar[i, 0];
-					break;
-				}
-			}
-		}
+		int row = DropMaterial.GetSkillID(PlayerPrefs.GetInt("LastClearArea"));
 
 		// 初期スキルと同じ作り方（レア度0 レベル1）
 		long[] skillData = new long[17];

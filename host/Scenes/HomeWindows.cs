@@ -12,7 +12,7 @@ public static partial class HomeScene
 	static MaterialPlate materialCell;
 
 	static void BuildWindows () {
-		materialCell = Plate(B.Prefab("MaterialPlate"), false);
+		materialCell = Plate<MaterialPlate>(B.Prefab("MaterialPlate"), false);
 		materialCell.gameObject.AddComponent<RectTransform>().sizeDelta = new Vector2(600f, 250f);
 
 		WeaponLevelUpWindow status = B.Add<WeaponLevelUpWindow>("WeaponLevelUpWindow", canvas, false);
@@ -65,7 +65,7 @@ public static partial class HomeScene
 
 		// The equip list, opened from a slot.
 		MaterialWindow equip = status.materialWindow = MaterialList("EquipMaterialWindow", canvas);
-		equip.equipMaterialPlate = Plate(B.Obj("equipMaterialPlate", equip.gameObject), false);
+		equip.equipMaterialPlate = Plate<MaterialPlate>(B.Obj("equipMaterialPlate", equip.gameObject), false);
 		equip.equipMaterialPlate.setting = setting;
 		equip.equipMaterialPlate.materialWindow = equip;
 		equip.parkChangeButtonLabel = B.Button("WindowModeChangeButton", equip.gameObject, equip.WindowModeChangeButton).gameObject.AddComponent<Text>();
@@ -75,7 +75,7 @@ public static partial class HomeScene
 		SkillWindow skills_ = SkillList("SkillWindow", canvas);
 		home.skillWindow = skills_;
 		status.skillWindow = skills_;
-		skills_.equipMaterialPlate = Plate(B.Obj("equipMaterialPlate", skills_.gameObject), true);
+		skills_.equipMaterialPlate = Plate<MaterialPlate>(B.Obj("equipMaterialPlate", skills_.gameObject), true);
 		skills_.equipMaterialPlate.setting = setting;
 		skills_.equipMaterialPlate.skillWindow = skills_;
 		B.Button("CloseButton", skills_.gameObject, () => skills_.CloseSkillWindow(true));
@@ -89,11 +89,8 @@ public static partial class HomeScene
 		setSkill.dontUnlockSkillButton = new GameObject[skills];
 		for(int i = 0; i < skills; i++){
 			int slot = i;
-			SkillPlate plate = setSkill.skillPlate[i] = B.Add<SkillPlate>("skillPlate_" + i, setSkill.gameObject, false);
+			SkillPlate plate = setSkill.skillPlate[i] = Plate<SkillPlate>(B.Obj("skillPlate_" + i, setSkill.gameObject, false), true);
 			plate.setting = setting;
-			plate.text = Labels("text", plate.gameObject, 2);
-			plate.iconSprite = new Image[] { Img("icon", plate.gameObject), Img("frame", plate.gameObject), Img("frame2", plate.gameObject) };
-			plate.MagicText = Labels("MagicText", plate.gameObject, 2);
 			if(i > 0){
 				On(plate.gameObject, () => setSkill.SetSkillButton(slot));
 			}
@@ -120,8 +117,8 @@ public static partial class HomeScene
 	/// the equip lists. texts 2-9 are the item stats (8 and 9 in rows of their own), the
 	/// MagicTexts the skill's.
 	/// </summary>
-	static MaterialPlate Plate (GameObject obj, bool skillFlg) {
-		MaterialPlate plate = obj.AddComponent<MaterialPlate>();
+	static T Plate<T> (GameObject obj, bool skillFlg) where T : MaterialPlate {
+		T plate = obj.AddComponent<T>();
 		plate.skillFlg = skillFlg;
 		plate.text = new Text[11];
 		plate.text[0] = B.Label("name", obj);

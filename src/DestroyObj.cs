@@ -11,6 +11,9 @@ public class DestroyObj : MonoBehaviour {
 	// 中身 0 リザレクト 1 ゴールド 2 剣レベル 3 回復薬 4 アビリティクリスタル、-1はランダム
 	public int itemType = -1;
 
+	// 壊れるまでに受ける攻撃の回数
+	public int HP = 1;
+
 	void Start () {
 		// ホームの金の宝箱は少ししたら開く
 		if (Application.loadedLevelName == "Home") {
@@ -25,7 +28,7 @@ public class DestroyObj : MonoBehaviour {
 	}
 
 	void OnTriggerEnter2D (Collider2D col) {
-		if (col.gameObject.tag == "playerAttack" || col.gameObject.tag == "PlayerSkill") {
+		if ((col.gameObject.tag == "playerAttack" || col.gameObject.tag == "PlayerSkill") && --HP <= 0) {
 			if (torejyarFlg) {
 				GetTorejyar ();
 			}

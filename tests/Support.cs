@@ -21,11 +21,18 @@ public static class Play
 	}
 
 	/// <summary>
-	/// A fresh world with an empty save; the caller seeds PlayerPrefs and GlobalParam, then loads.
+	/// A fresh world with an empty save and the game's statics as a new process has them; the caller
+	/// seeds PlayerPrefs and GlobalParam, then loads.
 	/// </summary>
 	public static void Fresh () {
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
+		// The game's statics (GlobalParam, GetState's lists, ...) start over, as in a new process.
+		foreach(Type type in typeof(GlobalParam).Assembly.GetTypes()){
+			if(type.TypeInitializer != null && !type.IsGenericTypeDefinition){
+				type.TypeInitializer.Invoke(null, null);
+			}
+		}
 		Scenes.Register();
 	}
 

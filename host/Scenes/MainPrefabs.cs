@@ -268,9 +268,9 @@ public static class MainPrefabs
 		Engine.Register("StageObj/DefaltFloor_0", start);
 		Engine.Register("StageObj/BattleZone_DefaltFloor", start);
 		Engine.Register("StageObj/GoalFloor_0_0", Floor("GoalFloor", new int[0], 0, false, -1, true, false));
-		GameObject bossGoal = Floor("BossGoalFloor", new int[0], 1, false, -1, true, false);
+		// The boss goals: two kinds at random, the super boss's every tenth area.
 		for(int i = 1; i <= 3; i++){
-			Engine.Register("StageObj/GoalFloor_0_" + i, bossGoal);
+			Engine.Register("StageObj/GoalFloor_0_" + i, Floor("BossGoalFloor_" + i, new int[0], 1, false, -1, true, false));
 		}
 
 		// Level pools: plain enemies, then a box, then a chest marker and the bonus character.
@@ -338,7 +338,9 @@ public static class MainPrefabs
 			block.tag = "DestoryObj";
 			block.AddComponent<SpriteRenderer>();
 			Box(block, 0.4f, 0.6f, true);
+			// The crate takes a few swings; each swing that touches it holds the player there.
 			grupe.destroyObj = new DestroyObj[] { block.AddComponent<DestroyObj>() };
+			grupe.destroyObj[0].HP = 4;
 		}else{
 			grupe.destroyObj = new DestroyObj[0];
 		}

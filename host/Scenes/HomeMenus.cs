@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using B = Build;
+using static Build;
 
 /// <summary>
 /// Home's other windows: shop, blacksmith, dungeon / ranking / exhibition select, units and their
@@ -234,13 +235,8 @@ public static partial class HomeScene
 	}
 
 	static YesNoButtonControoler BuildYesNo () {
-		YesNoButtonControoler yesNo = B.Add<YesNoButtonControoler>("YesNoWindow", canvas, false);
-		yesNo.setting = setting;
+		YesNoButtonControoler yesNo = B.YesNo(setting, canvas);
 		yesNo.homeControoler = home;
-		yesNo.text = B.Label("text", yesNo.gameObject);
-		yesNo.buttonLabel = new Text[2];
-		yesNo.buttonLabel[0] = B.Label("Text", B.Button("YesButton", yesNo.gameObject, yesNo.Button1).gameObject);
-		yesNo.buttonLabel[1] = B.Label("Text", B.Button("NoButton", yesNo.gameObject, yesNo.Button2).gameObject);
 
 		// The chest thrown from the treasure stand.
 		yesNo.torejarBoxPos = B.Obj("torejarBoxPos");
@@ -249,24 +245,7 @@ public static partial class HomeScene
 		chest.AddComponent<SpriteRenderer>();
 		chest.AddComponent<Rigidbody2D>();
 		chest.AddComponent<DestroyObj>().torejyarFlg = true;
-
-		// The fade before a scene change: the black sheet and its image.
-		GameObject feed = B.Obj("backFeed", canvas, false);
-		yesNo.backFeedObj = new DOTweenAnimation[] { feed.AddComponent<DOTweenAnimation>(), B.Add<DOTweenAnimation>("image", feed) };
 		return yesNo;
-	}
-
-	static TyutorealControoler BuildTyutoreal (SoundController sound) {
-		TyutorealControoler tyutoreal = B.Add<TyutorealControoler>("TyutorealControoler", canvas, false);
-		tyutoreal.setting = setting;
-		tyutoreal.soundController = sound;
-		GameObject window = tyutoreal.textWindow = B.Obj("textWindow", tyutoreal.gameObject, false);
-		tyutoreal.titletText = B.Label("titletText", window);
-		tyutoreal.TextLabel = B.Label("TextLabel", window);
-		tyutoreal.nextButton = B.Button("NextButton", window, tyutoreal.NextButton).gameObject;
-		tyutoreal.BackButtonObj = B.Button("BackButton", window, tyutoreal.BackButton).gameObject;
-		tyutoreal.closeButton = B.Button("OKButton", window, tyutoreal.OKButton).gameObject;
-		return tyutoreal;
 	}
 
 	static void BuildDebug () {

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using EnhancedUI.EnhancedScroller;
 using B = Build;
+using static Build;
 
 /// <summary>
 /// The Home scene: menus, status, equipment, skills, shop, strengthening, units, help, settings and
@@ -23,12 +24,12 @@ public static partial class HomeScene
 
 		// The sound comes first: HomeControoler.Awake may raise an alert, which plays a sound.
 		setting = B.Add<SettingManerger>("SettingManerger");
-		SoundController sound = BuildSound();
+		SoundController sound = B.Sound(81);
 		setting.soundController = sound;
 
 		canvas = B.Obj("Canvas");
-		setting.ararrtControoler = BuildAlert();
-		setting.aDController = BuildAd();
+		setting.ararrtControoler = B.Alert(setting, canvas);
+		setting.aDController = B.Ad(setting, canvas);
 		home = B.Add<HomeControoler>("HomeControoler");
 		setting.homeControoler = home;
 		home.setting = setting;
@@ -58,7 +59,7 @@ public static partial class HomeScene
 		BuildSettingWindow();
 		BuildSmallWindows();
 		setting.yesNoButtonControoler = BuildYesNo();
-		setting.tyutorealControoler = BuildTyutoreal(sound);
+		setting.tyutorealControoler = B.Tyutoreal(setting, canvas, false);
 		BuildDebug();
 
 		// In front of everything: the fades.
@@ -71,14 +72,6 @@ public static partial class HomeScene
 		Atlas atlas = B.Add<Atlas>(name, setting.gameObject);
 		atlas.sprite = B.Sprites(sprite, count);
 		return atlas;
-	}
-
-	static Text[] Labels (string name, GameObject parent, int count) {
-		Text[] texts = new Text[count];
-		for(int i = 0; i < count; i++){
-			texts[i] = B.Label(name + "_" + i, parent);
-		}
-		return texts;
 	}
 
 	static GameObject[] Objs (string name, GameObject parent, int count, bool active) {
@@ -98,10 +91,6 @@ public static partial class HomeScene
 		return button;
 	}
 
-	static Image Img (string name, GameObject parent, bool active = true) {
-		return B.Add<Image>(name, parent, active);
-	}
-
 	/// <summary>
 	/// A button drawn as a background Image on itself, an overlay Image and a label, in that order,
 	/// as the code reads GetComponentsInChildren&lt;Image&gt;()[0] and [1] and GetComponentInChildren&lt;Text&gt;().
@@ -112,26 +101,6 @@ public static partial class HomeScene
 		Img("overlay", button.gameObject);
 		B.Label("label", button.gameObject);
 		return button;
-	}
-
-	/// <summary>
-	/// A list: an EnhancedScroller whose object also has a ScrollRect with its content.
-	/// </summary>
-	static EnhancedScroller Scroller (string name, GameObject parent) {
-		GameObject obj = B.Obj(name, parent);
-		EnhancedScroller scroller = obj.AddComponent<EnhancedScroller>();
-		ScrollRect scrollRect = obj.AddComponent<ScrollRect>();
-		scrollRect.content = B.Add<RectTransform>("Content", obj);
-		return scroller;
-	}
-
-	/// <summary>
-	/// A list cell prefab of the given height.
-	/// </summary>
-	static T Cell<T> (string name, float height) where T : Component {
-		GameObject obj = B.Prefab(name);
-		obj.AddComponent<RectTransform>().sizeDelta = new Vector2(600f, height);
-		return obj.AddComponent<T>();
 	}
 
 	static TweenScale Pop (string name, GameObject parent, out Text count) {
@@ -145,45 +114,6 @@ public static partial class HomeScene
 	}
 
 	// ---- sound, alerts, ads ----
-
-	static SoundController BuildSound () {
-		GameObject obj = B.Obj("SoundController");
-		obj.AddComponent<AudioSource>();
-		SoundController sound = obj.AddComponent<SoundController>();
-		sound.audioSoce = B.Clips("se", 81);
-		sound.Lisner = B.Obj("Lisner", obj);
-		sound.Lisner.AddComponent<AudioListener>();
-		sound.buttonSprite = B.Sprites("soundButton", 2);
-		sound.BGM = B.Clips("bgm", 4);
-
-		GameObject bgm = B.Prefab("BGMObj");
-		bgm.tag = "BGMObj";
-		bgm.AddComponent<AudioSource>();
-		bgm.AddComponent<AudioDontDestroy>();
-		sound.instanceBGMObj = bgm;
-		return sound;
-	}
-
-	static ArarrtControoler BuildAlert () {
-		ArarrtControoler alert = B.Add<ArarrtControoler>("ArarrtControoler", canvas);
-		alert.setting = setting;
-		alert.arrartColor = new Color[] { Color.white, Color.red, Color.yellow };
-		alert.arrartWindow = B.Obj("arrartWindow", alert.gameObject, false);
-		alert.arrartWindow.AddComponent<DOTweenAnimation>().duration = 0.3f;
-		B.Label("Text", alert.arrartWindow);
-		return alert;
-	}
-
-	static ADController BuildAd () {
-		ADController ad = B.Add<ADController>("ADController");
-		ad.gameObject.AddComponent<GoogleMobileAdBanner>();
-		ad.setting = setting;
-		ad.loadingScreen = B.Obj("loadingScreen", canvas, false);
-		ad.unityAdsButton = B.Add<UnityAdsButton>("UnityAdsButton");
-		ad.unityAdsButton.aDController = ad;
-		ad.unityAdsButton.soundControler = setting.soundController;
-		return ad;
-	}
 
 	// ---- the player in the world and the main menu ----
 

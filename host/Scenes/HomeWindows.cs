@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using EnhancedUI.EnhancedScroller;
 using B = Build;
+using static Build;
 
 /// <summary>
 /// Home's status window and the item and skill lists: the status ("weapon level-up") window, the
@@ -110,43 +111,6 @@ public static partial class HomeScene
 		dialog.skillObjText = Labels("skillObjText", dialog.textObj[1], 2);
 		B.Button("YesButton", dialog.gameObject, dialog.YesButton);
 		B.Button("NoButton", dialog.gameObject, dialog.NoButton);
-	}
-
-	/// <summary>
-	/// One item or skill entry (MaterialPlate): the list cell, and the equipped entry at the top of
-	/// the equip lists. texts 2-9 are the item stats (8 and 9 in rows of their own), the
-	/// MagicTexts the skill's.
-	/// </summary>
-	static T Plate<T> (GameObject obj, bool skillFlg) where T : MaterialPlate {
-		T plate = obj.AddComponent<T>();
-		plate.skillFlg = skillFlg;
-		plate.text = new Text[11];
-		plate.text[0] = B.Label("name", obj);
-		plate.text[1] = B.Label("rearty", obj);
-		plate.iconSprite = new Image[] { Img("icon", obj), Img("frame", obj), Img("frame2", obj) };
-		plate.textObj = Objs("textObj", obj, 2, true);
-		for(int i = 2; i < 8; i++){
-			plate.text[i] = B.Label("text_" + i, plate.textObj[0]);
-		}
-		plate.text[8] = B.Label("text_8", B.Obj("rangeRow", plate.textObj[0]));
-		plate.text[9] = B.Label("text_9", B.Obj("speedRow", plate.textObj[0]));
-		plate.text[10] = B.Label("kind", obj);
-		plate.MagicText = Labels("MagicText", plate.textObj[1], 2);
-		plate.equipeMark = B.Obj("equipeMark", obj, false);
-		plate.equipeMark.AddComponent<Text>();
-
-		plate.buttonObj = B.Button("buttonObj", obj, plate.Button).gameObject;
-		plate.buttonObj.AddComponent<Image>();
-		Img("overlay", plate.buttonObj);
-		plate.buttonText = new Text[2];
-		plate.button = plate.buttonText[0] = B.Label("label", plate.buttonObj);
-		plate.goldTextObj = B.Obj("gold", plate.buttonObj, false);
-		plate.buttonText[1] = B.Label("goldText", plate.goldTextObj);
-
-		plate.itemRockMark = B.Button("itemRockMark", obj, plate.ProtectionButton).gameObject;
-		plate.itemRockMark.AddComponent<Image>();
-		plate.protectioButtonSprite = B.Sprites("protection", 2);
-		return plate;
 	}
 
 	/// <summary>

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using EnhancedUI.EnhancedScroller;
 using B = Build;
+using static Build;
 
 /// <summary>
 /// The Main scene: the battle, run by GameControoler. GameControoler is added first, so its Awake
@@ -59,18 +60,19 @@ public static partial class MainScene
 		setting.soulUpEff = MainPrefabs.Effect("soulUpEff");
 		setting.skillRetyageEff = MainPrefabs.Effect("skillRetyageEff");
 
-		setting.soundController = BuildSound();
+		setting.soundController = B.Sound(88);
 
 		canvas = B.Obj("Canvas");
 		setting.battleViwe = BuildBattleViwe();
 		setting.actionControoler = BuildAction();
 		setting.skillControoler = BuildSkill();
 		BuildGame(game);
-		setting.ararrtControoler = BuildAlert();
+		setting.ararrtControoler = B.Alert(setting, canvas);
 		setting.aDController = BuildAd();
-		setting.yesNoButtonControoler = BuildYesNo();
+		setting.yesNoButtonControoler = B.YesNo(setting, canvas);
 		game.yesNoButtonControoler = setting.yesNoButtonControoler;
-		setting.tyutorealControoler = BuildTyutoreal();
+		setting.tyutorealControoler = B.Tyutoreal(setting, canvas, true);
+		setting.tyutorealControoler.tyutorealHand = new GameObject[] { B.Obj("tyutorealHand", setting.tyutorealControoler.textWindow, false) };
 
 		// After GameControoler: FloorBuilder.Awake reads the boss flag set there.
 		FloorBuilder floor = B.Add<FloorBuilder>("FloorBuilder");
@@ -131,18 +133,6 @@ public static partial class MainScene
 		return atlas;
 	}
 
-	static Image Img (string name, GameObject parent, bool active = true) {
-		return B.Add<Image>(name, parent, active);
-	}
-
-	static Text[] Labels (string name, GameObject parent, int count, bool active = true) {
-		Text[] texts = new Text[count];
-		for(int i = 0; i < count; i++){
-			texts[i] = B.Label(name + "_" + i, parent, active);
-		}
-		return texts;
-	}
-
 	/// <summary>
 	/// An NGUI-style tween that waits until the code plays it.
 	/// </summary>
@@ -170,24 +160,6 @@ public static partial class MainScene
 		pool.poolObj1 = new GameObject[20]; pool.poolObj2 = new GameObject[10]; pool.poolObj3 = new GameObject[20]; pool.poolObj4 = new GameObject[30];
 		pool.poolObj5 = new GameObject[10]; pool.poolObj6 = new GameObject[10]; pool.poolObj7 = new GameObject[10]; pool.poolObj8 = new GameObject[5];
 		return pool;
-	}
-
-	static SoundController BuildSound () {
-		GameObject obj = B.Obj("SoundController");
-		obj.AddComponent<AudioSource>();
-		SoundController sound = obj.AddComponent<SoundController>();
-		sound.audioSoce = B.Clips("se", 88);
-		sound.Lisner = B.Obj("Lisner", obj);
-		sound.Lisner.AddComponent<AudioListener>();
-		sound.buttonSprite = B.Sprites("soundButton", 2);
-		sound.BGM = B.Clips("bgm", 4);
-
-		GameObject bgm = B.Prefab("BGMObj");
-		bgm.tag = "BGMObj";
-		bgm.AddComponent<AudioSource>();
-		bgm.AddComponent<AudioDontDestroy>();
-		sound.instanceBGMObj = bgm;
-		return sound;
 	}
 
 	// ---- the HUD ----
@@ -354,25 +326,12 @@ public static partial class MainScene
 		DungeonControoler dungeon = game.dungeonControoler = B.Add<DungeonControoler>("DungeonControoler", canvas, false);
 		dungeon.setting = setting;
 		dungeon.m_scroller = Scroller("Scroller", dungeon.gameObject);
-		DungeonPlate plate = dungeon.m_cellPrefab = Cell<DungeonPlate>("DungeonPlate");
+		DungeonPlate plate = dungeon.m_cellPrefab = Cell<DungeonPlate>("DungeonPlate", 150f);
 		plate.text = B.Label("text", plate.gameObject);
 		plate.plate = plate.gameObject.AddComponent<Image>();
 		plate.color = new Color[] { Color.white, Color.gray };
 		plate.gameObject.AddComponent<Button>().onClick.AddListener(plate.GameStartButton);
 		B.Button("CloseButton", dungeon.gameObject, game.CloseDungeonWindow);
-	}
-
-	static EnhancedScroller Scroller (string name, GameObject parent) {
-		GameObject obj = B.Obj(name, parent);
-		EnhancedScroller scroller = obj.AddComponent<EnhancedScroller>();
-		obj.AddComponent<ScrollRect>().content = B.Add<RectTransform>("Content", obj);
-		return scroller;
-	}
-
-	static T Cell<T> (string name) where T : Component {
-		GameObject obj = B.Prefab(name);
-		obj.AddComponent<RectTransform>().sizeDelta = new Vector2(600f, 150f);
-		return obj.AddComponent<T>();
 	}
 
 	/// <summary>
@@ -383,54 +342,17 @@ public static partial class MainScene
 		window.setting = setting;
 		ScrollerController list = window.scrollerController = B.Add<ScrollerController>("ScrollerController", window.gameObject);
 		list.m_scroller = Scroller("Scroller", window.gameObject);
-		MaterialPlate cell = list.m_cellPrefab = Cell<MaterialPlate>("MaterialPlate");
-		GameObject obj = cell.gameObject;
-		cell.text = new Text[11];
-		cell.text[0] = B.Label("name", obj);
-		cell.text[1] = B.Label("rearty", obj);
-		cell.iconSprite = new Image[] { Img("icon", obj), Img("frame", obj), Img("frame2", obj) };
-		cell.textObj = new GameObject[] { B.Obj("textObj_0", obj), B.Obj("textObj_1", obj) };
-		for(int i = 2; i < 10; i++){
-			cell.text[i] = B.Label("text_" + i, cell.textObj[0]);
-		}
-		cell.text[10] = B.Label("kind", obj);
-		cell.MagicText = Labels("MagicText", cell.textObj[1], 2);
-		cell.equipeMark = B.Obj("equipeMark", obj, false);
-		cell.equipeMark.AddComponent<Text>();
-		cell.buttonObj = B.Button("buttonObj", obj, cell.Button).gameObject;
-		cell.buttonObj.AddComponent<Image>();
-		Img("overlay", cell.buttonObj);
-		cell.buttonText = new Text[2];
-		cell.button = cell.buttonText[0] = B.Label("label", cell.buttonObj);
-		cell.goldTextObj = B.Obj("gold", cell.buttonObj, false);
-		cell.buttonText[1] = B.Label("goldText", cell.goldTextObj);
-		cell.itemRockMark = B.Button("itemRockMark", obj, cell.ProtectionButton).gameObject;
-		cell.itemRockMark.AddComponent<Image>();
-		cell.protectioButtonSprite = B.Sprites("protection", 2);
+		GameObject cell = B.Prefab("MaterialPlate");
+		cell.AddComponent<RectTransform>().sizeDelta = new Vector2(600f, 150f);
+		list.m_cellPrefab = Plate<MaterialPlate>(cell, false);
 		window.sortText = B.Label("sortText", window.gameObject);
 		window.sortButton = new GameObject[] { B.Obj("SortButton", window.gameObject, false), B.Obj("SkillSortButton", window.gameObject, false) };
 		B.Button("CloseButton", window.gameObject, () => window.CloseMaterialWindow(true));
 		return window;
 	}
 
-	static ArarrtControoler BuildAlert () {
-		ArarrtControoler alert = B.Add<ArarrtControoler>("ArarrtControoler", canvas);
-		alert.setting = setting;
-		alert.arrartColor = new Color[] { Color.white, Color.red, Color.yellow };
-		alert.arrartWindow = B.Obj("arrartWindow", alert.gameObject, false);
-		alert.arrartWindow.AddComponent<DOTweenAnimation>().duration = 0.3f;
-		B.Label("Text", alert.arrartWindow);
-		return alert;
-	}
-
 	static ADController BuildAd () {
-		ADController ad = B.Add<ADController>("ADController");
-		ad.gameObject.AddComponent<GoogleMobileAdBanner>();
-		ad.setting = setting;
-		ad.loadingScreen = B.Obj("loadingScreen", canvas, false);
-		ad.unityAdsButton = B.Add<UnityAdsButton>("UnityAdsButton");
-		ad.unityAdsButton.aDController = ad;
-		ad.unityAdsButton.soundControler = setting.soundController;
+		ADController ad = B.Ad(setting, canvas);
 		ad.adMovieButton = new GameObject[] { B.Obj("adMovieButton_0", canvas, false), B.Obj("adMovieButton_1", canvas, false) };
 		// The game-over window's reward ad.
 		GameObject adButton = setting.gameControoler.AdButtonObj;
@@ -438,29 +360,4 @@ public static partial class MainScene
 		return ad;
 	}
 
-	static YesNoButtonControoler BuildYesNo () {
-		YesNoButtonControoler yesNo = B.Add<YesNoButtonControoler>("YesNoWindow", canvas, false);
-		yesNo.setting = setting;
-		yesNo.text = B.Label("text", yesNo.gameObject);
-		yesNo.buttonLabel = new Text[2];
-		yesNo.buttonLabel[0] = B.Label("Text", B.Button("YesButton", yesNo.gameObject, yesNo.Button1).gameObject);
-		yesNo.buttonLabel[1] = B.Label("Text", B.Button("NoButton", yesNo.gameObject, yesNo.Button2).gameObject);
-		GameObject feed = B.Obj("backFeed", canvas, false);
-		yesNo.backFeedObj = new DOTweenAnimation[] { feed.AddComponent<DOTweenAnimation>(), B.Add<DOTweenAnimation>("image", feed) };
-		return yesNo;
-	}
-
-	static TyutorealControoler BuildTyutoreal () {
-		TyutorealControoler tyutoreal = B.Add<TyutorealControoler>("TyutorealControoler", canvas);
-		tyutoreal.setting = setting;
-		tyutoreal.soundController = setting.soundController;
-		GameObject window = tyutoreal.textWindow = B.Obj("textWindow", tyutoreal.gameObject, false);
-		tyutoreal.titletText = B.Label("titletText", window);
-		tyutoreal.TextLabel = B.Label("TextLabel", window);
-		tyutoreal.nextButton = B.Button("NextButton", window, tyutoreal.NextButton).gameObject;
-		tyutoreal.BackButtonObj = B.Button("BackButton", window, tyutoreal.BackButton).gameObject;
-		tyutoreal.closeButton = B.Button("OKButton", window, tyutoreal.OKButton).gameObject;
-		tyutoreal.tyutorealHand = new GameObject[] { B.Obj("tyutorealHand", window, false) };
-		return tyutoreal;
-	}
 }

@@ -419,7 +419,7 @@ namespace UnityEngine
 
 		static readonly Dictionary<Type, FieldInfo[]> s_fields = new Dictionary<Type, FieldInfo[]>();
 
-		// Instance fields of the component's own classes (up to Component / Transform), without [NonSerialized] ones.
+		// Instance fields of the component's own classes (up to Component / Transform).
 		static FieldInfo[] FieldsOf(Type type)
 		{
 			FieldInfo[] r;
@@ -427,7 +427,7 @@ namespace UnityEngine
 			List<FieldInfo> list = new List<FieldInfo>();
 			for (Type t = type; t != null && t != typeof(Component) && t != typeof(Transform); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized) list.Add(f);
+					list.Add(f);
 			r = list.ToArray();
 			s_fields[type] = r;
 			return r;

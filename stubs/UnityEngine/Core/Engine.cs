@@ -140,12 +140,11 @@ namespace UnityEngine
 				if (c.m_info.Update != null && c.m_started && c.m_onEnabled && !c.m_destroyed) Call(c, c.m_info.Update);
 
 			RunInvokes();
-			RunCoroutines(false);
+			RunCoroutines();
 			if (TweenStep != null) TweenStep();
 
 			foreach (Component c in comps)
 				if (c.m_info.LateUpdate != null && c.m_started && c.m_onEnabled && !c.m_destroyed) Call(c, c.m_info.LateUpdate);
-			RunCoroutines(true);
 
 			RunDestroys();
 			if (s_pendingScene != null)
@@ -582,14 +581,13 @@ namespace UnityEngine
 			public MonoBehaviour target;
 			public string name;
 			public double due;
-			public double repeat;
 			public long seq;
 		}
 		static readonly Dictionary<(Type, string), MethodInfo> s_invokeMethods = new Dictionary<(Type, string), MethodInfo>();
 
-		internal static void AddInvoke(MonoBehaviour mb, string name, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour mb, string name, float time)
 		{
-			s_invokes.Add(new InvokeEntry { target = mb, name = name, due = Time.s_time + time, repeat = repeat, seq = ++s_seq });
+			s_invokes.Add(new InvokeEntry { target = mb, name = name, due = Time.s_time + time, seq = ++s_seq });
 		}
 
 		internal static void CancelInvoke(MonoBehaviour mb, string name)
@@ -606,8 +604,7 @@ namespace UnityEngine
 			foreach (InvokeEntry e in due)
 			{
 				if (!s_invokes.Contains(e) || e.target.m_destroyed) continue;
-				if (e.repeat > 0) e.due += e.repeat;
-				else s_invokes.Remove(e);
+				s_invokes.Remove(e);
 				Type type = e.target.GetType();
 				MethodInfo mi;
 				if (!s_invokeMethods.TryGetValue((type, e.name), out mi))
@@ -629,8 +626,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { m_owner = mb, m_root = routine, m_name = methodName };
-			co.m_stack.Push(routine);
+			Coroutine co = new Coroutine { m_owner = mb, m_routine = routine, m_name = methodName };
 			s_coroutines.Add(co);
 			Step(co);
 			return co;
@@ -658,14 +654,10 @@ namespace UnityEngine
 			return StartCoroutine(mb, e, methodName);
 		}
 
-		internal static void StopCoroutines(MonoBehaviour mb, string name, IEnumerator routine, Coroutine co)
+		internal static void StopCoroutines(MonoBehaviour mb, string name)
 		{
 			foreach (Coroutine c in s_coroutines)
-			{
-				if (!ReferenceEquals(c.m_owner, mb)) continue;
-				if ((name != null && c.m_name == name) || (routine != null && ReferenceEquals(c.m_root, routine)) || (co != null && ReferenceEquals(c, co)))
-					c.m_done = true;
-			}
+				if (ReferenceEquals(c.m_owner, mb) && c.m_name == name) c.m_done = true;
 		}
 
 		internal static void StopAllCoroutines(MonoBehaviour mb)
@@ -674,27 +666,13 @@ namespace UnityEngine
 				if (ReferenceEquals(c.m_owner, mb)) c.m_done = true;
 		}
 
-		static void RunCoroutines(bool endOfFrame)
+		static void RunCoroutines()
 		{
 			foreach (Coroutine co in s_coroutines.ToArray())
 			{
 				if (co.m_done) continue;
 				if (co.m_owner.m_destroyed) { co.m_done = true; continue; }
-				if (endOfFrame)
-				{
-					if (!co.m_endOfFrame) continue;
-					co.m_endOfFrame = false;
-				}
-				else
-				{
-					if (co.m_endOfFrame) continue;
-					if (co.m_waitFor != null)
-					{
-						if (!co.m_waitFor.m_done) continue;
-						co.m_waitFor = null;
-					}
-					else if (Time.frameCount < co.m_resumeFrame || Time.s_time + 1e-6 < co.m_resumeTime) continue;
-				}
+				if (Time.frameCount < co.m_resumeFrame || Time.s_time + 1e-6 < co.m_resumeTime) continue;
 				Step(co);
 			}
 			s_coroutines.RemoveAll(c => c.m_done);
@@ -703,31 +681,12 @@ namespace UnityEngine
 		// Runs the coroutine up to its next yield.
 		static void Step(Coroutine co)
 		{
-			while (!co.m_done)
-			{
-				if (co.m_stack.Count == 0)
-				{
-					co.m_done = true;
-					// A coroutine waiting on this one (yield return StartCoroutine(...)) goes on at once.
-					foreach (Coroutine waiter in s_coroutines.ToArray())
-						if (ReferenceEquals(waiter.m_waitFor, co) && !waiter.m_done) { waiter.m_waitFor = null; Step(waiter); }
-					return;
-				}
-				IEnumerator top = co.m_stack.Peek();
-				bool moved;
-				try { moved = top.MoveNext(); }
-				catch (Exception e) { LogError(e); co.m_done = true; return; }
-				if (co.m_done) return;
-				if (!moved) { co.m_stack.Pop(); continue; }
-				object y = top.Current;
-				co.m_resumeFrame = Time.frameCount + 1;
-				co.m_resumeTime = 0;
-				if (y is WaitForSeconds w) { co.m_resumeTime = Time.s_time + w.m_seconds; return; }
-				if (y is WaitForEndOfFrame) { co.m_endOfFrame = true; return; }
-				if (y is Coroutine other) { if (!other.m_done) co.m_waitFor = other; return; }
-				if (y is IEnumerator nested) { co.m_stack.Push(nested); continue; }
-				return;
-			}
+			bool moved;
+			try { moved = co.m_routine.MoveNext(); }
+			catch (Exception e) { LogError(e); co.m_done = true; return; }
+			if (!moved) { co.m_done = true; return; }
+			co.m_resumeFrame = Time.frameCount + 1;
+			co.m_resumeTime = co.m_routine.Current is WaitForSeconds w ? Time.s_time + w.m_seconds : 0;
 		}
 	}
 }

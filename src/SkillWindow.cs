@@ -50,66 +50,21 @@ public class SkillWindow : MonoBehaviour, IEnhancedScrollerDelegate {
 		else
 			GetState.GetSkillDataList(type);
 
-		// 同じ値ならdataIndex順
-		switch (PlayerPrefs.GetInt("sortNum"))
-		{
-			case 0:
-				GetState.haveSkillDataList.Sort(
-					(SkillDataList a, SkillDataList b) =>
-					{
-						int c = b.rearty - a.rearty;
-						if (c == 0) c = b.level - a.level;
-						return (c != 0) ? c : a.dataIndex - b.dataIndex;
-					}
-				);
-				if (GlobalParam.langage == 0)
-					sortText.text = "レアリティ:高い順";
-				else
-					sortText.text = "Rarity : High";
-				break;
-			case 1:
-				GetState.haveSkillDataList.Sort(
-					(SkillDataList a, SkillDataList b) =>
-					{
-						int c = a.rearty - b.rearty;
-						if (c == 0) c = a.level - b.level;
-						return (c != 0) ? c : a.dataIndex - b.dataIndex;
-					}
-				);
-				if (GlobalParam.langage == 0)
-					sortText.text = "レアリティ:低い順";
-				else
-					sortText.text = "Rarity : Low";
-				break;
-			case 2:
-				GetState.haveSkillDataList.Sort(
-					(SkillDataList a, SkillDataList b) =>
-					{
-						int c = b.level - a.level;
-						if (c == 0) c = b.rearty - a.rearty;
-						return (c != 0) ? c : a.dataIndex - b.dataIndex;
-					}
-				);
-				if (GlobalParam.langage == 0)
-					sortText.text = "レベル:高い順";
-				else
-					sortText.text = "Level : High";
-				break;
-			case 3:
-				GetState.haveSkillDataList.Sort(
-					(SkillDataList a, SkillDataList b) =>
-					{
-						int c = a.level - b.level;
-						if (c == 0) c = a.rearty - b.rearty;
-						return (c != 0) ? c : a.dataIndex - b.dataIndex;
-					}
-				);
-				if (GlobalParam.langage == 0)
-					sortText.text = "レベル:低い順";
-				else
-					sortText.text = "Level : Low";
-				break;
-		}
+		// 0 レアリティ高い順 1 低い順 2 レベル高い順 3 低い順（MaterialWindowと同じ）、同じ値ならdataIndex順
+		int sortNum = PlayerPrefs.GetInt("sortNum");
+		int order = (sortNum % 2 == 0) ? -1 : 1;
+		GetState.haveSkillDataList.Sort(
+			(SkillDataList a, SkillDataList b) =>
+			{
+				int c = (sortNum < 2) ? a.rearty - b.rearty : a.level - b.level;
+				if (c == 0) c = (sortNum < 2) ? a.level - b.level : a.rearty - b.rearty;
+				return (c != 0) ? c * order : a.dataIndex - b.dataIndex;
+			}
+		);
+		if (GlobalParam.langage == 0)
+			sortText.text = new string[] { "レアリティ:高い順", "レアリティ:低い順", "レベル:高い順", "レベル:低い順" }[sortNum];
+		else
+			sortText.text = new string[] { "Rarity : High", "Rarity : Low", "Level : High", "Level : Low" }[sortNum];
 	}
 
 	public void SortButton()

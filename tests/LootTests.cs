@@ -6,6 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static MainTests;
 
 /// <summary>
 /// The battle's loot, chests and boxes, boss stages, ranking and exhibition battles (issue 7,
@@ -19,24 +20,7 @@ public class LootTests
 	/// Home sets them; Random seeded; then Main loads and runs its first frame.
 	/// </summary>
 	static GameControoler StartMain (int area, int stage, int seed, Action save) {
-		Play.Fresh();
-		GetState.GameDataInstance();
-		PlayerPrefs.SetString("NowEXP", "0");
-		for(int i = 0; i <= 21; i++){
-			PlayerPrefs.SetInt("TrainingTyutorealFlg" + i, 1);
-		}
-		save();
-		UnityEngine.Random.InitState(seed);
-		GlobalParam.langage = 1;
-		GlobalParam.unitID = 0;
-		GlobalParam.AreaID = area;
-		GlobalParam.AreaStageID = stage;
-		GlobalParam.contenueFlg = false;
-		GlobalParam.battleZoneFlg = false;
-		GlobalParam.exivisonBattleFlg = false;
-		GlobalParam.windowOpenFlg[0] = false;
-		GlobalParam.windowOpenFlg[1] = false;
-		Play.Load("Main");
+		MainTests.StartMain(area, stage, save, seed);
 		Play.Run("wait 0.02");
 		return Play.Find<GameControoler>();
 	}
@@ -53,14 +37,6 @@ public class LootTests
 		}
 		save();
 		return HomeTests.Load();
-	}
-
-	static PlayerScript Player () {
-		return Play.Find<PlayerScript>();
-	}
-
-	static EnemyScript[] Enemies () {
-		return UnityEngine.Object.FindObjectsOfType<EnemyScript>();
 	}
 
 	static readonly FieldInfo enemyHP = typeof(EnemyScript).GetField("HP", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -80,31 +56,6 @@ public class LootTests
 	static string Notice () {
 		BattleViwe view = Play.Find<BattleViwe>();
 		return view.GetMaterialInfoPlate.gameObject.activeSelf ? view.GetMaterialInfoText.text : null;
-	}
-
-	/// <summary>
-	/// Runs frames until the condition holds or the seconds run out; true if it held. each runs
-	/// after every frame.
-	/// </summary>
-	static bool WaitFor (Func<bool> done, float seconds, Action each = null) {
-		for(int i = 0; i < seconds * 60; i++){
-			if(done()){
-				return true;
-			}
-			Play.Run("wait " + (1f / 60f).ToString(CultureInfo.InvariantCulture));
-			if(each != null){
-				each();
-			}
-		}
-		return done();
-	}
-
-	static void CloseTutorial () {
-		TyutorealControoler tyutoreal = Play.Find<TyutorealControoler>();
-		for(int i = 0; i < 10 && tyutoreal.nextButton.activeSelf; i++){
-			Play.Run("tap TyutorealControoler.NextButton");
-		}
-		Assert.Equal("ok", Play.Run("tap TyutorealControoler.OKButton"));
 	}
 
 	static string LootName (MaterialDataList loot) {

@@ -12,11 +12,11 @@ public class MainTests
 {
 	/// <summary>
 	/// The new-game save with every tutorial seen (the caller clears the ones it wants), and the
-	/// run's globals as Home sets them; then Main loads.
+	/// run's globals as Home sets them; Random seeded; then Main loads.
 	/// </summary>
-	static GameControoler StartMain (int area, int stage, Action save = null) {
+	internal static GameControoler StartMain (int area, int stage, Action save = null, int seed = 1) {
 		Play.Fresh();
-		UnityEngine.Random.InitState(1);
+		UnityEngine.Random.InitState(seed);
 		GetState.GameDataInstance();
 		PlayerPrefs.SetString("NowEXP", "0");
 		for(int i = 0; i <= 21; i++){
@@ -38,11 +38,11 @@ public class MainTests
 		return Play.Find<GameControoler>();
 	}
 
-	static PlayerScript Player () {
+	internal static PlayerScript Player () {
 		return Play.Find<PlayerScript>();
 	}
 
-	static EnemyScript[] Enemies () {
+	internal static EnemyScript[] Enemies () {
 		return UnityEngine.Object.FindObjectsOfType<EnemyScript>();
 	}
 
@@ -51,14 +51,18 @@ public class MainTests
 	}
 
 	/// <summary>
-	/// Runs frames until the condition holds or the seconds run out; true if it held.
+	/// Runs frames until the condition holds or the seconds run out; true if it held. each runs
+	/// after every frame.
 	/// </summary>
-	static bool WaitFor (Func<bool> done, float seconds) {
+	internal static bool WaitFor (Func<bool> done, float seconds, Action each = null) {
 		for(int i = 0; i < seconds * 60; i++){
 			if(done()){
 				return true;
 			}
 			Play.Run("wait " + (1f / 60f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+			if(each != null){
+				each();
+			}
 		}
 		return done();
 	}
@@ -66,7 +70,7 @@ public class MainTests
 	/// <summary>
 	/// Pages through the open tutorial to its last page and closes it.
 	/// </summary>
-	static void CloseTutorial () {
+	internal static void CloseTutorial () {
 		TyutorealControoler tyutoreal = Play.Find<TyutorealControoler>();
 		for(int i = 0; i < 10 && tyutoreal.nextButton.activeSelf; i++){
 			Play.Run("tap TyutorealControoler.NextButton");

@@ -9,17 +9,6 @@ using Xunit;
 /// </summary>
 public class RuleTests
 {
-	static SettingManerger StartMain () {
-		Play.Fresh();
-		GetState.GameDataInstance();
-		PlayerPrefs.SetString("NowEXP", "0");
-		for(int i = 0; i <= 21; i++){
-			PlayerPrefs.SetInt("TrainingTyutorealFlg" + i, 1);
-		}
-		Play.Load("Main");
-		return Play.Find<SettingManerger>();
-	}
-
 	/// <summary>
 	/// A floor's spawn group, kept inactive so it spawns only when told: markers of types 0-3,
 	/// then bosses markers.
@@ -57,8 +46,7 @@ public class RuleTests
 
 	[Fact]
 	public void EveryMarkerFindsAnEnemyInEveryAreaRankingAndExhibition () {
-		SettingManerger setting = StartMain();
-		UnityEngine.Random.InitState(3);
+		SettingManerger setting = MainTests.StartMain(0, 0, null, 3).setting;
 		ObjGrupe floor = Floor(setting, 3);
 
 		for(int area = 0; area < 140; area++){

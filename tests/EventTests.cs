@@ -23,7 +23,9 @@ public class EventTests
 		// A click in the first 3 s is ignored: the first line is still there.
 		Assert.Equal("- 無 双 -", opning.TextLabel.text);
 		Assert.Equal(80, opning.TextLabel.fontSize);
+		Assert.Empty(opning.GetComponent<AudioSource>().Played);
 		Play.Run("click");
+		Assert.Equal(new[] { "click" }, opning.GetComponent<AudioSource>().Played);
 		Play.Run("wait 4");
 		Assert.Equal("生物として\n\n生まれたからには\n\n誰でも一度は夢見る\n\n「無双」", opning.TextLabel.text);
 		Assert.Equal(60, opning.TextLabel.fontSize);

@@ -124,8 +124,6 @@ namespace UnityEngine
 			Compact();
 			Component[] comps = s_comps.ToArray();
 
-			foreach (Component c in comps)
-				if (c.m_info.FixedUpdate != null && c.m_started && c.m_onEnabled && !c.m_destroyed) Call(c, c.m_info.FixedUpdate);
 			if (PhysicsStep != null) PhysicsStep();
 
 			foreach (Component c in comps)
@@ -319,7 +317,6 @@ namespace UnityEngine
 				c.m_onEnabled = false;
 				if (c.m_info.OnDisable != null) Call(c, c.m_info.OnDisable);
 			}
-			if (c.m_awoken && c.m_info.OnDestroy != null) Call(c, c.m_info.OnDestroy);
 			c.m_destroyed = true;
 			c.m_gameObject.m_components.Remove(c);
 		}
@@ -336,9 +333,6 @@ namespace UnityEngine
 						c.m_onEnabled = false;
 						if (c.m_info.OnDisable != null) Call(c, c.m_info.OnDisable);
 					}
-			foreach (GameObject g in all)
-				foreach (Component c in g.m_components.ToArray())
-					if (c.m_awoken && !c.m_destroyed && c.m_info.OnDestroy != null) Call(c, c.m_info.OnDestroy);
 			Transform p = go.m_transform.m_parent;
 			if (p != null) { p.m_children.Remove(go.m_transform); go.m_transform.m_parent = null; }
 			foreach (GameObject g in all)
@@ -552,7 +546,7 @@ namespace UnityEngine
 
 		internal sealed class TypeInfo
 		{
-			public MethodInfo Awake, OnEnable, Start, Update, FixedUpdate, LateUpdate, OnDisable, OnDestroy;
+			public MethodInfo Awake, OnEnable, Start, Update, LateUpdate, OnDisable;
 			static readonly Dictionary<Type, TypeInfo> s_cache = new Dictionary<Type, TypeInfo>();
 
 			public static TypeInfo Get(Type type)
@@ -565,10 +559,8 @@ namespace UnityEngine
 					OnEnable = FindMethod(type, "OnEnable", Type.EmptyTypes),
 					Start = FindMethod(type, "Start", Type.EmptyTypes),
 					Update = FindMethod(type, "Update", Type.EmptyTypes),
-					FixedUpdate = FindMethod(type, "FixedUpdate", Type.EmptyTypes),
 					LateUpdate = FindMethod(type, "LateUpdate", Type.EmptyTypes),
 					OnDisable = FindMethod(type, "OnDisable", Type.EmptyTypes),
-					OnDestroy = FindMethod(type, "OnDestroy", Type.EmptyTypes),
 				};
 				s_cache[type] = ti;
 				return ti;

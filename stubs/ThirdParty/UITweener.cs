@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UITweener, the base of TweenScale / TweenPosition: a factor 0..1 moved over `duration`
-// from Update on unscaled time (NGUI's ignoreTimeScale); when it reaches the end the component disables itself.
+// from Update on scaled time; when it reaches the end the component disables itself.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
@@ -13,7 +13,7 @@ public abstract class UITweener : MonoBehaviour
 
 	void Update()
 	{
-		factor += (duration > 0 ? Time.unscaledDeltaTime / duration : 1) * (forward ? 1 : -1);
+		factor += (duration > 0 ? Time.deltaTime / duration : 1) * (forward ? 1 : -1);
 		bool done = forward ? factor >= 1 - 1e-4f : factor <= 1e-4f;
 		factor = done ? (forward ? 1 : 0) : Mathf.Clamp01(factor);
 		Sample(factor);

@@ -1,5 +1,5 @@
 // The stand-in's runner (no Unity counterpart): scene objects, lifecycle messages, the frame loop, Invoke,
-// coroutines, Destroy, Instantiate copies, prefabs/Resources registry and scene loads (see /tmp/contract.md).
+// coroutines, Destroy, Instantiate copies, prefabs/Resources registry and scene loads (the rules are in README.md).
 using System;
 using System.Collections;
 using System.Collections.Generic;

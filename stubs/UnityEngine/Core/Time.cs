@@ -12,7 +12,6 @@ namespace UnityEngine
 			set { s_timeScale = value < 0f ? 0f : value; }
 		}
 		public static float deltaTime { get; private set; } = Engine.FrameTime;
-		public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
 		public static float time { get { return (float)s_time; } }
 		public static int frameCount { get; private set; }
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Collider2D: an axis-aligned box in world space (see DESIGN.md, Physics2D.Step).
+// Stand-in for Unity's UnityEngine.Collider2D: an axis-aligned box in world space (see README.md, Physics2D.Step).
 namespace UnityEngine
 {
 	public class Collider2D : Behaviour

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Physics2D, and the stand-in's once-a-frame physics step (DESIGN.md "Physics 2D, plain"):
+// Stand-in for Unity's UnityEngine.Physics2D, and the stand-in's once-a-frame physics step (README.md, the stand-ins):
 // integrate bodies, stop Dynamic bodies on solid colliders tagged Block, keep solid bodies apart, send trigger/collision
 // messages (but not between layers set to ignore each other), OnBecameInvisible.
 using System;

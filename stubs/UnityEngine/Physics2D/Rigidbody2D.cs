@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Rigidbody2D (plain 2D physics, see DESIGN.md; integrated by Physics2D.Step).
+// Stand-in for Unity's UnityEngine.Rigidbody2D (plain 2D physics, see README.md; integrated by Physics2D.Step).
 namespace UnityEngine
 {
 	public class Rigidbody2D : Component

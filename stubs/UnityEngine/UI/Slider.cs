@@ -1,17 +1,10 @@
-// Stand-in for Unity's UnityEngine.UI.Slider: value kept within minValue..maxValue (no drawing).
+// Stand-in for Unity's UnityEngine.UI.Slider: value kept within 0..maxValue (no drawing).
 namespace UnityEngine.UI
 {
 	public class Slider : Selectable
 	{
-		float m_MinValue = 0f;
 		float m_MaxValue = 1f;
 		float m_Value = 0f;
-
-		public float minValue
-		{
-			get { return m_MinValue; }
-			set { if (m_MinValue == value) return; m_MinValue = value; Set(m_Value); }
-		}
 
 		public float maxValue
 		{
@@ -25,6 +18,6 @@ namespace UnityEngine.UI
 			set { Set(value); }
 		}
 
-		void Set(float input) { m_Value = Mathf.Clamp(input, m_MinValue, m_MaxValue); }
+		void Set(float input) { m_Value = Mathf.Clamp(input, 0f, m_MaxValue); }
 	}
 }

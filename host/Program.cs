@@ -60,8 +60,8 @@ public static class Program
 
 	/// <summary>
 	/// A Button's OnClick: calls a public method on the N-th active instance of the class, or of
-	/// one an active Button is wired to. A Button wired to that method that is disabled or inactive
-	/// takes no tap.
+	/// one an active Button is wired to. A method wired to Buttons takes a tap only through a shown,
+	/// enabled one wired with these arguments.
 	/// </summary>
 	public static string Tap (string target, string[] args) {
 		int dot = target.LastIndexOf('.');
@@ -78,7 +78,7 @@ public static class Program
 		foreach(GameObject obj in AllObjects()){
 			foreach(Component c in obj.GetComponents<Component>()){
 				if(c != null && c.GetType().Name == className
-					&& (obj.activeInHierarchy || WiredButtons(c, methodName).Any(b => b.gameObject.activeInHierarchy))){
+					&& (obj.activeInHierarchy || WiredButtons(c, methodName, args).Any(b => b.gameObject.activeInHierarchy))){
 					found.Add(c);
 				}
 			}
@@ -92,8 +92,8 @@ public static class Program
 		if(method == null){
 			return "no method " + className + "." + methodName + " with " + args.Length + " argument(s)";
 		}
-		List<Button> wired = WiredButtons(instance, methodName);
-		if(wired.Count > 0 && !wired.Any(b => b.enabled && b.interactable && b.gameObject.activeInHierarchy)){
+		if(WiredButtons(instance, methodName, null).Count > 0
+			&& !WiredButtons(instance, methodName, args).Any(b => b.enabled && b.interactable && b.gameObject.activeInHierarchy)){
 			return "button is disabled";
 		}
 		ParameterInfo[] parameters = method.GetParameters();
@@ -123,11 +123,11 @@ public static class Program
 		return string.Join("\n", lines);
 	}
 
-	static List<Button> WiredButtons (Component instance, string methodName) {
+	static List<Button> WiredButtons (Component instance, string methodName, string[] args) {
 		List<Button> wired = new List<Button>();
 		foreach(GameObject obj in AllObjects()){
 			foreach(Button button in obj.GetComponents<Button>()){
-				if(button.onClick.IsWiredTo(instance, methodName)){
+				if(button.onClick.IsWiredTo(instance, methodName, args)){
 					wired.Add(button);
 				}
 			}

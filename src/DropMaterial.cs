@@ -34,8 +34,8 @@ public class DropMaterial : MonoBehaviour {
 			materialData[12] = ItemData.ItemDatas[itemID, 15];
 			materialData[13] = 1;
 
-			//もう持てない
-			if (GlobalParam.haveItemNum + GlobalParam.getItemCount >= GlobalParam.haveMaxItemNum) {
+			//もう持てない 強化石は枠を使わない
+			if (GlobalParam.haveItemNum + GetState.getMaterialDataList.FindAll(m => m.ATK != -10000 && m.ATK != -20000).Count >= GlobalParam.haveMaxItemNum) {
 				dataIndex = -1;
 			} else {
 				GetState.getMaterialDataList.Add(new MaterialDataList(itemID, materialData[1], materialData[2], materialData[3], (int)materialData[4], (int)materialData[5], (int)materialData[6], (int)materialData[7], (int)materialData[8], (int)materialData[9], (int)materialData[10], (int)materialData[11], (int)materialData[12], 1, 0, dataIndex, 0));

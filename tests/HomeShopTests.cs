@@ -113,8 +113,11 @@ public class HomeShopTests
 		HomeTests.Save();
 		PlayerPrefs.SetInt("LastClearArea", 3);
 		HomeControoler home = HomeTests.Load();
+		// Its Button (tab 0) is hidden in the centre of Home, and no Button opens another tab.
+		Assert.Equal("button is disabled", Play.Run("tap HomeControoler.OpenKyoukaWindow 0"));
 		Play.Run("tap HomeControoler.GoStrongMenuButton");
 		Play.Run("wait 1");
+		Assert.Equal("button is disabled", Play.Run("tap HomeControoler.OpenKyoukaWindow 1"));
 		Play.Run("tap HomeControoler.OpenKyoukaWindow 0");
 		Assert.Equal("The blacksmith can use it when it reaches floor 8.", HomeTests.Alert());
 
@@ -124,7 +127,7 @@ public class HomeShopTests
 		home = HomeTests.Load();
 		Play.Run("tap HomeControoler.GoStrongMenuButton");
 		Play.Run("wait 1");
-		Play.Run("tap HomeControoler.OpenKyoukaWindow 1");
+		Play.Run("tap HomeControoler.OpenKyoukaWindow 0");
 		Assert.Equal("About the Blacksmith", Play.Find<TyutorealControoler>().titletText.text);
 		Play.Run("tap TyutorealControoler.NextButton");
 		Play.Run("tap TyutorealControoler.NextButton");

@@ -349,12 +349,12 @@ public class HomeTests
 		Play.Run("tap bugScpiot.DebugWindow");
 		Assert.True(Play.Find<bugScpiot>().debugWindow.activeSelf);
 		Play.Run("tap bugScpiot.AreaPlus 10");
-		Play.Run("tap bugScpiot.Level 2");
+		Play.Run("tap bugScpiot.Level 1");
 		Play.Run("tap bugScpiot.AddGold");
 		Play.Run("tap bugScpiot.MusouPower");
 		Assert.Equal(10, PlayerPrefs.GetInt("LastClearArea"));
-		Assert.Equal(2, PlayerPrefs.GetInt("PlayerLevel"));
-		Assert.Equal(2, PlayerPrefs.GetInt("UnlockPoint"));
+		Assert.Equal(1, PlayerPrefs.GetInt("PlayerLevel"));
+		Assert.Equal(1, PlayerPrefs.GetInt("UnlockPoint"));
 		Assert.Equal(1000, PlayerPrefs.GetInt("Gem"));
 		Assert.Equal(100, PlayerPrefs.GetInt("BattlePoints"));
 		Assert.Equal("エリア 10 : pt 0", Play.Find<bugScpiot>().clearArea.text);

@@ -72,8 +72,8 @@ public class LootTests
 	[Fact]
 	public void L1_KillsDropLootTheNoticeNamesItTheListShowsItAndHomeStoresOrSellsIt () {
 		// Worn armour with +900% drop rate (ability 8): every kill passes CheckMaterialDrop.
-		// Item storage three short of full; skills up to R are sold, items kept.
-		GameControoler game = StartMain(0, 0, 9, () => {
+		// Item storage three short of full, a stone found first; skills up to R are sold, items kept.
+		GameControoler game = StartMain(0, 0, 62, () => {
 			PlayerPrefs.SetInt("PlayerLevel", 30);
 			PlayerPrefs.SetString("ItemData1", "60:0:5:10:0:0:8:900:-1:-1:-1:-1:0:1:0:0:0:");
 			for(int i = 2; i < GlobalParam.haveMaxItemNum - 3; i++){
@@ -95,6 +95,9 @@ public class LootTests
 				listed = GetState.getMaterialDataList.Count;
 				Assert.Contains(LootName(GetState.getMaterialDataList[listed - 1]), notice);
 			}else if(notice != shown && notice != null){
+				// Refused only once the items fill the three free slots; stones take none.
+				Assert.Equal(3, GetState.getMaterialDataList.Count(m => m.ATK >= 0));
+				Assert.Contains(GetState.getMaterialDataList, m => m.ATK == -20000);
 				Assert.StartsWith(full, notice);
 				Assert.Contains(ItemData.ItemNameEN, n => notice.EndsWith(" " + n + "</color>!"));
 				refused++;

@@ -36,6 +36,15 @@ public static class Build
 		return button;
 	}
 
+	/// <summary>
+	/// A button whose OnClick calls the handler with the argument set in the scene.
+	/// </summary>
+	public static Button Button<T> (string name, GameObject parent, UnityAction<T> onClick, T argument, bool active = true) {
+		Button button = Add<Button>(name, parent, active);
+		button.onClick.AddListener(onClick, argument);
+		return button;
+	}
+
 	public static Sprite Sprite (string name) {
 		return new Sprite(name);
 	}

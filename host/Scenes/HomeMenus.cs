@@ -158,7 +158,7 @@ public static partial class HomeScene
 			plate.button.gameObject.AddComponent<Image>();
 			B.Label("label", plate.button.gameObject);
 		}
-		B.Button("CloseButton", demons.gameObject, () => demons.gameObject.SetActive(false));
+		B.Button("CloseButton", demons.gameObject, demons.gameObject.SetActive, false);
 		B.Button("DemonsBonusButton", home.buttonGroop[2], demons.OpenWindow);
 	}
 
@@ -197,10 +197,10 @@ public static partial class HomeScene
 		window.SEVolText = B.Label("SEVolText", window.gameObject);
 		window.autoItemSellText = B.Label("autoItemSellText", window.gameObject);
 		window.autoSkillSellText = B.Label("autoSkillSellText", window.gameObject);
-		B.Button("AutoItemSellDown", window.gameObject, () => window.ChangeAutoItemSellRearty(-1));
-		B.Button("AutoItemSellUp", window.gameObject, () => window.ChangeAutoItemSellRearty(1));
-		B.Button("AutoSkillSellDown", window.gameObject, () => window.ChangeAutoSkillSellRearty(-1));
-		B.Button("AutoSkillSellUp", window.gameObject, () => window.ChangeAutoSkillSellRearty(1));
+		B.Button("AutoItemSellDown", window.gameObject, window.ChangeAutoItemSellRearty, -1);
+		B.Button("AutoItemSellUp", window.gameObject, window.ChangeAutoItemSellRearty, 1);
+		B.Button("AutoSkillSellDown", window.gameObject, window.ChangeAutoSkillSellRearty, -1);
+		B.Button("AutoSkillSellUp", window.gameObject, window.ChangeAutoSkillSellRearty, 1);
 		Button sound = B.Button("SoundButton", window.gameObject, setting.soundController.SoundSwich);
 		setting.soundController.soundButton = sound.gameObject.AddComponent<Image>();
 		B.Button("CloseButton", window.gameObject, home.CloseSettingWindow);
@@ -256,14 +256,13 @@ public static partial class HomeScene
 		debug.LevelText = B.Label("LevelText", window);
 		debug.text = new Text[GlobalParam.debugFlg.Length];
 		for(int i = 0; i < debug.text.Length; i++){
-			int num = i;
-			debug.text[i] = B.Label("Text", B.Button("BattleDebug_" + i, window, () => debug.BattleDebug(num)).gameObject);
+			debug.text[i] = B.Label("Text", B.Button("BattleDebug_" + i, window, debug.BattleDebug, i).gameObject);
 		}
-		B.Button("AreaPlus_1", window, () => debug.AreaPlus(1));
-		B.Button("AreaPlus_10", window, () => debug.AreaPlus(10));
-		B.Button("AreaMinus_1", window, () => debug.AreaPlus(-1));
-		B.Button("Level_1", window, () => debug.Level(1));
-		B.Button("Level_10", window, () => debug.Level(10));
+		B.Button("AreaPlus_1", window, debug.AreaPlus, 1);
+		B.Button("AreaPlus_10", window, debug.AreaPlus, 10);
+		B.Button("AreaMinus_1", window, debug.AreaPlus, -1);
+		B.Button("Level_1", window, debug.Level, 1);
+		B.Button("Level_10", window, debug.Level, 10);
 		B.Button("AddGold", window, debug.AddGold);
 		B.Button("GoldGet", window, debug.GoldGet);
 		B.Button("ReserGold", window, debug.ReserGold);

@@ -145,8 +145,8 @@ public static partial class HomeScene
 		GameObject center = home.buttonGroop[0] = B.Obj("centerMenu", menu);
 		B.Button("GoDungeonMenuButton", center, home.GoDungeonMenuButton);
 		B.Button("GoStrongMenuButton", center, home.GoStrongMenuButton);
-		B.Button("StatusButton", center, () => home.OpenMaterialEquipeWindow(true));
-		B.Button("SkillSetButton", center, () => home.OpenSkillSetWindow(true));
+		B.Button("StatusButton", center, home.OpenMaterialEquipeWindow, true);
+		B.Button("SkillSetButton", center, home.OpenSkillSetWindow, true);
 		B.Button("UnitChangeButton", center, home.OpenUnitChangeWindow);
 		B.Button("HelpButton", center, home.OpenHelpWindow);
 		B.Button("SettingButton", center, home.OpenSettingWindow);
@@ -170,7 +170,7 @@ public static partial class HomeScene
 		// The strengthening side: shop, blacksmith, awakening, demons bonus and the way back.
 		GameObject strong = home.buttonGroop[2] = B.Obj("strongMenu", menu, false);
 		B.Button("ShopButton", strong, home.OpenShopWindow);
-		B.Button("KyoukaButton", strong, () => home.OpenKyoukaWindow(0));
+		B.Button("KyoukaButton", strong, home.OpenKyoukaWindow, 0);
 		B.Button("MusouButton", strong, home.OpenMusouWindow);
 		// The blacksmith and the awakening master stand there once their floors are cleared.
 		home.kajiyaObj = B.Obj("kajiya");

@@ -38,8 +38,7 @@ public static partial class HomeScene
 		status.reartyText = new Text[slots];
 		status.materialNameText = new Text[slots];
 		for(int i = 0; i < slots; i++){
-			int slot = i;
-			GameObject button = status.materilaButton[i] = B.Button("materialButton_" + i, status.gameObject, () => status.MaterialChangeButton(slot), i < (int)Global.WEAPON.MAX_VALUE).gameObject;
+			GameObject button = status.materilaButton[i] = B.Button("materialButton_" + i, status.gameObject, status.MaterialChangeButton, i, i < (int)Global.WEAPON.MAX_VALUE).gameObject;
 			status.materialShaineSprite[i] = Img("shaine", button);
 			status.materialSprite[i] = Img("sprite", button);
 			status.reartyText[i] = B.Label("rearty", button);
@@ -54,8 +53,7 @@ public static partial class HomeScene
 		status.skillReartyText = new Text[skills];
 		status.skillNameText = new Text[skills];
 		for(int i = 0; i < skills; i++){
-			int slot = i;
-			GameObject button = status.skillButton[i] = B.Button("skillButton_" + i, status.gameObject, () => status.SetSkillButton(slot), i > 0 && i < (int)Global.SKILLPOS.MAX_VALUE).gameObject;
+			GameObject button = status.skillButton[i] = B.Button("skillButton_" + i, status.gameObject, status.SetSkillButton, i, i > 0 && i < (int)Global.SKILLPOS.MAX_VALUE).gameObject;
 			status.skillShaineSprite[i] = Img("shaine", button);
 			status.skillSprite[i] = Img("sprite", button);
 			status.skillReartyText[i] = B.Label("rearty", button);
@@ -70,7 +68,7 @@ public static partial class HomeScene
 		equip.equipMaterialPlate.setting = setting;
 		equip.equipMaterialPlate.materialWindow = equip;
 		equip.parkChangeButtonLabel = B.Button("WindowModeChangeButton", equip.gameObject, equip.WindowModeChangeButton).gameObject.AddComponent<Text>();
-		B.Button("CloseButton", equip.gameObject, () => equip.CloseMaterialWindow(true));
+		B.Button("CloseButton", equip.gameObject, equip.CloseMaterialWindow, true);
 
 		// The skill list for the slots; the status window and the set-skill window share it.
 		SkillWindow skills_ = SkillList("SkillWindow", canvas);
@@ -79,7 +77,7 @@ public static partial class HomeScene
 		skills_.equipMaterialPlate = Plate<MaterialPlate>(B.Obj("equipMaterialPlate", skills_.gameObject), true);
 		skills_.equipMaterialPlate.setting = setting;
 		skills_.equipMaterialPlate.skillWindow = skills_;
-		B.Button("CloseButton", skills_.gameObject, () => skills_.CloseSkillWindow(true));
+		B.Button("CloseButton", skills_.gameObject, skills_.CloseSkillWindow, true);
 
 		SetSkillWindow setSkill = B.Add<SetSkillWindow>("SetSkillWindow", canvas, false);
 		home.setSkillWindow = setSkill;
@@ -89,13 +87,12 @@ public static partial class HomeScene
 		setSkill.nonEquipeSkillButton = new GameObject[skills];
 		setSkill.dontUnlockSkillButton = new GameObject[skills];
 		for(int i = 0; i < skills; i++){
-			int slot = i;
 			SkillPlate plate = setSkill.skillPlate[i] = Plate<SkillPlate>(B.Obj("skillPlate_" + i, setSkill.gameObject, false), true);
 			plate.setting = setting;
 			if(i > 0){
-				On(plate.gameObject, () => setSkill.SetSkillButton(slot));
+				plate.gameObject.AddComponent<Button>().onClick.AddListener(setSkill.SetSkillButton, i);
 			}
-			setSkill.nonEquipeSkillButton[i] = B.Button("nonEquipeSkillButton_" + i, setSkill.gameObject, () => setSkill.SetSkillButton(slot), false).gameObject;
+			setSkill.nonEquipeSkillButton[i] = B.Button("nonEquipeSkillButton_" + i, setSkill.gameObject, setSkill.SetSkillButton, i, false).gameObject;
 			setSkill.dontUnlockSkillButton[i] = B.Obj("dontUnlockSkillButton_" + i, setSkill.gameObject, false);
 		}
 		B.Button("CloseButton", setSkill.gameObject, home.CloseSkillSetWindow);
@@ -146,16 +143,15 @@ public static partial class HomeScene
 	/// The four tabs of the strengthen and sell lists (weapons, armour, accessories, skills). A tab
 	/// to the items also hides the skill list, which lies over the item list.
 	/// </summary>
-	static void Tabs (MaterialWindow window, SkillWindow skills, System.Action<int> change) {
+	static void Tabs (MaterialWindow window, SkillWindow skills, UnityEngine.Events.UnityAction<int> change) {
 		window.skillWindow = skills;
 		window.tab = new Image[4];
 		window.tabText = new Text[4];
 		window.tabButton = new Button[4];
 		for(int i = 0; i < 4; i++){
-			int tab = i;
-			Button button = window.tabButton[i] = B.Button("tab_" + i, window.gameObject, () => change(tab));
+			Button button = window.tabButton[i] = B.Button("tab_" + i, window.gameObject, change, i);
 			if(i < 3){
-				button.onClick.AddListener(() => skills.gameObject.SetActive(false));
+				button.onClick.AddListener(skills.gameObject.SetActive, false);
 			}
 			window.tab[i] = button.gameObject.AddComponent<Image>();
 			window.tabText[i] = B.Label("Text", button.gameObject);

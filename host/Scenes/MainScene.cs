@@ -270,8 +270,7 @@ public static partial class MainScene
 		skill.buttonColor = new Color[] { Color.white, Color.gray };
 		skill.iconColor = new Color[] { Color.gray, Color.white };
 		for(int i = 0; i < 4; i++){
-			int slot = i;
-			GameObject obj = skill.skillObj[i] = B.Button("SkillButton_" + i, skill.gameObject, () => skill.SkillButton(slot)).gameObject;
+			GameObject obj = skill.skillObj[i] = B.Button("SkillButton_" + i, skill.gameObject, skill.SkillButton, i).gameObject;
 			skill.skillButtonBack[i] = obj.AddComponent<Image>();
 			skill.skillIcon[i] = Img("icon", obj);
 			skill.skillButtonFlame[i] = Img("flame", obj);
@@ -347,7 +346,7 @@ public static partial class MainScene
 		list.m_cellPrefab = Plate<MaterialPlate>(cell, false);
 		window.sortText = B.Label("sortText", window.gameObject);
 		window.sortButton = new GameObject[] { B.Obj("SortButton", window.gameObject, false), B.Obj("SkillSortButton", window.gameObject, false) };
-		B.Button("CloseButton", window.gameObject, () => window.CloseMaterialWindow(true));
+		B.Button("CloseButton", window.gameObject, window.CloseMaterialWindow, true);
 		return window;
 	}
 

@@ -23,8 +23,6 @@ namespace UnityEngine
 			}
 		}
 
-		// Forgets the cached values; the next call reads the file again (tests).
-
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
 		public static int GetInt(string key) { return GetInt(key, 0); }

@@ -11,15 +11,16 @@ namespace UnityEngine.UI
 	{
 		public class ButtonClickedEvent : UnityEvent
 		{
-			internal ButtonClickedEvent(List<object> targets, List<MethodInfo> methods) : base(targets, methods) { }
+			internal ButtonClickedEvent(List<object> targets, List<MethodInfo> methods, List<object> arguments) : base(targets, methods, arguments) { }
 		}
 
 		List<object> m_CallTargets = new List<object>();
 		List<MethodInfo> m_CallMethods = new List<MethodInfo>();
+		List<object> m_CallArguments = new List<object>();
 
 		public ButtonClickedEvent onClick
 		{
-			get { return new ButtonClickedEvent(m_CallTargets, m_CallMethods); }
+			get { return new ButtonClickedEvent(m_CallTargets, m_CallMethods, m_CallArguments); }
 		}
 
 		// A tap: nothing on a disabled, non-interactable or inactive button (returns false); else onClick.Invoke().

@@ -78,8 +78,8 @@ public class ActionControoler : MonoBehaviour
 		// zero), not recharging, not using a skill, and with a weapon equipped.
 		if(GlobalParam.nowStep!=GlobalParam.STEP.GAME||setting.playerScript.hitDamageFlg||ChageAttackEndFlg||chageTime!=0||setting.playerScript.skillDoFlg||GlobalParam.WeaponItemID==-1)return;
 
-		// Until the first tutorial step has been passed, the charge button is ignored. After it,
-		// the button's first press shows tutorial text 16 and does nothing else.
+		// Once tutorial text 2 has been seen, the button's first press shows tutorial text 16 and
+		// does nothing else; before that the charge goes ahead.
 		if (PlayerPrefs.GetInt ("TrainingTyutorealFlg16") == 0&& PlayerPrefs.GetInt ("TrainingTyutorealFlg2") != 0) {
 			setting.tyutorealControoler.CallShowText (16);
 			return;
@@ -113,6 +113,9 @@ public class ActionControoler : MonoBehaviour
 	}
 	public void ChageButtonEnd()
 	{
+		// A release counts only while a charge is held; after the charge fired by itself or while
+		// recharging it does nothing.
+		if(!chageFlg)return;
 		chageFlg =false;
 		if (chageEndFlg) {
 			chageEndFlg = false;

@@ -277,12 +277,12 @@ public class BattleViwe : MonoBehaviour
 		}
 		else if (type == 2)
 		{
-			// A loss shows gametext[1]. In arena battles the text is written to gametext[0].
+			// A loss shows gametext[1].
 			gametext[1].SetActive(true);
 			
 			if (GlobalParam.battleZoneFlg)
 			{
-				gametext[0].GetComponent<Text>().text = "YOU LOSE";
+				gametext[1].GetComponent<Text>().text = "YOU LOSE";
 			}
 			else
 			{
@@ -449,20 +449,19 @@ public class BattleViwe : MonoBehaviour
 			switch (itemType)
 			{
 			case 0:
-				// Types 0, 2 and 4 use the same text in both language branches.
-				GetMaterialInfoText.text = "<color=#ffffff>リザレクト回数が１回増えた！</color>";
+				GetMaterialInfoText.text = "<color=#ffffff>Resurrections increased by 1!</color>";
 				break;
 			case 1:
 				GetMaterialInfoText.text = "You got <color=#ffcc00>25 Gold</color>!";
 				break;
 			case 2:
-				GetMaterialInfoText.text = "<color=#ffffff>剣のレベルが１上がった！</color>";
+				GetMaterialInfoText.text = "<color=#ffffff>Sword level increased by 1!</color>";
 				break;
 			case 3:
 				GetMaterialInfoText.text = "You got <color=#ffcc00>Recovery salves</color>!";
 				break;
 			case 4:
-				GetMaterialInfoText.text = "<color=#ffffff>アビリティクリスタルを手に入れた！</color>";
+				GetMaterialInfoText.text = "<color=#ffffff>You got an Ability Crystal!</color>";
 				break;
 			}
 		}
@@ -1027,6 +1026,7 @@ public class BattleViwe : MonoBehaviour
 		PlayerPrefs.SetInt("UnlockPoint", PlayerPrefs.GetInt("UnlockPoint") + 1);
 
 		nextEXP		= GetState.GetNextEXP(PlayerPrefs.GetInt("PlayerLevel"));
+		UIEXPBarSlider.maxValue = (float)nextEXP;
 		levelText.text = (PlayerPrefs.GetInt("PlayerLevel") + 1).ToString();
 
 		GameObject levelUpEffect = Instantiate(levelUpEff, setting.playerScript._transForm.position, levelUpText.transform.rotation) as GameObject;
@@ -1043,7 +1043,7 @@ public class BattleViwe : MonoBehaviour
 	/// </summary>
 	public	void ShowShawtWindow(int unitID, int shawtUnitID, int shawtID, bool MastShowFlg, string name, bool rankerFlg = false)
 	{
-		if (EnemyData.EnemyDatas[unitID, 18] > 0 || rankerFlg)
+		if (unitID == -1 || EnemyData.EnemyDatas[unitID, 18] > 0 || rankerFlg)
 		{
 			int rand = 25;
 
@@ -1106,6 +1106,7 @@ public class BattleViwe : MonoBehaviour
 						// Restarts the 1.5 s close timer so a forced line stays up for its full
 						// time.
 						CancelInvoke("HideShawt");
+						CancelInvoke("CloseShawtWindow");
 						Invoke("HideShawt", 1.5f);
 					}
 				}

@@ -236,7 +236,7 @@ public class EnemyScript : MonoBehaviour {
 
         hpBar.position = HPBarPoint.position;
 
-        maxHP = (long)(maxHP * enemyScal);
+        HP = maxHP = (long)(maxHP * enemyScal);
 
         hpBarSlider.maxValue = maxHP;
         hpBarSlider.value = HP;
@@ -535,7 +535,7 @@ public class EnemyScript : MonoBehaviour {
                     // reverse knock-back.
                     if (PlayerDis < 0) PlayerDis = 0;
 
-                    HitDamage(PlayerDis, PlayerDis, skillData[skillIndex, 13] / 100.0f, false, true, (int)skillData[skillIndex, 0], skillData[skillIndex, 2], false);
+                    HitDamage(0, PlayerDis, skillData[skillIndex, 13] / 100.0f, false, true, (int)skillData[skillIndex, 0], skillData[skillIndex, 2], false);
                 }
                 else if (skillData[skillIndex, 3] < -1)
                 {
@@ -639,7 +639,7 @@ public class EnemyScript : MonoBehaviour {
             CancelInvoke("OffParyFlg");
             Invoke("OffParyFlg", 1.5f);
 
-            attackCollider.SetActive(false);
+            if (attackCollider != null) attackCollider.SetActive(false);
 
             animator.SetBool("Pary", true);
 
@@ -815,9 +815,7 @@ public class EnemyScript : MonoBehaviour {
 
     void OfffleamFlgFlg()
     {
-        // This switches the colour component off instead of back on, unlike OffFleezeFlg. It is
-        // left as it stands.
-        if (GetComponent<_2dxFX_ColorChange>() != null) GetComponent<_2dxFX_ColorChange>().enabled = false;
+        if (GetComponent<_2dxFX_ColorChange>() != null) GetComponent<_2dxFX_ColorChange>().enabled = true;
 
         fleamFlg = false;
 
@@ -1089,6 +1087,7 @@ public class EnemyScript : MonoBehaviour {
             if (hpBar != null) hpBar.gameObject.SetActive(false);
 
             setting.Pool.ObjDestroy3(hpBar.gameObject);
+            hpBar = null;
 
             animator.speed = 1;
 
@@ -2351,7 +2350,7 @@ public class EnemyScript : MonoBehaviour {
                                 break;
 
                             case 2:
-                                moveTypeChangeTime += Time.deltaTime;
+                                moveTypeChangeTime += 0.1f;
 
                                 if (moveTypeChangeTime > tmpRankerDatas[tmpBattleRank, 4] / 100.0f)
                                 {

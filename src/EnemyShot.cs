@@ -34,7 +34,7 @@ public class EnemyShot : MonoBehaviour {
             else {
                 // Aims from the shot toward the player, then flips only x, so a reflected homing
                 // shot keeps its vertical aim but travels away horizontally.
-                Vector2 btohk = (transform.position - setting.playerObj.transform.position).normalized;
+                Vector2 btohk = (setting.playerObj.transform.position - transform.position).normalized;
                 body2d.velocity = new Vector2(btohk.x * moveSpeed * -1, btohk.y * moveSpeed * 1);
             }
             

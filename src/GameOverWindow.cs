@@ -68,8 +68,8 @@ public class GameOverWindow : MonoBehaviour
             {
                 retryButton.SetActive(true);
                 resultButtonText[0].gameObject.SetActive(true);
-                // This shows the souls kept after the continue. Example: 301 souls shows 150.
-                resultButtonText[0].text = ((int)(gameControooler.setting.battleViwe.getSoulNum * 0.5f)).ToString();
+                // This shows the souls kept after the continue. Example: 301 souls shows 151.
+                resultButtonText[0].text = (gameControooler.setting.battleViwe.getSoulNum - (int)(gameControooler.setting.battleViwe.getSoulNum * 0.5f)).ToString();
 				getWindow = true;
             }
             else

@@ -954,8 +954,8 @@ public class PlayerScript : MonoBehaviour
             {
                 case 0:
                     animator.PlayInFixedTime("Vampire_Dodge", -1);
-                    // Movement skills raise speed directly; OffSkillFlg puts it back to 1, which
-                    // replaces the unit speed loaded by GetPlayerParam.
+                    // Movement skills raise speed directly; OffSkillFlg puts back the unit speed
+                    // that GetPlayerParam loads.
                     this.speed = 3f;
                     skillMoveFlg = true;
                     body2d.velocity = new Vector2(speed, body2d.velocity.y);
@@ -1410,7 +1410,7 @@ public class PlayerScript : MonoBehaviour
     /// </summary>
     void OffSkillFlg()
     {
-        speed = 1f;
+        speed = PlayerData.UnitDatas[GlobalParam.unitID, 10] / 100f;
         animator.SetFloat("Speed", 1f);
         skillMoveFlg = false;
         skillDoFlg = false;

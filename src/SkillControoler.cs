@@ -56,7 +56,7 @@ public class SkillControoler : MonoBehaviour {
                 setting.playerScript.skillObj[i] = Resources.Load("SkillObj/skill_" + PlayerData.SkillDatas[skillParam[i, 0] ,1]) as GameObject;
                 // Column 11 is the cooldown in hundredths of a second, so 1500 gives 15 s.
                 skillChageMaxTime[i] = skillParam[i, 11] / 100f;
-                if (skillChagetime[i] <= 0){
+                if (skillChagetime[i] <= 0 || !GlobalParam.contenueFlg){
                     skillIcon[i].color =iconColor[1];
                 }else{
                     skillIcon[i].color = iconColor[0];

@@ -133,7 +133,7 @@ public class SkillObj : MonoBehaviour {
         // destroyFlg is set only when column 15 of the skill record is 1. Once set, it also halts
         // the hit toggling and the random shots.
         if (destroyFlg == false){
-            StopCoroutine("ConboHitCollider");
+            StopCoroutine("MalchHitDo");
             if (PlayerData.SkillDatas[skillData[skillIndex, 0], 15] == 1){
                 if (boxCollider != null){
                     boxCollider.enabled = false;

@@ -37,7 +37,7 @@ public class StageClearWindow : MonoBehaviour {
 		// Minutes as two digits, then the remaining seconds with two decimals; e.g. 125.5 s shows
 		// "02:05.50 秒".
 		text[0].text = (Mathf.Floor (GlobalParam.totalGameTime / 60)).ToString ("00") + ":" +
-			(Mathf.Floor (GlobalParam.totalGameTime % 60)).ToString ("F2") + " 秒";
+			(GlobalParam.totalGameTime % 60).ToString ("00.00") + " 秒";
 
 		// Each plate gets its back reference and index before ShowPlate, so both are set by the
 		// time the plate calls back.

@@ -12,7 +12,8 @@ public class MainTests
 {
 	/// <summary>
 	/// The new-game save with every tutorial seen (the caller clears the ones it wants), and the
-	/// run's globals as Home sets them; Random seeded; then Main loads.
+	/// run's globals as Home sets them (the caller may change them too); Random seeded; then Main
+	/// loads.
 	/// </summary>
 	internal static GameControoler StartMain (int area, int stage, Action save = null, int seed = 1) {
 		Play.Fresh();
@@ -21,9 +22,6 @@ public class MainTests
 		PlayerPrefs.SetString("NowEXP", "0");
 		for(int i = 0; i <= 21; i++){
 			PlayerPrefs.SetInt("TrainingTyutorealFlg" + i, 1);
-		}
-		if(save != null){
-			save();
 		}
 		GlobalParam.langage = 1;
 		GlobalParam.unitID = 0;
@@ -34,6 +32,9 @@ public class MainTests
 		GlobalParam.exivisonBattleFlg = false;
 		GlobalParam.windowOpenFlg[0] = false;
 		GlobalParam.windowOpenFlg[1] = false;
+		if(save != null){
+			save();
+		}
 		Play.Load("Main");
 		return Play.Find<GameControoler>();
 	}
@@ -138,6 +139,10 @@ public class MainTests
 		Play.Run("tap ActionControoler.ChageButtonStart");
 		Play.Run("wait 0.2");
 		Assert.True(Player().chageAttackFlg || Player().NowChageFlg);
+		// A release after the charge fired by itself changes nothing.
+		Play.Run("wait 0.3");
+		Play.Run("tap ActionControoler.ChageButtonEnd");
+		Assert.True(Play.Find<ActionControoler>().retyageTime < 1.8f);
 
 		// A charge as an enemy's swing flashes parries it: slow motion, the counter.
 		Assert.True(WaitFor(() => Play.Find<ActionControoler>().retyageTime <= 0 && Enemies().Any(e => e.colorChange._ColorR == 1), 20));
@@ -193,6 +198,17 @@ public class MainTests
 		Play.Run("wait 2");
 		Assert.True(GlobalParam.koCount > kos);
 		Assert.Equal(0, Engine.ErrorCount);
+
+		// A new run (no continue) starts with its skills ready; a skill's end gives back the
+		// unit's own run speed (unit 2: 1.1).
+		Play.Load("Main");
+		GlobalParam.unitID = 2;
+		Play.Run("wait 2.1");
+		skills = Play.Find<SkillControoler>();
+		Assert.Equal(skills.iconColor[1], skills.skillIcon[1].color);
+		Play.Run("tap SkillControoler.SkillButton 0");
+		Play.Run("wait 1");
+		Assert.Equal(1.1f, Player().body2d.velocity.x, 2);
 	}
 
 	[Fact]
@@ -230,6 +246,7 @@ public class MainTests
 		Assert.True(WaitFor(() => PlayerPrefs.GetInt("PlayerLevel") == 1, 5));
 		Assert.Equal(1, PlayerPrefs.GetInt("UnlockPoint"));
 		Assert.Equal("2", view.levelText.text);
+		Assert.Equal(GetState.GetNextEXP(1), (long)view.UIEXPBarSlider.maxValue);
 		Assert.True(WaitFor(() => GlobalParam.koCount == 2, 20));
 		Play.Run("wait 0.2");
 		Assert.Equal("2 K.O. Count", view.KOCountTitleText.text);
@@ -340,6 +357,14 @@ public class MainTests
 		Play.Find<BlockBleaker>().transform.position = Player().transform.position;
 		Play.Run("wait 0.1");
 		Assert.Equal(GlobalParam.STEP.GAMEOVER, GlobalParam.nowStep);
+
+		// An arena loss says so.
+		StartMain(EnemyData.RankerDatas[0, 1], 0, () => GlobalParam.battleZoneFlg = true);
+		Play.Run("wait 2.1");
+		GlobalParam.playerHP = 3;
+		Play.Run("tap PlayerScript.HitDamage -1 true");
+		Play.Run("wait 0.1");
+		Assert.Equal("YOU LOSE", Shown("Canvas/BattleViwe/GameOverText"));
 	}
 
 	[Fact]

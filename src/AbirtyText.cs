@@ -164,7 +164,7 @@ public class AbirtyText : MonoBehaviour
 					fixAmount = fixAmount + "Jump Attack Damage <color=#ffee88>+" + text + "%</color>";
 					break;
 				case 4:
-					fixAmount = fixAmount + "被ダメージ時に<color=#ffee88>" + text + "%</color>の確率でカウンター発動";
+					fixAmount = fixAmount + "Counterattack with <color=#ffee88>" + text + "%</color> chance when damaged";
 					break;
 				case 5:
 					fixAmount = fixAmount + "Increases <color=#ffee88>" + text + "%</color> of the damage of the long-range attack that repealed.";
@@ -377,10 +377,10 @@ public class AbirtyText : MonoBehaviour
 					skillText = "Instantly recast all skills except this one.";
 					break;
 				case 20L:
-					skillText = "一定時間、敵から獲得する経験値が<color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color>上昇する";
+					skillText = "Increases Exp earned from enemies by <color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color> for a fixed amount of time.";
 					break;
 				case 21L:
-					skillText = "敵の遠距離攻撃を吸収し<color=#ffee88>" + num3 / 10L + "倍</color>にして弾き返す";
+					skillText = "Absorb the enemy's long-range attacks and repel them with <color=#ffee88>" + num3 / 10L + "</color> times the damage.";
 					break;
 				case 23L:
 					// Same scaling as the Japanese text: 150 reads "1.5 times".

@@ -23,8 +23,8 @@ public class DungeonPlate : EnhancedScrollerCellView
 			text.text = "Floor " + (index + 1);
 
 		// Cleared floors (index up to LastClearArea) use color[0], and the next, uncleared floor
-		// uses color[1].
-		if(PlayerPrefs.GetInt("LastClearArea") >= num)
+		// uses color[1]; with no LastClearArea key no floor is cleared.
+		if(PlayerPrefs.HasKey("LastClearArea") && PlayerPrefs.GetInt("LastClearArea") >= num)
 			plate.color = color[0];
 		else
 			plate.color = color[1];

@@ -131,7 +131,7 @@ public class GetState : MonoBehaviour
         // The number of slots grows with abirty[17], so GetUnitAbirty must run before this loop.
         for (int i = 0; i < GetState.GetMaterialEpuipeNum(); i++)
         {
-            if (PlayerPrefs.GetInt("EpuipeMaterial_" + i) != -1)
+            if (PlayerPrefs.GetInt("EpuipeMaterial_" + i) != -1 || (chengeItemDataIndex != -1 && equipePos == i))
             {
                 long[] itemData = new long[16];
 
@@ -325,8 +325,9 @@ public class GetState : MonoBehaviour
                 int sEpId0 = PlayerPrefs.GetInt("EquipeSkill_0");
                 int sEpId1 = PlayerPrefs.GetInt("EquipeSkill_1");
                 int sEpId2 = PlayerPrefs.GetInt("EquipeSkill_2");
+                int sEpId3 = PlayerPrefs.GetInt("EquipeSkill_3");
 
-                if (dataIndex == sEpId0 || dataIndex == sEpId1 || dataIndex == sEpId2)
+                if (dataIndex == sEpId0 || dataIndex == sEpId1 || dataIndex == sEpId2 || dataIndex == sEpId3)
                 {
                     check = false;
                     break;

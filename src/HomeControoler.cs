@@ -717,9 +717,9 @@ public class HomeControoler : MonoBehaviour
 					setting.soundController.SoundPlay (0);
 					GlobalParam.windowOpenFlg [0] = true;
 					meinMenuButton.SetActive (false);
-					charaText [0].SetActive (true);
-					// Tab 0 waits 1 s while charaText[0] is shown. Other tabs open at once, and
-					// charaText[0] stays active in that case.
+					charaText [0].SetActive (num == 0);
+					// Tab 0 waits 1 s while charaText[0] is shown. Other tabs open at once, without
+					// charaText[0].
 					if (num == 0) {
 						Invoke ("OpenKyoukaWindow", 1);
 					} else {

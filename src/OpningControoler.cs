@@ -132,7 +132,7 @@ public class OpningControoler : MonoBehaviour {
 			obj.GetComponent<AudioDontDestroy>().notDestroyFlg = true;
 			BGMObj = obj.GetComponent<AudioSource>();
 			BGMObj.volume = PlayerPrefs.GetFloat("BGMVol") /100.0f;
-			BGMObj.clip = BGM[0];
+			BGMObj.clip = GlobalParam.endingFlg ? BGM[1] : BGM[0];
 			
 			BGMObj.Play();
 		}
@@ -238,7 +238,9 @@ public class OpningControoler : MonoBehaviour {
 			}
 		}
 		if(nowTextNum < callType.GetLength(0)){
-			// Clears any half-typed text before the new line starts typing.
+			// Kills the earlier line's typing and clears any half-typed text before the new line
+			// starts typing.
+			TextLabel.DOKill();
 			TextLabel.DOText(string.Empty,0); 
 
 

@@ -355,7 +355,7 @@ public class TextData : MonoBehaviour {
 
 
 	public static string [,] UnitTextEN17 = {
-		{"I won’t let you get close.",	"0", "What?! You’ve defeated me?",	"1", "Hands off me!",	"1", "A parry, eh?",	"1", "Let’s finish this already!", "0",		"Hahaha...do you think you can beat me?",	"0", "You’re a lost cause, child.", "0"}
+		{"You think you've surpassed me!?",	"0", "Well done... That mark... So you really are... my...",	"1", "That won't work!!",	"0", "Tch!!",	"1", "This is the power of the true Supreme King!!!", "0",		"Show me, then, the power of the new Supreme King.",	"0", "Too weak... Did beating me once make you soft...?", "0"}
 	};
 
 }

@@ -57,7 +57,7 @@ public class UnitAbrityPlate : EnhancedScrollerCellView {
 		button.SetActive (true);
 
 		//開放
-		if (id % 21 == 0 && PlayerPrefs.HasKey("PlayerLevel_" + unitID) ||PlayerPrefs.GetInt("UnitAbirtyClear" + (id-1)) == 1 ) {
+		if (id % 21 == 0 && PlayerPrefs.HasKey("PlayerLevel_" + unitID) || id % 21 != 0 && PlayerPrefs.GetInt("UnitAbirtyClear" + (id-1)) == 1 ) {
 		
 			if (PlayerPrefs.GetInt ("UnitAbirtyClear" + id) == 1) {
 				button.SetActive (false);
@@ -82,7 +82,7 @@ public class UnitAbrityPlate : EnhancedScrollerCellView {
 					} else {
 						button.GetComponentInChildren<Text> ().text = "Insufficient points";
 					}
-					button.GetComponentInChildren<Text> ().color = setting.ButtonColor [1];
+					button.GetComponentInChildren<Text> ().color = noPointColor;
 				}else{
 					//開放可能
 					button.GetComponent<Button> ().enabled = true;

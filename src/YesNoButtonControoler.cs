@@ -135,7 +135,7 @@ public class YesNoButtonControoler : MonoBehaviour {
 				break;
 			case 6:
 				GlobalParam.windowOpenFlg [1] = false;
-				text.text = PlayerData.UnitNameJP [param2] + "の装備を" + PlayerData.UnitNameJP [param1] + "に移しますか？" + "\nレベル制限で装備できないアイテムは外されます";
+				text.text = "Do you want to move the equipment of the " + PlayerData.UnitNameEN [param2] + " to the " + PlayerData.UnitNameEN [param1] + "?" + "\nItems that can not be equipped because of the level limit are removed.";
 				break;
 			case 7:
 				GlobalParam.windowOpenFlg [1] = false;
@@ -450,8 +450,8 @@ public class YesNoButtonControoler : MonoBehaviour {
 
 	/// <summary>
 	/// Writes a fixed skill row into slot 0 for unit IDs 0 to 5, saves the unit and reloads Home.
-	/// Any other ID saves the ID without writing a skill row. The equipeSlideFlg argument is not
-	/// read.
+	/// Any other ID saves the ID without writing a skill row. With equipeSlideFlg false the items
+	/// stay behind: every item slot is emptied instead of passing to the new unit.
 	/// </summary>
 	void ChangeUnit (bool equipeSlideFlg) {
 		switch (param1) {
@@ -482,6 +482,11 @@ public class YesNoButtonControoler : MonoBehaviour {
 			break;
 		default:
 			break;
+		}
+		if (!equipeSlideFlg) {
+			for (int i = 0; i < 5; i++) {
+				PlayerPrefs.SetInt ("EpuipeMaterial_" + i, -1);
+			}
 		}
 		GlobalParam.windowOpenFlg [1] = false;
 		PlayerPrefs.SetInt ("NowUnitID", param1);

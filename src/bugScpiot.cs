@@ -75,9 +75,9 @@ public class bugScpiot : MonoBehaviour {
 	}
 
 	public void AddGold () {
-		// The saved Gem count goes up by 1000 while the in-memory count goes up by 100.
+		// The saved Gem count and the in-memory count both go up by 1000.
 		PlayerPrefs.SetInt ("Gem",PlayerPrefs.GetInt ("Gem")+1000);
-		GlobalParam.haveGem += 100;
+		GlobalParam.haveGem += 1000;
 
 	}
 }

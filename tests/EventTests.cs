@@ -54,6 +54,16 @@ public class EventTests
 
 	[Fact]
 	public void EndingShowsTheThankYouWindowAndSavesTheClear () {
+		// In Japanese the slow shout (row 8) does not type over the line after it.
+		OpningControoler ja = StartEvent(true, 0);
+		Play.Run("wait 3.1");
+		for(int i = 0; i < 9; i++){
+			Play.Run("click");
+			Play.Run("wait 3.1");
+		}
+		Play.Run("wait 1");
+		Assert.Equal("その姿は\n\n無双者たちの間で\n\n語り継がれることとなるだろう", ja.TextLabel.text);
+
 		OpningControoler opning = StartEvent(true, 1);
 		Play.Run("wait 4.5");
 		Assert.Equal("You finally\n\nbecame the crowned warrior.", opning.TextLabel.text);

@@ -223,6 +223,12 @@ public class HomeShopTests
 		HomeControoler home = Play.Find<HomeControoler>();
 		Assert.Equal("unit_1", home.playerAnime[0].runtimeAnimatorController.name);
 		Assert.Equal(1, GlobalParam.unitID);
+
+		// Asked to move the equipment, no leaves it behind.
+		Play.Run("tap HomeControoler.OpenYesNoWindow 6 0 1");
+		Play.Run("tap YesNoButtonControoler.Button2");
+		Assert.Equal(0, PlayerPrefs.GetInt("NowUnitID"));
+		Assert.Equal(-1, PlayerPrefs.GetInt("EpuipeMaterial_0"));
 	}
 
 	[Fact]
@@ -246,5 +252,14 @@ public class HomeShopTests
 		Assert.False(cells[0].button.activeSelf);
 		Assert.Equal("Insufficient points", cells[1].button.GetComponentInChildren<Text>().text);
 		Assert.Equal("button is disabled", Play.Run("tap UnitAbrityPlate#1.Button"));
+
+		// A unit not owned keeps its first ability locked, though the unit before it has its last.
+		PlayerPrefs.SetInt("UnitAbirtyClear20", 1);
+		PlayerPrefs.SetInt("UnlockPoint", 99);
+		PlayerPrefs.SetInt("TrainingTyutorealFlg9", 1);
+		HomeTests.Load();
+		Play.Run("tap HomeControoler.OpenUnitChangeWindow");
+		Play.Run("tap UnitChoicePlate#1.AbirtyButton");
+		Assert.Equal("button is disabled", Play.Run("tap UnitAbrityPlate#0.Button"));
 	}
 }

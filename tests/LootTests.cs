@@ -346,5 +346,18 @@ public class LootTests
 		Play.Run("tap GameControoler.BackHomeButton");
 		Play.Run("wait 2.1");
 		Assert.Equal("Home", Application.loadedLevelName);
+
+		// The last battle's rival speaks his own lines.
+		PlayerPrefs.SetInt("NowExbisonID", 13);
+		HomeTests.Load();
+		Play.Run("tap HomeControoler.GoDungeonMenuButton");
+		Play.Run("wait 1.1");
+		Play.Run("tap HomeControoler.OpenDungeonSelectWindow");
+		Play.Run("tap HomeControoler.OpenRankerindow");
+		Play.Run("tap HomeControoler.OpenExvisonWindow");
+		Play.Run("tap ExivisonPlate#14.Button");
+		Play.Run("tap YesNoButtonControoler.Button1");
+		Play.Run("wait 5.2");
+		Assert.Equal("Show me, then, the power of the new Supreme King.", Play.Find<BattleViwe>().shawtText[1].text);
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): Tween/Tweener, Play, Text.DOText and the Component shortcut DOPlayBackwards.
+// Stand-in for DOTween (DG.Tweening): Tween/Tweener, Play, Text.DOText and the Component shortcuts DOPlayBackwards and DOKill.
 // Tweens run on scaled time from Engine.TweenStep; no easing (linear).
 using System;
 using System.Collections.Generic;
@@ -44,6 +44,12 @@ namespace DG.Tweening
 			return t;
 		}
 
+		// Kills the tweens whose target is the component (as DOText's), not its DOTweenAnimations.
+		public static int DOKill(this Component target)
+		{
+			return TweenRunner.Kill(target);
+		}
+
 		// Plays backwards the tweens of the component's GameObject (its DOTweenAnimations).
 		public static int DOPlayBackwards(this Component target)
 		{
@@ -69,6 +75,11 @@ namespace DG.Tweening
 		{
 			animations.Add(a);
 			Hook();
+		}
+
+		internal static int Kill(UnityEngine.Object target)
+		{
+			return tweens.RemoveAll(t => t.target == target);
 		}
 
 		static void Hook()

@@ -65,6 +65,18 @@ public class LootTests
 		return loot.ATK == -10000 ? PlayerData.SkillNameEn[loot.ID] : ItemData.ItemNameEN[loot.ID];
 	}
 
+	/// <summary>
+	/// Home loads and the exhibition list opens from the dungeon side.
+	/// </summary>
+	static void OpenExhibitions () {
+		HomeTests.Load();
+		Play.Run("tap HomeControoler.GoDungeonMenuButton");
+		Play.Run("wait 1.1");
+		Play.Run("tap HomeControoler.OpenDungeonSelectWindow");
+		Play.Run("tap HomeControoler.OpenRankerindow");
+		Play.Run("tap HomeControoler.OpenExvisonWindow");
+	}
+
 	static int Count (string prefix, int max) {
 		return Enumerable.Range(0, max).Count(i => PlayerPrefs.HasKey(prefix + i));
 	}
@@ -309,12 +321,7 @@ public class LootTests
 
 		// From floor 100 on: the next battle, two rankers with mobs on the floors after them.
 		PlayerPrefs.SetInt("LastClearArea", 99);
-		HomeTests.Load();
-		Play.Run("tap HomeControoler.GoDungeonMenuButton");
-		Play.Run("wait 1.1");
-		Play.Run("tap HomeControoler.OpenDungeonSelectWindow");
-		Play.Run("tap HomeControoler.OpenRankerindow");
-		Play.Run("tap HomeControoler.OpenExvisonWindow");
+		OpenExhibitions();
 		Play.Run("tap ExivisonPlate#5.Button");
 		Assert.Equal("Do you want to start \n<color=#ffee88>Exhibition Battle 6</color>？", Play.Find<YesNoButtonControoler>().text.text);
 		Play.Run("tap YesNoButtonControoler.Button1");
@@ -349,12 +356,7 @@ public class LootTests
 
 		// The last battle's rival speaks his own lines.
 		PlayerPrefs.SetInt("NowExbisonID", 13);
-		HomeTests.Load();
-		Play.Run("tap HomeControoler.GoDungeonMenuButton");
-		Play.Run("wait 1.1");
-		Play.Run("tap HomeControoler.OpenDungeonSelectWindow");
-		Play.Run("tap HomeControoler.OpenRankerindow");
-		Play.Run("tap HomeControoler.OpenExvisonWindow");
+		OpenExhibitions();
 		Play.Run("tap ExivisonPlate#14.Button");
 		Play.Run("tap YesNoButtonControoler.Button1");
 		Play.Run("wait 5.2");

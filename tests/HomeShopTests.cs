@@ -3,13 +3,13 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Home's treasure, shop, strengthening, awakening, demons bonus, units and abilities (issue 5,
-/// G1-G8), through the scene as the host builds it, on a save made here (HomeTests.Save).
+/// Home's treasure, shop, strengthening, awakening, demons bonus, units and abilities,
+/// through the scene as the host builds it, on a save made here (HomeTests.Save).
 /// </summary>
 public class HomeShopTests
 {
 	[Fact]
-	public void G1_TreasureChestTakesATicketOpensAndSavesTheDrawnSkill () {
+	public void TreasureChestTakesATicketOpensAndSavesTheDrawnSkill () {
 		HomeTests.Save();
 		PlayerPrefs.SetInt("ParkGatyaTcikets", 1);
 		HomeControoler home = HomeTests.Load();
@@ -47,7 +47,7 @@ public class HomeShopTests
 	}
 
 	[Fact]
-	public void G2_ShopSellsStonesAndHealItemsForGold () {
+	public void ShopSellsStonesAndHealItemsForGold () {
 		HomeTests.Save();
 		PlayerPrefs.SetInt("Gem", 250);
 		HomeControoler home = HomeTests.Load();
@@ -72,7 +72,7 @@ public class HomeShopTests
 	}
 
 	[Fact]
-	public void G3_SellWindowSellsByRarityLocksAndSellsAllTheRest () {
+	public void SellWindowSellsByRarityLocksAndSellsAllTheRest () {
 		HomeTests.Save();
 		PlayerPrefs.SetInt("Gem", 0);
 		GetState.SetItemData(new long[] { 5, 21, 0, 0, 110, 23, 6, 35, -1, -1, -1, -1, 2, 1, 0, 0, 0 }, 2);
@@ -109,7 +109,7 @@ public class HomeShopTests
 	}
 
 	[Fact]
-	public void G4_BlacksmithSpendsAStoneAndRaisesTheItem () {
+	public void BlacksmithSpendsAStoneAndRaisesTheItem () {
 		HomeTests.Save();
 		PlayerPrefs.SetInt("LastClearArea", 3);
 		HomeControoler home = HomeTests.Load();
@@ -156,7 +156,7 @@ public class HomeShopTests
 	}
 
 	[Fact]
-	public void G5_AwakeningSpendsBattlePointsAndAbilityPointsTurnIntoThem () {
+	public void AwakeningSpendsBattlePointsAndAbilityPointsTurnIntoThem () {
 		HomeTests.Save();
 		PlayerPrefs.SetInt("LastClearArea", 99);
 		PlayerPrefs.SetInt("KajiyaInfo", 1);
@@ -189,7 +189,7 @@ public class HomeShopTests
 	}
 
 	[Fact]
-	public void G6_DemonsBonusShowsEachLevelAndEffect () {
+	public void DemonsBonusShowsEachLevelAndEffect () {
 		HomeTests.Save();
 		PlayerPrefs.SetInt("DemonPower4", 2);
 		HomeTests.Load();
@@ -202,7 +202,7 @@ public class HomeShopTests
 	}
 
 	[Fact]
-	public void G7_UnitChangeSwitchesToAnUnlockedUnitAndReloadsHome () {
+	public void UnitChangeSwitchesToAnUnlockedUnitAndReloadsHome () {
 		HomeTests.Save();
 		PlayerPrefs.SetInt("PlayerLevel_1", 0);
 		HomeTests.Load();
@@ -232,7 +232,7 @@ public class HomeShopTests
 	}
 
 	[Fact]
-	public void G8_AUnitAbilityCostsAbilityPointsAndOpensTheNext () {
+	public void AUnitAbilityCostsAbilityPointsAndOpensTheNext () {
 		HomeTests.Save();
 		PlayerPrefs.SetInt("UnlockPoint", 3);
 		HomeControoler home = HomeTests.Load();

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Home's own jobs (issue 4, H1-H11), each through the scene as the host builds it and driven with
+/// Home's own jobs, each through the scene as the host builds it and driven with
 /// host commands, on a save made here.
 /// </summary>
 public class HomeTests
@@ -53,7 +53,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H1_FirstRunMakesTheSaveGoesToTheOpeningThenShowsTutorials0And4 () {
+	public void FirstRunMakesTheSaveGoesToTheOpeningThenShowsTutorials0And4 () {
 		Play.Fresh();
 		Play.Load("Home");
 		HomeControoler home = Play.Find<HomeControoler>();
@@ -83,7 +83,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H2_LoginBonusGivesATicketAnd50GoldOnceADayAndTheAdTriplesIt () {
+	public void LoginBonusGivesATicketAnd50GoldOnceADayAndTheAdTriplesIt () {
 		Save();
 		PlayerPrefs.DeleteKey("GetLoginBunasTime");
 		HomeControoler home = Load();
@@ -111,7 +111,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H3_NavigationMovesThePlayerAndShowsThatSidesButtons () {
+	public void NavigationMovesThePlayerAndShowsThatSidesButtons () {
 		Save();
 		PlayerPrefs.SetInt("Gem", 300);
 		HomeControoler home = Load();
@@ -133,7 +133,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H4_StatusShowsTheSlotsAndEquippingChangesTheStats () {
+	public void StatusShowsTheSlotsAndEquippingChangesTheStats () {
 		Save();
 		// A steel sword, two gloves, and the ability that opens a second accessory slot.
 		GetState.SetItemData(new long[] { 2, 10, 0, 0, 104, 24, -1, -1, -1, -1, -1, -1, 0, 1, 0, 0, 0 }, 2);
@@ -200,7 +200,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H5_ASkillFromTheListFillsTheSlotAndTheSameSkillTwiceIsRefused () {
+	public void ASkillFromTheListFillsTheSlotAndTheSameSkillTwiceIsRefused () {
 		Save();
 		Skill(1, 0, 1);
 		Skill(2, 10, 0);
@@ -226,7 +226,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H6_SettingsShowTheStoredValuesAndSaveChangesAndSoundSwitchMutes () {
+	public void SettingsShowTheStoredValuesAndSaveChangesAndSoundSwitchMutes () {
 		Save();
 		PlayerPrefs.SetFloat("BGMVol", 80);
 		HomeControoler home = Load();
@@ -255,7 +255,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H7_HelpPagesThroughATopicAndBackToTheList () {
+	public void HelpPagesThroughATopicAndBackToTheList () {
 		Save();
 		HomeControoler home = Load();
 		Play.Run("tap HomeControoler.OpenHelpWindow");
@@ -280,7 +280,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H8_ReviewWindowShowsOnceAndJumpsToTheStore () {
+	public void ReviewWindowShowsOnceAndJumpsToTheStore () {
 		Save();
 		PlayerPrefs.SetInt("ReviewWindowFlg", 0);
 		PlayerPrefs.SetInt("LastClearArea", 5);
@@ -299,7 +299,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H9_ShareGives100GoldASecondLaterAndHidesTheButtonFor3Days () {
+	public void ShareGives100GoldASecondLaterAndHidesTheButtonFor3Days () {
 		Save();
 		PlayerPrefs.SetInt("Gem", 10);
 		Load();
@@ -319,7 +319,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H10_RewardAdGives200GoldAndHidesTheButtonsFor9Minutes () {
+	public void RewardAdGives200GoldAndHidesTheButtonsFor9Minutes () {
 		Save();
 		PlayerPrefs.SetInt("Gem", 0);
 		Load();
@@ -343,7 +343,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void H11_DebugPanelEditsTheSaveAndSpaceTakesAScreenShot () {
+	public void DebugPanelEditsTheSaveAndSpaceTakesAScreenShot () {
 		Save();
 		Load();
 		Play.Run("tap bugScpiot.DebugWindow");

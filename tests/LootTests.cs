@@ -9,8 +9,8 @@ using Xunit;
 using static MainTests;
 
 /// <summary>
-/// The battle's loot, chests and boxes, boss stages, ranking and exhibition battles (issue 7,
-/// L1-L5, with tutorials 19 and 20), each through the scenes as the host builds them and driven
+/// The battle's loot, chests and boxes, boss stages, ranking and exhibition battles (with
+/// tutorials 19 and 20), each through the scenes as the host builds them and driven
 /// with host commands, on a save made here.
 /// </summary>
 public class LootTests
@@ -82,7 +82,7 @@ public class LootTests
 	}
 
 	[Fact]
-	public void L1_KillsDropLootTheNoticeNamesItTheListShowsItAndHomeStoresOrSellsIt () {
+	public void KillsDropLootTheNoticeNamesItTheListShowsItAndHomeStoresOrSellsIt () {
 		// Worn armour with +900% drop rate (ability 8): every kill passes CheckMaterialDrop.
 		// Item storage three short of full, a stone found first; skills up to R are sold, items kept.
 		GameControoler game = StartMain(0, 0, 62, () => {
@@ -159,7 +159,7 @@ public class LootTests
 	}
 
 	[Fact]
-	public void L2_AChestOnAFloorBreaksAndGrantsItsRewardACrateStopsThePlayerUntilBroken () {
+	public void AChestOnAFloorBreaksAndGrantsItsRewardACrateStopsThePlayerUntilBroken () {
 		GameControoler game = StartMain(9, 0, 34, () => PlayerPrefs.SetInt("PlayerLevel", 60));
 		// This run's chest roll put a chest on the first floor; it holds a recovery salve.
 		DestroyObj chest = UnityEngine.Object.FindObjectsOfType<DestroyObj>().Single(d => d.torejyarFlg);
@@ -186,7 +186,7 @@ public class LootTests
 	}
 
 	[Fact]
-	public void L3_ABossStageEndsWithTheBossGoalAndItsBossTheClearOpensTheNextAreaEveryTenthASuperBoss () {
+	public void ABossStageEndsWithTheBossGoalAndItsBossTheClearOpensTheNextAreaEveryTenthASuperBoss () {
 		// Floor 10's boss stage: the super boss's goal floor.
 		StartMain(9, 2, 1, () => PlayerPrefs.SetInt("PlayerLevel", 60));
 		Assert.True(GlobalParam.bossFlg);
@@ -222,7 +222,7 @@ public class LootTests
 	}
 
 	[Fact]
-	public void L4_TheChallengeableRankerIsFoughtInTheArenaItsDefeatRaisesTheRankAndRankOneEndsTheGame () {
+	public void TheChallengeableRankerIsFoughtInTheArenaItsDefeatRaisesTheRankAndRankOneEndsTheGame () {
 		// Before floor 5 the rankers turn the player away; their window explains itself first.
 		StartHome(new int[] { 18, 19, 20 }, () => {
 			PlayerPrefs.SetInt("NowRank", 1);
@@ -299,7 +299,7 @@ public class LootTests
 	}
 
 	[Fact]
-	public void L5_TheOpenExhibitionIsFoughtWithItsBossesAndMobsItsLastBossClearsItAndPaysBattlePoints () {
+	public void TheOpenExhibitionIsFoughtWithItsBossesAndMobsItsLastBossClearsItAndPaysBattlePoints () {
 		// Before floor 100 the exhibition turns the player away.
 		StartHome(new int[0], () => {
 			PlayerPrefs.SetInt("LastClearArea", 98);

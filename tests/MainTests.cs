@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The battle's jobs (issue 6, M1-M8 and the tutorials it raises), each through the Main scene as
+/// The battle's jobs (and the tutorials they raise), each through the Main scene as
 /// the host builds it and driven with host commands, on a save made here.
 /// </summary>
 public class MainTests
@@ -80,7 +80,7 @@ public class MainTests
 	}
 
 	[Fact]
-	public void M1_AStageStartsFromHomesFloorSelectWithItsTitleThenTheGame () {
+	public void AStageStartsFromHomesFloorSelectWithItsTitleThenTheGame () {
 		HomeTests.Save();
 		PlayerPrefs.SetString("NowEXP", "0");
 		for(int i = 0; i <= 21; i++){
@@ -106,7 +106,7 @@ public class MainTests
 	}
 
 	[Fact]
-	public void M2_ThePlayerRunsAttacksJumpsAndChargesEnemiesFightShootAndAreParried () {
+	public void ThePlayerRunsAttacksJumpsAndChargesEnemiesFightShootAndAreParried () {
 		StartMain(0, 0, () => PlayerPrefs.SetInt("TrainingTyutorealFlg11", 0));
 		Play.Run("wait 0.1");
 		// The first enemy swing explains parrying.
@@ -172,7 +172,7 @@ public class MainTests
 	}
 
 	[Fact]
-	public void M3_SkillsHealAndHitAndTheirRecastCountsDown () {
+	public void SkillsHealAndHitAndTheirRecastCountsDown () {
 		StartMain(0, 0, () => {
 			// Slot 1: the fire storm (a delayed skill object in front of the player).
 			GetState.SetSkillData(new long[] { 11, 0, 40, 0, 0, 250, 0, 0, 0, 0, 0, 500, 0, 0, 0, 0, 1 }, 1);
@@ -212,7 +212,7 @@ public class MainTests
 	}
 
 	[Fact]
-	public void M4_ALethalHitUsesARecoverySalveThenTheElixir () {
+	public void ALethalHitUsesARecoverySalveThenTheElixir () {
 		StartMain(0, 0, () => {
 			PlayerPrefs.SetInt("HealItem_0", 2);
 			PlayerPrefs.SetInt("HealItem_1", 1);
@@ -236,7 +236,7 @@ public class MainTests
 	}
 
 	[Fact]
-	public void M5_KillsSendSoulsToTheBarLevelUpAndCountKOsHitsAndTheDropRate () {
+	public void KillsSendSoulsToTheBarLevelUpAndCountKOsHitsAndTheDropRate () {
 		StartMain(0, 0, () => PlayerPrefs.SetString("NowEXP", "99"));
 		BattleViwe view = Play.Find<BattleViwe>();
 		Play.Run("wait 0.1");
@@ -256,7 +256,7 @@ public class MainTests
 	}
 
 	[Fact]
-	public void M6_PauseStopsTimeNoResumesAndYesGivesUp () {
+	public void PauseStopsTimeNoResumesAndYesGivesUp () {
 		StartMain(0, 0);
 		Play.Run("wait 2.5");
 		Play.Run("tap GameControoler.StopButton");
@@ -279,7 +279,7 @@ public class MainTests
 	}
 
 	[Fact]
-	public void M7_TheGoalClearsTheNextStageLoadsAndHomeTakesTheLoot () {
+	public void TheGoalClearsTheNextStageLoadsAndHomeTakesTheLoot () {
 		// A stronger player, so that floor 2's shooters don't end the run.
 		GameControoler game = StartMain(1, 1, () => {
 			PlayerPrefs.SetInt("PlayerLevel", 30);
@@ -318,7 +318,7 @@ public class MainTests
 	}
 
 	[Fact]
-	public void M8_HPZeroEndsTheRunTheWindowsAdAndShareKeepTheLootHomeDoesNot () {
+	public void HPZeroEndsTheRunTheWindowsAdAndShareKeepTheLootHomeDoesNot () {
 		GameControoler game = StartMain(0, 0);
 		Play.Run("wait 2.1");
 		GetState.getMaterialDataList.Add(new MaterialDataList(1, -20000, 0, 0, 0, 0, -1, -1, -1, -1, -1, -1, 0, 0, 0, 0, 0));

@@ -221,7 +221,7 @@ public class EnemyScript : MonoBehaviour {
             // Only ordinary enemies get a random size within ±5%. This factor also scales maxHP
             // and speed further down.
             enemyScal = Random.Range(0.95f, 1.05f);
-            base.transform.localScale = new Vector3(base.transform.localScale.x * enemyScal, base.transform.localScale.y * enemyScal, base.transform.localScale.z * enemyScal);
+            transform.localScale = new Vector3(transform.localScale.x * enemyScal, transform.localScale.y * enemyScal, transform.localScale.z * enemyScal);
         }
 
         HP = maxHP;
@@ -732,7 +732,7 @@ public class EnemyScript : MonoBehaviour {
     void ShowParyEff()
     {
         Vector2 pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
-        GameObject item = (GameObject)Instantiate(setting.paryEff, pos, setting.paryEff.transform.rotation);
+        GameObject item = Instantiate(setting.paryEff, pos, setting.paryEff.transform.rotation);
         Destroy(item, 1.0f);
     }
 
@@ -992,15 +992,15 @@ public class EnemyScript : MonoBehaviour {
         hpBarSlider.value = HP;
 
         // Column 11 is the height offset for the number, in hundredths of a unit.
-        Vector2 pos = new Vector2(base.gameObject.transform.position.x, base.gameObject.transform.position.y + (EnemyData.EnemyDatas[enemyID, 11] / 100.0f));
+        Vector2 pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y + (EnemyData.EnemyDatas[enemyID, 11] / 100.0f));
 
         if (shotFlg || SkillAttackFlg) {
-			GameObject instan1 = setting.Pool.InstangeObj6(pos, base.gameObject.transform.rotation);
+			GameObject instan1 = setting.Pool.InstangeObj6(pos, gameObject.transform.rotation);
         } else {
-			GameObject instan2 = setting.Pool.InstangeObj2(pos, base.gameObject.transform.rotation);
+			GameObject instan2 = setting.Pool.InstangeObj2(pos, gameObject.transform.rotation);
 		}
 
-        GameObject text = setting.Pool.InstangeObj1(pos, base.gameObject.transform.rotation);
+        GameObject text = setting.Pool.InstangeObj1(pos, gameObject.transform.rotation);
         text.GetComponent<Text>().text = GlobalParam.GEtNum(tmpDamage);
         text.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 1.5f);
         float scale = 1;
@@ -1042,9 +1042,9 @@ public class EnemyScript : MonoBehaviour {
 
         hpBarSlider.value = HP;
 
-        Vector2 pos = new Vector2(base.gameObject.transform.position.x, base.gameObject.transform.position.y);
-        GameObject instan2 = setting.Pool.InstangeObj2(pos, base.gameObject.transform.rotation);
-        GameObject text = setting.Pool.InstangeObj1(pos, base.gameObject.transform.rotation);
+        Vector2 pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
+        GameObject instan2 = setting.Pool.InstangeObj2(pos, gameObject.transform.rotation);
+        GameObject text = setting.Pool.InstangeObj1(pos, gameObject.transform.rotation);
         text.GetComponent<Text>().text = GlobalParam.GEtNum(tmpDamage);
         text.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0.5f);
         text.transform.parent = _transForm;
@@ -1102,7 +1102,7 @@ public class EnemyScript : MonoBehaviour {
 
             for (int i = 0; i < soulNub; i++)
             {
-                GameObject soul = setting.Pool.InstangeObj4(GetComponent<SpriteRenderer>().bounds.center, base.transform.rotation);
+                GameObject soul = setting.Pool.InstangeObj4(GetComponent<SpriteRenderer>().bounds.center, transform.rotation);
                 soul.GetComponent<SoulScript>().soulNum = GetState.GetSoul(soulNub, enemyID);
                 soul.GetComponent<SoulScript>().DoStart();
                 soul.GetComponent<Rigidbody2D>().velocity = new Vector2(Random.Range(-1.5f, 1.5f), Random.Range(1.0f, 2.5f));
@@ -1114,7 +1114,7 @@ public class EnemyScript : MonoBehaviour {
                 // succeeds, and nothing drops in the battle zone.
                 if (GetState.CheckMaterialDrop() || bossFlg)
                 {
-                    GameObject instan1 = (GameObject)Instantiate(setting.dropMaterial, GetComponent<SpriteRenderer>().bounds.center, setting.dropMaterial.transform.rotation);
+                    GameObject instan1 = Instantiate(setting.dropMaterial, GetComponent<SpriteRenderer>().bounds.center, setting.dropMaterial.transform.rotation);
                     instan1.GetComponent<DropMaterial>().setting = setting;
                     instan1.GetComponent<DropMaterial>().InstanceDropITem(0);
                 }
@@ -1290,7 +1290,7 @@ public class EnemyScript : MonoBehaviour {
             {
                 // The z offset of -0.01 draws the effect just in front of the enemy.
                 Vector3 pos = new Vector3(GetComponent<SpriteRenderer>().bounds.center.x + hosei, GetComponent<SpriteRenderer>().bounds.center.y + ((EnemyData.EnemyDatas[enemyID, 10] / 100.0f) * enemyScal), transform.position.z - 0.01f);
-                GameObject instan = (GameObject)Instantiate(setting.healEff, pos, tmpAttackObj.transform.rotation);
+                GameObject instan = Instantiate(setting.healEff, pos, tmpAttackObj.transform.rotation);
 
                 // The heal is column 10 as a percentage of maxHP, capped at maxHP. For example, 20
                 // on 1000 heals 200.
@@ -1304,7 +1304,7 @@ public class EnemyScript : MonoBehaviour {
                 hpBarSlider.value = HP;
 
                 //回復エフェクトを出す
-                GameObject recoverHPText = (GameObject)Instantiate(setting.battleViwe.recoverHPText, _transForm.position, _transForm.rotation);
+                GameObject recoverHPText = Instantiate(setting.battleViwe.recoverHPText, _transForm.position, _transForm.rotation);
                 recoverHPText.GetComponent<Text>().text = healHP.ToString();
                 recoverHPText.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0.5f);
                 recoverHPText.transform.parent = setting.damageCanvas.transform;
@@ -1313,7 +1313,7 @@ public class EnemyScript : MonoBehaviour {
             else
             {
                 Vector3 pos = new Vector3(GetComponent<SpriteRenderer>().bounds.center.x + hosei, GetComponent<SpriteRenderer>().bounds.center.y + ((EnemyData.EnemyDatas[enemyID, 10] / 100.0f) * enemyScal), transform.position.z - 0.01f);
-                GameObject instan = (GameObject)Instantiate(tmpAttackObj, pos, tmpAttackObj.transform.rotation);
+                GameObject instan = Instantiate(tmpAttackObj, pos, tmpAttackObj.transform.rotation);
                 instan.GetComponent<EnemyShot>().setting = setting;
                 instan.GetComponent<EnemyShot>().EnemyID = enemyID;
                 instan.GetComponent<EnemyShot>().atk = atk;
@@ -2063,14 +2063,14 @@ public class EnemyScript : MonoBehaviour {
         if (attackBairitu > 0)
         {
             Vector3 pos = new Vector3(HPBarPoint.position.x, HPBarPoint.position.y + 0.07f, HPBarPoint.position.z);
-            GameObject instan = setting.Pool.InstangeObj8(pos, base.gameObject.transform.rotation);
+            GameObject instan = setting.Pool.InstangeObj8(pos, gameObject.transform.rotation);
             instan.transform.parent = _transForm;
         }
         else
         {
             Vector3 pos = new Vector3(HPBarPoint.position.x, HPBarPoint.position.y + 0.07f, HPBarPoint.position.z);
             // The mark is stored so that OffAttackCollider can return it to the pool.
-            attackMark = setting.Pool.InstangeObj7(pos, base.gameObject.transform.rotation);
+            attackMark = setting.Pool.InstangeObj7(pos, gameObject.transform.rotation);
             attackMark.transform.parent = _transForm;
         }
 
@@ -2226,9 +2226,9 @@ public class EnemyScript : MonoBehaviour {
 
         hpBarSlider.value = HP;
 
-        Vector2 pos = new Vector2(base.gameObject.transform.position.x, base.gameObject.transform.position.y + (EnemyData.EnemyDatas[enemyID, 11] / 100.0f));
-        GameObject f2 = setting.Pool.InstangeObj2(pos, base.gameObject.transform.rotation);
-        GameObject f22 = setting.Pool.InstangeObj1(pos, base.gameObject.transform.rotation);
+        Vector2 pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y + (EnemyData.EnemyDatas[enemyID, 11] / 100.0f));
+        GameObject f2 = setting.Pool.InstangeObj2(pos, gameObject.transform.rotation);
+        GameObject f22 = setting.Pool.InstangeObj1(pos, gameObject.transform.rotation);
         f22.GetComponent<Text>().text = GlobalParam.GEtNum(tmpDamage);
         f22.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 1.5f);
         float scale = 1;
@@ -2401,7 +2401,7 @@ public class EnemyScript : MonoBehaviour {
                             else setting.battleViwe.ShowShawtWindow(enemyID, shawtID, 4, true, name);
 
                             Vector2 pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
-                            GameObject item = (GameObject)Instantiate(SPAttackEff, pos, SPAttackEff.transform.rotation);
+                            GameObject item = Instantiate(SPAttackEff, pos, SPAttackEff.transform.rotation);
                             Destroy(item, 1.0f);
 
                             StartSPAttack();
@@ -2418,7 +2418,7 @@ public class EnemyScript : MonoBehaviour {
     void StartSPAttack()
     {
         Vector3 pos = new Vector3(HPBarPoint.position.x, HPBarPoint.position.y + 0.07f, HPBarPoint.position.z);
-        GameObject instan = setting.Pool.InstangeObj8(pos, base.gameObject.transform.rotation);
+        GameObject instan = setting.Pool.InstangeObj8(pos, gameObject.transform.rotation);
         instan.transform.parent = _transForm;
 
         // Column 5 of the ranker data gives the move used for the special attack.

@@ -913,7 +913,7 @@ public class EnemyScript : MonoBehaviour {
 
             if (paryFlg) {
                 setting.soundController.SoundPlay(71);
-                tmpDamage = tmpDamage + (long)((float)tmpDamage * 0.5f);
+                tmpDamage = tmpDamage + (long)(tmpDamage * 0.5f);
             }
 		} else if (shotFlg){
             tmpDamage = tmpDamage + (long)((float)tmpDamage * GlobalParam.abirty[5] / 100.0f);
@@ -953,7 +953,7 @@ public class EnemyScript : MonoBehaviour {
             if (paryFlg) {
                 setting.soundController.SoundPlay(71);
                 // A parried target takes 1.5 times damage, then the abirty[15] bonus on top.
-                tmpDamage = tmpDamage + (long)((float)tmpDamage * 0.5f);
+                tmpDamage = tmpDamage + (long)(tmpDamage * 0.5f);
                 tmpDamage = tmpDamage + (long)(tmpDamage * GlobalParam.abirty[15] / 100.0f);
             }
 
@@ -1029,11 +1029,11 @@ public class EnemyScript : MonoBehaviour {
 
         // Burning deals 5% of maxHP every 0.5 seconds for 2 seconds, which is about 4 ticks or 20%
         // in total. A battle-zone boss takes 2% per tick.
-        long tmpDamage = (long)((float)maxHP * 0.05f);
+        long tmpDamage = (long)(maxHP * 0.05f);
 
         if (GlobalParam.battleZoneFlg && bossFlg)
         {
-            tmpDamage = (long)((float)maxHP * 0.02f);
+            tmpDamage = (long)(maxHP * 0.02f);
         }
 
         HP -= tmpDamage;
@@ -1098,7 +1098,7 @@ public class EnemyScript : MonoBehaviour {
 
             // The soul count is column 1 × 4 / 100, truncated. For example, 150 gives 6 souls, and
             // anything under 25 gives none.
-            int soulNub = (int)(((float)EnemyData.EnemyDatas[enemyID, 1] / 100.0f) * 4);
+            int soulNub = (int)((EnemyData.EnemyDatas[enemyID, 1] / 100.0f) * 4);
 
             for (int i = 0; i < soulNub; i++)
             {
@@ -1166,7 +1166,7 @@ public class EnemyScript : MonoBehaviour {
             {
                 // For example, abirty[33] at 10 with a player maxHP of 500 heals 50, capped at the
                 // maximum.
-                long tmpHeal = (long)((float)GlobalParam.playerMaxHP * (float)GlobalParam.abirty[33] / 100.0f);
+                long tmpHeal = (long)((float)GlobalParam.playerMaxHP * GlobalParam.abirty[33] / 100.0f);
                 GlobalParam.playerHP = GlobalParam.playerHP + tmpHeal;
 
                 if (GlobalParam.playerHP > GlobalParam.playerMaxHP) GlobalParam.playerHP = GlobalParam.playerMaxHP;
@@ -1294,7 +1294,7 @@ public class EnemyScript : MonoBehaviour {
 
                 // The heal is column 10 as a percentage of maxHP, capped at maxHP. For example, 20
                 // on 1000 heals 200.
-                long healHP = (long)((float)maxHP * (float)EnemyData.MoveData[moveType, 10] / 100.0f);
+                long healHP = (long)((float)maxHP * EnemyData.MoveData[moveType, 10] / 100.0f);
 
                 HP = HP + healHP;
                 if (HP > maxHP)
@@ -1384,7 +1384,7 @@ public class EnemyScript : MonoBehaviour {
 
                 // Contact damage grows with the buff. For example, atk 100 with attackBairitu 0.5
                 // gives 150. With no buff it stays at 100.
-                long tmpDamage = (long)((float)atk * (1 + attackBairitu));
+                long tmpDamage = (long)(atk * (1 + attackBairitu));
                 setting.playerScript.HitDamage(tmpDamage, hitYokoFlg);
 
                 paryCount = 0;

@@ -732,8 +732,8 @@ public class EnemyScript : MonoBehaviour {
     void ShowParyEff()
     {
         Vector2 pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
-        GameObject item = Instantiate(setting.paryEff, pos, setting.paryEff.transform.rotation);
-        Destroy(item, 1.0f);
+        GameObject eff = Instantiate(setting.paryEff, pos, setting.paryEff.transform.rotation);
+        Destroy(eff, 1.0f);
     }
 
     void CheckPlayerHit()
@@ -768,12 +768,12 @@ public class EnemyScript : MonoBehaviour {
 
         // The colour is set through a 2dxFX component that must be turned off first, or it would
         // override the tint.
-        float _0 = 0;
-        float _1 = 1;
-        float _2 = 1;
-        float _3 = 1;
+        float r = 0;
+        float g = 1;
+        float b = 1;
+        float a = 1;
         
-        GetComponent<SpriteRenderer>().color = new Color(_0, _1, _2, _3);
+        GetComponent<SpriteRenderer>().color = new Color(r, g, b, a);
 
         setting.soundController.SoundPlay(72);
     }
@@ -787,12 +787,12 @@ public class EnemyScript : MonoBehaviour {
 
         if (GetComponent<_2dxFX_ColorChange>() != null) GetComponent<_2dxFX_ColorChange>().enabled = false;
 
-        float _0 = 1;
-        float _1 = 0;
-        float _2 = 0;
-        float _3 = 1;
+        float r = 1;
+        float g = 0;
+        float b = 0;
+        float a = 1;
 
-        GetComponent<SpriteRenderer>().color = new Color(_0, _1, _2, _3);
+        GetComponent<SpriteRenderer>().color = new Color(r, g, b, a);
 
         setting.soundController.SoundPlay(73);
     }
@@ -805,12 +805,12 @@ public class EnemyScript : MonoBehaviour {
 
         fleezeFlg = false;
 
-        float _0 = 1;
-        float _1 = 1;
-        float _2 = 1;
-        float _3 = 1;
+        float r = 1;
+        float g = 1;
+        float b = 1;
+        float a = 1;
 
-        GetComponent<SpriteRenderer>().color = new Color(_0, _1, _2, _3);
+        GetComponent<SpriteRenderer>().color = new Color(r, g, b, a);
     }
 
     void OfffleamFlgFlg()
@@ -819,12 +819,12 @@ public class EnemyScript : MonoBehaviour {
 
         fleamFlg = false;
 
-        float _0 = 1;
-        float _1 = 1;
-        float _2 = 1;
-        float _3 = 1;
+        float r = 1;
+        float g = 1;
+        float b = 1;
+        float a = 1;
 
-        GetComponent<SpriteRenderer>().color = new Color(_0, _1, _2, _3);
+        GetComponent<SpriteRenderer>().color = new Color(r, g, b, a);
     }
 
 	//ダメージを喰らう時の処理
@@ -1000,24 +1000,24 @@ public class EnemyScript : MonoBehaviour {
 			GameObject instan2 = setting.Pool.InstangeObj2(pos, gameObject.transform.rotation);
 		}
 
-        GameObject text = setting.Pool.InstangeObj1(pos, gameObject.transform.rotation);
-        text.GetComponent<Text>().text = GlobalParam.GEtNum(tmpDamage);
-        text.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 1.5f);
+        GameObject damageText = setting.Pool.InstangeObj1(pos, gameObject.transform.rotation);
+        damageText.GetComponent<Text>().text = GlobalParam.GEtNum(tmpDamage);
+        damageText.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 1.5f);
         float scale = 1;
         if (critFlg) {
             // Critical hits and parried hits use the large text size. Normal hits use the smaller
             // one.
-            text.transform.localScale = new Vector3(0.0055f * scale, 0.0055f * scale, 0.0055f * scale);
-            text.GetComponent<Text>().color = setting.battleViwe.damageTextColor[1];
+            damageText.transform.localScale = new Vector3(0.0055f * scale, 0.0055f * scale, 0.0055f * scale);
+            damageText.GetComponent<Text>().color = setting.battleViwe.damageTextColor[1];
         } else if (paryFlg) {
-            text.transform.localScale = new Vector3(0.0055f * scale, 0.0055f * scale, 0.0055f * scale);
-            text.GetComponent<Text>().color = setting.battleViwe.damageTextColor[2];
+            damageText.transform.localScale = new Vector3(0.0055f * scale, 0.0055f * scale, 0.0055f * scale);
+            damageText.GetComponent<Text>().color = setting.battleViwe.damageTextColor[2];
         } else {
-            text.transform.localScale = new Vector3(0.0035f * scale, 0.0035f * scale, 0.0035f * scale);
-            text.GetComponent<Text>().color = setting.battleViwe.damageTextColor[0];
+            damageText.transform.localScale = new Vector3(0.0035f * scale, 0.0035f * scale, 0.0035f * scale);
+            damageText.GetComponent<Text>().color = setting.battleViwe.damageTextColor[0];
         }
 
-        text.transform.parent = setting.damageCanvas.transform;
+        damageText.transform.parent = setting.damageCanvas.transform;
 
         // Move control type 6 reacts only to being hit.
         if (EnemyData.MoveData[moveType, 1] == 6) GetNewMoveType();
@@ -1044,19 +1044,19 @@ public class EnemyScript : MonoBehaviour {
 
         Vector2 pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
         GameObject instan2 = setting.Pool.InstangeObj2(pos, gameObject.transform.rotation);
-        GameObject text = setting.Pool.InstangeObj1(pos, gameObject.transform.rotation);
-        text.GetComponent<Text>().text = GlobalParam.GEtNum(tmpDamage);
-        text.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0.5f);
-        text.transform.parent = _transForm;
+        GameObject damageText = setting.Pool.InstangeObj1(pos, gameObject.transform.rotation);
+        damageText.GetComponent<Text>().text = GlobalParam.GEtNum(tmpDamage);
+        damageText.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0.5f);
+        damageText.transform.parent = _transForm;
         float scale = 0.65f;
         {
-            text.transform.localScale = new Vector3(0.0035f * scale, 0.0035f * scale, 0.0035f * scale);
-            text.GetComponent<Text>().color = setting.battleViwe.damageTextColor[0];
+            damageText.transform.localScale = new Vector3(0.0035f * scale, 0.0035f * scale, 0.0035f * scale);
+            damageText.GetComponent<Text>().color = setting.battleViwe.damageTextColor[0];
         }
 
-        text.GetComponent<Rigidbody2D>().AddForce(new Vector2(50, 100));
+        damageText.GetComponent<Rigidbody2D>().AddForce(new Vector2(50, 100));
 
-        text.transform.parent = setting.damageCanvas.transform;
+        damageText.transform.parent = setting.damageCanvas.transform;
 
     }
 
@@ -2134,8 +2134,8 @@ public class EnemyScript : MonoBehaviour {
 
             animator.Play("Buttobasi");
 
-            SpriteRenderer tmpEff = GetComponent<SpriteRenderer>();
-            tmpEff.sortingOrder = tmpEff.sortingOrder + 10;
+            SpriteRenderer tmpRenderer = GetComponent<SpriteRenderer>();
+            tmpRenderer.sortingOrder = tmpRenderer.sortingOrder + 10;
             GetComponent<TweenScale>().duration = 0.3f;
             // The scale tween target is multiplied each time. The ButtobasiFlg guard lets this run
             // only once.
@@ -2193,8 +2193,8 @@ public class EnemyScript : MonoBehaviour {
     bool CheckButtobasi()
     {
         //10%で吹っ飛ぶ
-        int tmp = Random.Range(0, 100);
-        if (tmp < 10) return true;
+        int randomNub = Random.Range(0, 100);
+        if (randomNub < 10) return true;
         else return false;
     }
 
@@ -2227,17 +2227,17 @@ public class EnemyScript : MonoBehaviour {
         hpBarSlider.value = HP;
 
         Vector2 pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y + (EnemyData.EnemyDatas[enemyID, 11] / 100.0f));
-        GameObject f2 = setting.Pool.InstangeObj2(pos, gameObject.transform.rotation);
-        GameObject f22 = setting.Pool.InstangeObj1(pos, gameObject.transform.rotation);
-        f22.GetComponent<Text>().text = GlobalParam.GEtNum(tmpDamage);
-        f22.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 1.5f);
+        GameObject instan2 = setting.Pool.InstangeObj2(pos, gameObject.transform.rotation);
+        GameObject damageText = setting.Pool.InstangeObj1(pos, gameObject.transform.rotation);
+        damageText.GetComponent<Text>().text = GlobalParam.GEtNum(tmpDamage);
+        damageText.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 1.5f);
         float scale = 1;
-        f22.transform.localScale = new Vector3(0.0035f * scale, 0.0035f * scale, 0.0035f * scale);
+        damageText.transform.localScale = new Vector3(0.0035f * scale, 0.0035f * scale, 0.0035f * scale);
         {
-            f22.GetComponent<Text>().color = setting.battleViwe.damageTextColor[0];
+            damageText.GetComponent<Text>().color = setting.battleViwe.damageTextColor[0];
         }
 
-        f22.transform.parent = setting.damageCanvas.transform;
+        damageText.transform.parent = setting.damageCanvas.transform;
 
         body2d.velocity = new Vector2(-1.2f, 2f);
 
@@ -2401,8 +2401,8 @@ public class EnemyScript : MonoBehaviour {
                             else setting.battleViwe.ShowShawtWindow(enemyID, shawtID, 4, true, name);
 
                             Vector2 pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
-                            GameObject item = Instantiate(SPAttackEff, pos, SPAttackEff.transform.rotation);
-                            Destroy(item, 1.0f);
+                            GameObject eff = Instantiate(SPAttackEff, pos, SPAttackEff.transform.rotation);
+                            Destroy(eff, 1.0f);
 
                             StartSPAttack();
                         }

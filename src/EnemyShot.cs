@@ -212,7 +212,7 @@ public class EnemyShot : MonoBehaviour {
     /// </summary>
     void InstanceCounterShot() {
         GameObject shot;
-        shot = GameObject.Instantiate(gameObject, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
+        shot = GameObject.Instantiate(gameObject, gameObject.transform.position, gameObject.transform.rotation);
         shot.GetComponent<EnemyShot>().EnemyID = EnemyID;
         shot.GetComponent<EnemyShot>().setting = setting;
         shot.GetComponent<EnemyShot>().moveChangeFlg = true;

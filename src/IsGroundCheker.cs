@@ -10,7 +10,6 @@ public class IsGroundCheker : MonoBehaviour
 	/// </summary>
 	public bool IsGround ()
 	{
-		bool flg = body2d.IsTouching (filter2d);
-		return flg;
+		return body2d.IsTouching (filter2d);
 	}
 }

@@ -48,11 +48,11 @@ public class SoulScript : MonoBehaviour {
             // 弾の角度を移行
             transform.localRotation = Quaternion.Euler(new Vector3(0, 0, Direction));
             // ロックオンしている対象の座標
-            Vector3 p = setting.soulTarget.position;
+            Vector3 targetPos = setting.soulTarget.position;
             // 自分の座標
             Vector3 mypos = transform.position;
             // 自分から対象の差を求める
-            Vector3 dir = p - mypos;
+            Vector3 dir = targetPos - mypos;
             // 差分ベクトルから角度を算出
             float angleTarget = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
             // 対象との差を求める

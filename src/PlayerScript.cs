@@ -435,14 +435,14 @@ public class PlayerScript : MonoBehaviour
                     case 1://投擲武器の場合の処理
                         this.StartAttackAnimation();
                         //生成位置にあわせて向きを変更するための取得
-                        GameObject i = GameObject.Instantiate(this.throwWeapon, base.gameObject.transform.position, this.throwWeapon.transform.transform.rotation);
-                        ThrowWeapon w = i.GetComponent<ThrowWeapon>();
-                        w.setting = this.setting;
-                        w.chageAttackFlg = this.chageAttackFlg;
+                        GameObject throwObj = GameObject.Instantiate(this.throwWeapon, gameObject.transform.position, this.throwWeapon.transform.transform.rotation);
+                        ThrowWeapon throwScript = throwObj.GetComponent<ThrowWeapon>();
+                        throwScript.setting = this.setting;
+                        throwScript.chageAttackFlg = this.chageAttackFlg;
                         // Thrown from the air, the weapon is told so through jumpFlg.
                         if (setting.playerScript.isGroundCheker.IsGround() == false)
                         {
-                            w.jumpFlg = true;
+                            throwScript.jumpFlg = true;
                         }
                         //地面に着地しているかを判定して、空中から投擲武器を使用した場合に投擲中硬直が終了しない問題を解消する
                         CancelInvoke("OffChageFlg");
@@ -1085,7 +1085,7 @@ public class PlayerScript : MonoBehaviour
                     //特定のスキルの場合はＨＰ割合で回復量を計算する
                     if (this.skillData[buttonID, 0] == 33)
                     {
-                        hpRecoverParam = (long)((float)GlobalParam.playerMaxHP * (float)this.skillData[buttonID, 2] / 100f);
+                        hpRecoverParam = (long)(GlobalParam.playerMaxHP * (float)this.skillData[buttonID, 2] / 100f);
                     }
                     GlobalParam.playerHP += hpRecoverParam;
                     // HP is capped at max, but the popup still shows the full amount before the
@@ -1204,7 +1204,7 @@ public class PlayerScript : MonoBehaviour
         if (GlobalParam.nowStep == GlobalParam.STEP.GAME&&GlobalParam.nextStep != GlobalParam.STEP.GAMECLEAR)
         {
             setting.battleViwe.ResetCount();
-            GameObject damageEff = setting.Pool.InstangeObj6(_transForm.position,base.gameObject.transform.rotation);
+            GameObject damageEff = setting.Pool.InstangeObj6(_transForm.position,gameObject.transform.rotation);
             //ダメージ量を決め
             long damageValue = 0;
             //敵攻撃力が-1まえば固定ダメージとして扱う処理
@@ -1212,7 +1212,7 @@ public class PlayerScript : MonoBehaviour
             {
                 // An enemyATK of -1 means fixed damage of 10% of max HP, truncated; with max HP 95
                 // that is 9. Every trap and fall trigger in this class passes -1.
-                damageValue = (long)((float)GlobalParam.playerMaxHP * 0.1f);
+                damageValue = (long)(GlobalParam.playerMaxHP * 0.1f);
             }
             else {
                 damageValue = GetState.GetEnemyDamage(enemyATK);
@@ -1265,12 +1265,12 @@ public class PlayerScript : MonoBehaviour
                         // Revive item 0 restores 30% of max HP scaled by abirty[29]; with max 1000
                         // and abirty[29] = 20 that is 1000 * 0.3 * 1.2 = 360. The popup below
                         // shows the unscaled 300.
-                        GlobalParam.playerHP = (long)((float)GlobalParam.playerMaxHP * 0.3f * (1f+(GlobalParam.abirty[29]/100f)));
+                        GlobalParam.playerHP = (long)(GlobalParam.playerMaxHP * 0.3f * (1f+(GlobalParam.abirty[29]/100f)));
                         PlayerPrefs.SetInt("HealItem_0", PlayerPrefs.GetInt("HealItem_0") - 1);
                         setting.gameControoler.healItemIcon[0].Play();
                         setting.gameControoler.healItemText[0].text = "x" + PlayerPrefs.GetInt("HealItem_0");
                         setting.battleViwe.UseHealItem(0);
-                       ShowHealEff((long)((float)GlobalParam.playerMaxHP * 0.3f), true);
+                       ShowHealEff((long)(GlobalParam.playerMaxHP * 0.3f), true);
                     }
                     else if (PlayerPrefs.GetInt("HealItem_1")>0&&GlobalParam.battleZoneFlg==false)
                     {   
@@ -1378,7 +1378,7 @@ public class PlayerScript : MonoBehaviour
         float yPos = _transForm.position.y;
         if (skillData[skillIndex, 6] != -1)
         {
-            xPos += (float)skillData[skillIndex, 6]/100f;
+            xPos += skillData[skillIndex, 6]/100f;
         }
         if (skillData[skillIndex, 7] != -1)
         {
@@ -1386,10 +1386,10 @@ public class PlayerScript : MonoBehaviour
             // player's height; -1 in column 6 or 7 keeps the player's position.
             if (skillData[skillIndex, 0] == 18 || skillData[skillIndex, 0] == 23)
             {
-                yPos = (float)skillData[skillIndex, 7]/100f;
+                yPos = skillData[skillIndex, 7]/100f;
             }
             else {
-                yPos += (float)skillData[skillIndex, 7] / 100f;
+                yPos += skillData[skillIndex, 7] / 100f;
             }
         }
         Vector3 SkillPoint = new Vector3(xPos, yPos, _transForm.position.z);

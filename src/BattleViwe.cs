@@ -127,8 +127,8 @@ public class BattleViwe : MonoBehaviour
 			// The shown value starts equal to the real value, so no count-up plays on load.
 			tmpExp				= getSoulNum;
 			UIEXPText.text 		= GlobalParam.GEtNum(getSoulNum) + " / " + GlobalParam.GEtNum(nextEXP);
-			UIEXPBarSlider.maxValue = (float)nextEXP;
-			UIEXPBarSlider.value 	= (float)getSoulNum;
+			UIEXPBarSlider.maxValue = nextEXP;
+			UIEXPBarSlider.value 	= getSoulNum;
 			
 			// Language 0 gets the Japanese labels, and any other value gets English.
 			if (GlobalParam.langage == 0)
@@ -208,9 +208,9 @@ public class BattleViwe : MonoBehaviour
 			gametext[type].SetActive(true);
 			DOTweenAnimation[] anime = gametext[type].GetComponentsInChildren<DOTweenAnimation>();
 			
-			for (int num = 0; num < anime.Length; num++)
+			for (int i = 0; i < anime.Length; i++)
 			{
-				anime[num].DORestart();
+				anime[i].DORestart();
 			}
 
 			if (GlobalParam.langage == 0)
@@ -259,9 +259,9 @@ public class BattleViwe : MonoBehaviour
 			gametext[0].SetActive(true);
 			DOTweenAnimation[] anime = gametext[0].GetComponentsInChildren<DOTweenAnimation>();
 			
-			for (int num = 0; num < anime.Length; num++)
+			for (int i = 0; i < anime.Length; i++)
 			{
-				anime[num].DORestart();
+				anime[i].DORestart();
 			}
 
 			if (GlobalParam.battleZoneFlg)
@@ -592,7 +592,7 @@ public class BattleViwe : MonoBehaviour
 					
 					// Removes 15% of the bonus, truncated. From 1000 it goes to 850, then to 723.
 					// Small values stop shrinking: at 6, the 15% truncates to 0.
-					GlobalParam.dropAddPar -= (int)((float)GlobalParam.dropAddPar * 0.15f);
+					GlobalParam.dropAddPar -= (int)(GlobalParam.dropAddPar * 0.15f);
 
 					// The bonus cannot fall below zero here, so this branch never runs and
 					// DropParDownFlg stays set.
@@ -733,15 +733,15 @@ public class BattleViwe : MonoBehaviour
 		tmpKOCount++;
 		DropParDownFlg = true;
 
-		int tmpNum;
+		int addPar;
 
 		// The reward is 5 per kill plus 50, capped at 100. 2 kills give 60, shown as "+0.6%". From
 		// 10 kills on it gives 100.
-		tmpNum = tmpKOCount * 5 + 50;
+		addPar = tmpKOCount * 5 + 50;
 		
-		if (tmpNum > 100)
+		if (addPar > 100)
 		{
-			tmpNum = 100;
+			addPar = 100;
 		}
 		
 		if (KOcountObj.activeSelf)
@@ -760,9 +760,9 @@ public class BattleViwe : MonoBehaviour
 			}
 
 			// Replaces the count set above, so the label shows the reward, not the kill number.
-			KOCount.text = "+" + (tmpNum / 100f).ToString("F1") + "%";
+			KOCount.text = "+" + (addPar / 100f).ToString("F1") + "%";
 			
-			AddDropPar(tmpNum);
+			AddDropPar(addPar);
 		}
 		else if (tmpKOCount >= 2)
 		{
@@ -778,9 +778,9 @@ public class BattleViwe : MonoBehaviour
 			{
 				KOCountTitleText.text = tmpKOCount + " K.O. Count";
 			}
-			KOCount.text = "+" + (tmpNum / 100f).ToString("F1") + "%";
+			KOCount.text = "+" + (addPar / 100f).ToString("F1") + "%";
 			
-			AddDropPar(tmpNum);
+			AddDropPar(addPar);
 		}
 	}
 	
@@ -796,14 +796,14 @@ public class BattleViwe : MonoBehaviour
 		CancelInvoke("HideConboCount");
 		Invoke("HideConboCount", 1.5f);
 
-		int tmpNum;
+		int addPar;
 		
 		// Rewards here are small next to kills and parries, so long combos add little.
-		tmpNum = tmpComboCount + 8;
+		addPar = tmpComboCount + 8;
 		
-		if (tmpNum > 20)
+		if (addPar > 20)
 		{
-			tmpNum = 20;
+			addPar = 20;
 		}
 		
 		if (conboCountObj.activeSelf)
@@ -812,9 +812,9 @@ public class BattleViwe : MonoBehaviour
 			ComboTextTween.PlayForward();
 			
 			ComboCountTitleText.text = tmpComboCount + " Hit";
-			ComboCount.text = "+" + (tmpNum / 100f).ToString("F1") + "%";
+			ComboCount.text = "+" + (addPar / 100f).ToString("F1") + "%";
 			
-			AddDropPar(tmpNum);
+			AddDropPar(addPar);
 		}
 		else if (tmpComboCount >= 2)
 		{
@@ -822,9 +822,9 @@ public class BattleViwe : MonoBehaviour
 			conboCountObj.GetComponent<TweenPosition>().ResetToBeginning();
 			conboCountObj.GetComponent<TweenPosition>().PlayForward();
 			ComboCountTitleText.text = tmpComboCount + " Hit";
-			ComboCount.text = "+" + (tmpNum / 100f).ToString("F1") + "%";
+			ComboCount.text = "+" + (addPar / 100f).ToString("F1") + "%";
 			
-			AddDropPar(tmpNum);
+			AddDropPar(addPar);
 		}
 	}
 	
@@ -839,15 +839,15 @@ public class BattleViwe : MonoBehaviour
 		CancelInvoke("HideParyCount");
 		Invoke("HideParyCount", 1.5f);
 
-		int tmpNum;
+		int addPar;
 
 		// The reward is 20 per parry plus 50, capped at 500. 1 parry gives 70 ("+0.7%"), and from
 		// 23 parries on it gives 500.
-		tmpNum = tmpParyCount * 20 + 50;
+		addPar = tmpParyCount * 20 + 50;
 		
-		if (tmpNum > 500)
+		if (addPar > 500)
 		{
-			tmpNum = 500;
+			addPar = 500;
 		}
 		
 		if (paryCountObj.activeSelf)
@@ -866,9 +866,9 @@ public class BattleViwe : MonoBehaviour
 				ParyCountTitleText.text = tmpParyCount + " Parrying Count";
 			}
 
-			paryCount.text = "+" + (tmpNum / 100f).ToString("F1") + "%";
+			paryCount.text = "+" + (addPar / 100f).ToString("F1") + "%";
 			
-			AddDropPar(tmpNum);
+			AddDropPar(addPar);
 		}
 		else if (tmpParyCount >= 2)
 		{
@@ -885,9 +885,9 @@ public class BattleViwe : MonoBehaviour
 				ParyCountTitleText.text = tmpParyCount + " Parrying Count";
 			}
 
-			paryCount.text = "+" + (tmpNum / 100f).ToString("F1") + "%";
+			paryCount.text = "+" + (addPar / 100f).ToString("F1") + "%";
 			
-			AddDropPar(tmpNum);
+			AddDropPar(addPar);
 		}
 		else if (tmpParyCount == 1)
 		{
@@ -904,9 +904,9 @@ public class BattleViwe : MonoBehaviour
 				ParyCountTitleText.text = tmpParyCount + " Parrying Count";
 			}
 
-			paryCount.text = "+" + (tmpNum / 100f).ToString("F1") + "%";
+			paryCount.text = "+" + (addPar / 100f).ToString("F1") + "%";
 			
-			AddDropPar(tmpNum);
+			AddDropPar(addPar);
 		}
 	}
 
@@ -928,7 +928,7 @@ public class BattleViwe : MonoBehaviour
 	public	void ResetCount()
 	{
 		// Subtracting the whole bonus sets it to zero. The clamp below then never fires.
-		GlobalParam.dropAddPar -= (int)((float)GlobalParam.dropAddPar * 1.0f);
+		GlobalParam.dropAddPar -= (int)(GlobalParam.dropAddPar * 1.0f);
 
 		if (GlobalParam.dropAddPar < 0)
 		{
@@ -1026,10 +1026,10 @@ public class BattleViwe : MonoBehaviour
 		PlayerPrefs.SetInt("UnlockPoint", PlayerPrefs.GetInt("UnlockPoint") + 1);
 
 		nextEXP		= GetState.GetNextEXP(PlayerPrefs.GetInt("PlayerLevel"));
-		UIEXPBarSlider.maxValue = (float)nextEXP;
+		UIEXPBarSlider.maxValue = nextEXP;
 		levelText.text = (PlayerPrefs.GetInt("PlayerLevel") + 1).ToString();
 
-		GameObject levelUpEffect = Instantiate(levelUpEff, setting.playerScript._transForm.position, levelUpText.transform.rotation) as GameObject;
+		GameObject levelUpEffect = Instantiate(levelUpEff, setting.playerScript._transForm.position, levelUpText.transform.rotation);
 		
 		// Parenting makes the effect follow the player. It is destroyed 2 s later.
 		levelUpEffect.transform.parent = setting.playerObj.transform;
@@ -1045,11 +1045,11 @@ public class BattleViwe : MonoBehaviour
 	{
 		if (unitID == -1 || EnemyData.EnemyDatas[unitID, 18] > 0 || rankerFlg)
 		{
-			int rand = 25;
+			int showPar = 25;
 
 			if (rankerFlg)
 			{
-				rand = 50;
+				showPar = 50;
 
 				if (shawtID == 1)
 				{
@@ -1060,11 +1060,11 @@ public class BattleViwe : MonoBehaviour
 			{
 				// Setting the chance to -1 makes Random.Range(0, 100) never pass. The forced flag
 				// is cleared too, so only rankers speak in other languages.
-				rand = -1;
+				showPar = -1;
 				MastShowFlg = false;
 			}
 			
-			if(Random.Range(0, 100) < rand || MastShowFlg)
+			if(Random.Range(0, 100) < showPar || MastShowFlg)
 			{
 				// A bubble already open is not replaced unless the line is forced. A dead player
 				// also suppresses it.
@@ -1136,7 +1136,7 @@ public class BattleViwe : MonoBehaviour
 	string GetShawtText(bool playerFlg, int unitID, int shawtID, int shawtUnitID, bool rankerFlg)
 	{
 		string shawtText = string.Empty;
-		int tmpInt = 0;
+		int portraitType = 0;
 		
 		if (playerFlg)
 		{
@@ -1157,17 +1157,17 @@ public class BattleViwe : MonoBehaviour
 				if (EnemyData.EnemyDatas[unitID, 18] == 1)
 				{
 					shawtText = TextData.UnitTextJp1[shawtUnitID, shawtID * 2 + 0];
-					tmpInt = System.Convert.ToInt32(TextData.UnitTextJp1[shawtUnitID, shawtID * 2 + 1]);
+					portraitType = System.Convert.ToInt32(TextData.UnitTextJp1[shawtUnitID, shawtID * 2 + 1]);
 				}
 				else
 				{
 					shawtText = TextData.UnitTextJp2[shawtUnitID, shawtID * 2 + 0];
-					tmpInt = System.Convert.ToInt32(TextData.UnitTextJp2[shawtUnitID, shawtID * 2 + 1]);
+					portraitType = System.Convert.ToInt32(TextData.UnitTextJp2[shawtUnitID, shawtID * 2 + 1]);
 				}
 				
 				// The portrait flag picks the atlas: 0 uses unitAtlas and crops with _ClipDown
 				// 0.835, and any other value uses unitAtlas2 with 0.588.
-				if (tmpInt == 0)
+				if (portraitType == 0)
 				{
 					clipping._ClipDown = 0.835f;
 					ShawtImage[1].sprite = unitAtlas.sprite[unitID];
@@ -1191,7 +1191,7 @@ public class BattleViwe : MonoBehaviour
 	string GetRankerText(int shawtID, int unitID)
 	{
 		string shawtText = string.Empty;
-		int tmpInt = 0;
+		int portraitType = 0;
 		int tmpRand = 0;
 
 		bool horseFlg = false;
@@ -1204,76 +1204,76 @@ public class BattleViwe : MonoBehaviour
 			case 0:
 				tmpRand = Random.Range(0, TextData.UnitTextJp3.GetLength(0));
 				shawtText = TextData.UnitTextJp3[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp3[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp3[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 1:
 				tmpRand = Random.Range(0, TextData.UnitTextJp4.GetLength(0));
 				shawtText = TextData.UnitTextJp4[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp4[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp4[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 2:
 				tmpRand = Random.Range(0, TextData.UnitTextJp5.GetLength(0));
 				shawtText = TextData.UnitTextJp5[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp5[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp5[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 3:
 				tmpRand = Random.Range(0, TextData.UnitTextJp6.GetLength(0));
 				shawtText = TextData.UnitTextJp6[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp6[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp6[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 4:
 				tmpRand = Random.Range(0, TextData.UnitTextJp7.GetLength(0));
 				shawtText = TextData.UnitTextJp7[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp7[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp7[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 5:
 				tmpRand = Random.Range(0, TextData.UnitTextJp8.GetLength(0));
 				shawtText = TextData.UnitTextJp8[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp8[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp8[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 6:
 				tmpRand = Random.Range(0, TextData.UnitTextJp9.GetLength(0));
 				shawtText = TextData.UnitTextJp9[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp9[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp9[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 7:
 				tmpRand = Random.Range(0, TextData.UnitTextJp10.GetLength(0));
 				shawtText = TextData.UnitTextJp10[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp10[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp10[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 8:
 				tmpRand = Random.Range(0, TextData.UnitTextJp11.GetLength(0));
 				shawtText = TextData.UnitTextJp11[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp11[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp11[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 9:
 				tmpRand = Random.Range(0, TextData.UnitTextJp12.GetLength(0));
 				shawtText = TextData.UnitTextJp12[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp12[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp12[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 10:
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextJp13.GetLength(0));
 				shawtText = TextData.UnitTextJp13[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp13[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp13[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 11:
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextJp14.GetLength(0));
 				shawtText = TextData.UnitTextJp14[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp14[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp14[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 12:
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextJp15.GetLength(0));
 				shawtText = TextData.UnitTextJp15[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp15[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp15[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 13:
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextJp16.GetLength(0));
 				shawtText = TextData.UnitTextJp16[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp16[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp16[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 14:
 				// ID 14 hides the bubble and returns an empty line.
@@ -1284,7 +1284,7 @@ public class BattleViwe : MonoBehaviour
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextJp17.GetLength(0));
 				shawtText = TextData.UnitTextJp17[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextJp17[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextJp17[tmpRand, shawtID * 2 + 1]);
 				break;
 			default:
 				negaiFlg = true;
@@ -1298,76 +1298,76 @@ public class BattleViwe : MonoBehaviour
 			case 0:
 				tmpRand = Random.Range(0, TextData.UnitTextEN3.GetLength(0));
 				shawtText = TextData.UnitTextEN3[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN3[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN3[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 1:
 				tmpRand = Random.Range(0, TextData.UnitTextEN4.GetLength(0));
 				shawtText = TextData.UnitTextEN4[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN4[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN4[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 2:
 				tmpRand = Random.Range(0, TextData.UnitTextEN5.GetLength(0));
 				shawtText = TextData.UnitTextEN5[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN5[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN5[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 3:
 				tmpRand = Random.Range(0, TextData.UnitTextEN6.GetLength(0));
 				shawtText = TextData.UnitTextEN6[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN6[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN6[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 4:
 				tmpRand = Random.Range(0, TextData.UnitTextEN7.GetLength(0));
 				shawtText = TextData.UnitTextEN7[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN7[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN7[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 5:
 				tmpRand = Random.Range(0, TextData.UnitTextEN8.GetLength(0));
 				shawtText = TextData.UnitTextEN8[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN8[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN8[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 6:
 				tmpRand = Random.Range(0, TextData.UnitTextEN9.GetLength(0));
 				shawtText = TextData.UnitTextEN9[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN9[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN9[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 7:
 				tmpRand = Random.Range(0, TextData.UnitTextEN10.GetLength(0));
 				shawtText = TextData.UnitTextEN10[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN10[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN10[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 8:
 				tmpRand = Random.Range(0, TextData.UnitTextEN11.GetLength(0));
 				shawtText = TextData.UnitTextEN11[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN11[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN11[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 9:
 				tmpRand = Random.Range(0, TextData.UnitTextEN12.GetLength(0));
 				shawtText = TextData.UnitTextEN12[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN12[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN12[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 10:
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextEN13.GetLength(0));
 				shawtText = TextData.UnitTextEN13[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN13[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN13[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 11:
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextEN14.GetLength(0));
 				shawtText = TextData.UnitTextEN14[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN14[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN14[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 12:
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextEN15.GetLength(0));
 				shawtText = TextData.UnitTextEN15[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN15[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN15[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 13:
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextEN16.GetLength(0));
 				shawtText = TextData.UnitTextEN16[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN16[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN16[tmpRand, shawtID * 2 + 1]);
 				break;
 			case 14:
 				shawtWindow.SetActive(false);
@@ -1377,7 +1377,7 @@ public class BattleViwe : MonoBehaviour
 				horseFlg = true;
 				tmpRand = Random.Range(0, TextData.UnitTextEN17.GetLength(0));
 				shawtText = TextData.UnitTextEN17[tmpRand, shawtID * 2 + 0];
-				tmpInt = System.Convert.ToInt32(TextData.UnitTextEN17[tmpRand, shawtID * 2 + 1]);
+				portraitType = System.Convert.ToInt32(TextData.UnitTextEN17[tmpRand, shawtID * 2 + 1]);
 				break;
 			default:
 				negaiFlg = true;
@@ -1388,7 +1388,7 @@ public class BattleViwe : MonoBehaviour
 		// Skipped for IDs that produce no line, so the portrait from the previous bubble stays.
 		if (!negaiFlg)
 		{
-			if (tmpInt == 0)
+			if (portraitType == 0)
 			{
 				clipping._ClipDown = 0.835f;
 				

@@ -184,8 +184,8 @@ public class ActionControoler : MonoBehaviour
 					if (chageTime >= chageEndTime) {
 						chageTime = chageEndTime;
 						chageEndFlg = true;
-						GameObject ob= Instantiate (CgageEndObj, setting.playerScript._transForm.position, CgageEndObj.transform.rotation);
-						Destroy(ob,1.0f);
+						GameObject chageEndEff= Instantiate (CgageEndObj, setting.playerScript._transForm.position, CgageEndObj.transform.rotation);
+						Destroy(chageEndEff,1.0f);
 						setting.playerObj.GetComponent<_2dxFX_Lightning>().enabled=true;
 						setting.playerScript.chageEff.SetActive(false);
 						ChageButtonEnd();
@@ -197,8 +197,8 @@ public class ActionControoler : MonoBehaviour
 				// Outside GAME the charge completes at once but is only cancelled, with no attack.
 				chageTime = chageEndTime;
 				chageEndFlg=true;
-				GameObject ob= Instantiate (CgageEndObj, setting.playerScript._transForm.position, CgageEndObj.transform.rotation);
-				Destroy(ob,1.0f);
+				GameObject chageEndEff= Instantiate (CgageEndObj, setting.playerScript._transForm.position, CgageEndObj.transform.rotation);
+				Destroy(chageEndEff,1.0f);
 				setting.playerObj.GetComponent<_2dxFX_Lightning>().enabled=true;
 				setting.playerScript.chageEff.SetActive(false);
 				CanselChage();

@@ -86,11 +86,11 @@ public class GameControoler : MonoBehaviour
 	void BuildPlayerUnit()
 	{
 		GameObject playerPrefab = Resources.Load("Player/Player" + GlobalParam.unitID) as GameObject;
-		GameObject obj = GameObject.Instantiate(playerPrefab, Vector2.zero, playerPrefab.transform.rotation) as GameObject;
-        obj.GetComponent<PlayerScript>().cameraControoler = cameraControoler;
-        cameraControoler.Target = obj.transform;
-		setting.playerObj = obj.transform;
-		setting.playerScript = obj.GetComponent<PlayerScript>();
+		GameObject playerObj = GameObject.Instantiate(playerPrefab, Vector2.zero, playerPrefab.transform.rotation);
+        playerObj.GetComponent<PlayerScript>().cameraControoler = cameraControoler;
+        cameraControoler.Target = playerObj.transform;
+		setting.playerObj = playerObj.transform;
+		setting.playerScript = playerObj.GetComponent<PlayerScript>();
 	}
 
     void CallTyutoreal1()
@@ -144,15 +144,15 @@ public class GameControoler : MonoBehaviour
                 setting.battleViwe.UIhpBarSlider.value = GlobalParam.playerHP;
                 setting.battleViwe.UIHPText.text = GlobalParam.playerHP + " / " + GlobalParam.playerMaxHP;
 
-                GameObject healEff = GameObject.Instantiate(setting.healEff, setting.playerScript._transForm.position, setting.healEff.transform.rotation) as GameObject;
+                GameObject healEff = GameObject.Instantiate(setting.healEff, setting.playerScript._transForm.position, setting.healEff.transform.rotation);
                 healEff.transform.parent = setting.playerScript._transForm;
                 Destroy(healEff, 2);
 
-                GameObject text = GameObject.Instantiate(setting.battleViwe.recoverHPText, setting.playerScript._transForm.position, setting.playerScript._transForm.rotation) as GameObject;
-                text.GetComponent<Text>().text = "" + recoverHP;
-                text.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0.5f);
-                text.transform.parent = setting.damageCanvas.transform;
-                Destroy(text, 2);
+                GameObject recoverText = GameObject.Instantiate(setting.battleViwe.recoverHPText, setting.playerScript._transForm.position, setting.playerScript._transForm.rotation);
+                recoverText.GetComponent<Text>().text = "" + recoverHP;
+                recoverText.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0.5f);
+                recoverText.transform.parent = setting.damageCanvas.transform;
+                Destroy(recoverText, 2);
             }
         }
 

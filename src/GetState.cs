@@ -250,7 +250,7 @@ public class GetState : MonoBehaviour
                         // Rows here are grouped 21 per unit, so other abilities only apply to rows
                         // that belong to the current unitID. For example rows 21 to 41 belong to
                         // unit 1.
-                        if (GlobalParam.unitID == (int)i / 21)
+                        if (GlobalParam.unitID == i / 21)
                         {
                             GlobalParam.abirty[PlayerData.UnitAbirtyDatas[i, 0]] += PlayerData.UnitAbirtyDatas[i, 1];
                         }
@@ -374,17 +374,17 @@ public class GetState : MonoBehaviour
     /// <returns>The item index.</returns>
     public static int GetSkillIndex()
     {
-        int itemIndex = -1;
+        int skillIndex = -1;
         for (int i = 0; i < GlobalParam.haveMaxSkillNum; i++)
         {
             if (!PlayerPrefs.HasKey("SkillData" + i))
             {
-                itemIndex = i;
+                skillIndex = i;
                 break;
             }
         }
 
-        return itemIndex;
+        return skillIndex;
     }
 
     //スキルデータの保存
@@ -1009,17 +1009,17 @@ public class GetState : MonoBehaviour
 
     public static int GetMusouPowerNum(int ID, int level)
     {
-        int num = 0;
+        int powerNum = 0;
 
         // The bonus is linear in the level: the table value times the level.
-        num = GameData.MusouPowerData[ID, 1] * level;
-        return num;
+        powerNum = GameData.MusouPowerData[ID, 1] * level;
+        return powerNum;
     }
 
     public static int GetNeedMusouPowerPoints(int ID, int level)
     {
-        int num = 0;
-        num = level * 5+20;
-        return num;
+        int needPoints = 0;
+        needPoints = level * 5+20;
+        return needPoints;
     }
 }

@@ -302,8 +302,8 @@ public class MaterialPlate : EnhancedScrollerCellView
 			// kyoukakaisuu.
 			if (Application.loadedLevelName == "Home" && upgradeCount > 0)
 			{
-				Text text = this.text[0];
-				text.text = text.text + "+" + upgradeCount;
+				Text nameText = this.text[0];
+				nameText.text = nameText.text + "+" + upgradeCount;
 			}
 			iconSprite[0].sprite = setting.skillAtlas.sprite[itemID];
 			// Passing null makes BuildSkillText work from materialIndex; InstanceEquipPlate passes
@@ -337,8 +337,8 @@ public class MaterialPlate : EnhancedScrollerCellView
 			// same value in Home.
 			if (Application.loadedLevelName == "Home" && GetState.haveMaterialDataList[materialIndex].kyoukakaisuu > 0)
 			{
-				Text text = this.text[0];
-				text.text = text.text + "+" + GetState.haveMaterialDataList[materialIndex].kyoukakaisuu;
+				Text nameText = this.text[0];
+				nameText.text = nameText.text + "+" + GetState.haveMaterialDataList[materialIndex].kyoukakaisuu;
 			}
 			iconSprite[0].sprite = materialWindow.setting.MaterialAtlas.sprite[itemID];
 			SetParamText(2, atk);
@@ -352,18 +352,18 @@ public class MaterialPlate : EnhancedScrollerCellView
 			text[7].text = string.Empty;
 			if (spId1 != -1)
 			{
-				Text text = this.text[7];
-				text.text = text.text + "・" + AbirtyText.BuildAbirtyText(spId1, spEffect1, false) + "\n";
+				Text effectText = this.text[7];
+				effectText.text = effectText.text + "・" + AbirtyText.BuildAbirtyText(spId1, spEffect1, false) + "\n";
 			}
 			if (spId2 != -1)
 			{
-				Text text = this.text[7];
-				text.text = text.text + "・" + AbirtyText.BuildAbirtyText(spId2, spEffect2, false) + "\n";
+				Text effectText = this.text[7];
+				effectText.text = effectText.text + "・" + AbirtyText.BuildAbirtyText(spId2, spEffect2, false) + "\n";
 			}
 			if (spId3 != -1)
 			{
-				Text text = this.text[7];
-				text.text = text.text + "・" + AbirtyText.BuildAbirtyText(spId3, spEffect3, false);
+				Text effectText = this.text[7];
+				effectText.text = effectText.text + "・" + AbirtyText.BuildAbirtyText(spId3, spEffect3, false);
 			}
 			if (text[7].text == string.Empty)
 			{
@@ -428,11 +428,11 @@ public class MaterialPlate : EnhancedScrollerCellView
 		buttonText[0].gameObject.SetActive(true);
 		// The code expects at least two Image components under the button: the first is the
 		// background and the second the overlay.
-		Image[] componentsInChildren = buttonObj.GetComponentsInChildren<Image>();
+		Image[] buttonImages = buttonObj.GetComponentsInChildren<Image>();
 		if (Application.loadedLevelName == "Home")
 		{
-			componentsInChildren[0].color = setting.ButtonColor[3];
-			componentsInChildren[1].color = setting.ButtonColor[0];
+			buttonImages[0].color = setting.ButtonColor[3];
+			buttonImages[1].color = setting.ButtonColor[0];
 			buttonObj.GetComponent<Button>().enabled = true;
 		}
 		// windowType 1 is the sell list. A locked entry gets a disabled, greyed button labelled
@@ -442,8 +442,8 @@ public class MaterialPlate : EnhancedScrollerCellView
 			if (CheckPotection(skillFlg))
 			{
 				buttonObj.GetComponent<Button>().enabled = false;
-				componentsInChildren[0].color = setting.ButtonColor[4];
-				componentsInChildren[1].color = setting.ButtonColor[1];
+				buttonImages[0].color = setting.ButtonColor[4];
+				buttonImages[1].color = setting.ButtonColor[1];
 				if (GlobalParam.langage == 0)
 				{
 					buttonText[0].text = "ロック中";
@@ -526,91 +526,91 @@ public class MaterialPlate : EnhancedScrollerCellView
 	/// </summary>
 	private string GetItemKind()
 	{
-		string text = string.Empty;
+		string kind = string.Empty;
 		if (GlobalParam.langage == 0)
 		{
 			if (skillFlg)
 			{
-				text = "魔法";
+				kind = "魔法";
 			}
 			else
 			{
 				switch (ItemData.ItemDatas[itemID, 8])
 				{
 				case 0:
-					text = "剣";
+					kind = "剣";
 					break;
 				case 1:
-					text = "短剣";
+					kind = "短剣";
 					break;
 				case 2:
-					text = "斧";
+					kind = "斧";
 					break;
 				case 3:
-					text = "槍";
+					kind = "槍";
 					break;
 				case 4:
-					text = "鎧";
+					kind = "鎧";
 					break;
 				case 5:
-					text = "ローブ";
+					kind = "ローブ";
 					break;
 				case 6:
-					text = "籠手";
+					kind = "籠手";
 					break;
 				case 7:
-					text = "盾";
+					kind = "盾";
 					break;
 				case 8:
-					text = "魔石";
+					kind = "魔石";
 					break;
 				case 9:
-					text = "装飾品";
+					kind = "装飾品";
 					break;
 				}
 			}
 		}
 		else if (skillFlg)
 		{
-			text = "Magic";
+			kind = "Magic";
 		}
 		else
 		{
 			switch (ItemData.ItemDatas[itemID, 8])
 			{
 			case 0:
-				text = "Sword";
+				kind = "Sword";
 				break;
 			case 1:
-				text = "Dagger";
+				kind = "Dagger";
 				break;
 			case 2:
-				text = "Axe";
+				kind = "Axe";
 				break;
 			case 3:
-				text = "Spear";
+				kind = "Spear";
 				break;
 			case 4:
-				text = "Armor";
+				kind = "Armor";
 				break;
 			case 5:
-				text = "Clothes";
+				kind = "Clothes";
 				break;
 			case 6:
-				text = "Gauntlet";
+				kind = "Gauntlet";
 				break;
 			case 7:
-				text = "Shield";
+				kind = "Shield";
 				break;
 			case 8:
-				text = "Stone";
+				kind = "Stone";
 				break;
 			case 9:
-				text = "Antique";
+				kind = "Antique";
 				break;
 			}
 		}
-		return text;
+		return kind;
 	}
 
 	/// <summary>
@@ -680,11 +680,11 @@ public class MaterialPlate : EnhancedScrollerCellView
 		{
 			if (PlayerPrefs.GetInt("EquipeSkill_" + equipPos) == -1 || !PlayerPrefs.HasKey("EquipeSkill_" + equipPos))
 			{
-				base.gameObject.SetActive(false);
+				gameObject.SetActive(false);
 			}
 			else
 			{
-				base.gameObject.SetActive(true);
+				gameObject.SetActive(true);
 				// The offsets used from this array are: 0 for the skill id, 1 for upgrades, 11 for
 				// recharge, 14 for rarity and 16 for level.
 				long[] skillData = GetState.SkillIndexData(PlayerPrefs.GetInt("EquipeSkill_" + equipPos));
@@ -700,8 +700,8 @@ public class MaterialPlate : EnhancedScrollerCellView
 				}
 				if (skillData[1] > 0)
 				{
-					Text text = this.text[0];
-					text.text = text.text + "+" + skillData[1];
+					Text nameText = this.text[0];
+					nameText.text = nameText.text + "+" + skillData[1];
 				}
 				iconSprite[0].sprite = setting.skillAtlas.sprite[skillData[0]];
 				MagicText[0].text = AbirtyText.BuildSkillText(materialIndex, skillData);
@@ -719,11 +719,11 @@ public class MaterialPlate : EnhancedScrollerCellView
 		}
 		else if (PlayerPrefs.GetInt("EpuipeMaterial_" + equipPos) == -1 || !PlayerPrefs.HasKey("EpuipeMaterial_" + equipPos))
 		{
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 		else
 		{
-			base.gameObject.SetActive(true);
+			gameObject.SetActive(true);
 			// The offsets used from this array are: 0 for the id, 1 to 5 for stats, 6 to 11 for
 			// effect id and value pairs, 12 for rarity, 13 for level and 16 for upgrades.
 			long[] itemData = GetState.ItemDatas(PlayerPrefs.GetInt("EpuipeMaterial_" + equipPos));
@@ -739,8 +739,8 @@ public class MaterialPlate : EnhancedScrollerCellView
 			}
 			if (itemData[16] > 0)
 			{
-				Text text = this.text[0];
-				text.text = text.text + "+" + itemData[16];
+				Text nameText = this.text[0];
+				nameText.text = nameText.text + "+" + itemData[16];
 			}
 			rarity = (int)itemData[12];
 			// Must be set before the SetParamText and GetItemKind calls, which read the item row
@@ -754,18 +754,18 @@ public class MaterialPlate : EnhancedScrollerCellView
 			text[7].text = string.Empty;
 			if (itemData[6] != -1)
 			{
-				Text text = this.text[7];
-				text.text = text.text + "・" + AbirtyText.BuildAbirtyText((int)itemData[6], (int)itemData[7], false) + "\n";
+				Text effectText = this.text[7];
+				effectText.text = effectText.text + "・" + AbirtyText.BuildAbirtyText((int)itemData[6], (int)itemData[7], false) + "\n";
 			}
 			if (itemData[8] != -1)
 			{
-				Text text = this.text[7];
-				text.text = text.text + "・" + AbirtyText.BuildAbirtyText((int)itemData[8], (int)itemData[9], false) + "\n";
+				Text effectText = this.text[7];
+				effectText.text = effectText.text + "・" + AbirtyText.BuildAbirtyText((int)itemData[8], (int)itemData[9], false) + "\n";
 			}
 			if (itemData[10] != -1)
 			{
-				Text text = this.text[7];
-				text.text = text.text + "・" + AbirtyText.BuildAbirtyText((int)itemData[10], (int)itemData[11], false);
+				Text effectText = this.text[7];
+				effectText.text = effectText.text + "・" + AbirtyText.BuildAbirtyText((int)itemData[10], (int)itemData[11], false);
 			}
 			if (text[7].text == string.Empty)
 			{

@@ -41,14 +41,14 @@ public class GameOverWindow : MonoBehaviour
     /// </summary>
     public void ShowWindow(bool ShowGameoverWindowFlg)
     {
-		bool getWindow = false;
+		bool showRetryWindowFlg = false;
         if (!ShowGameoverWindowFlg)
         {
             //広告動画を見れるボタンチェック
             if (gameControooler.setting.aDController.unityAdsButton.CheckGameOverAdButton())
             {
                 adMoviewButton.SetActive(true);
-				getWindow = true;
+				showRetryWindowFlg = true;
             }
             else
             {
@@ -62,7 +62,7 @@ public class GameOverWindow : MonoBehaviour
                 retryButton.SetActive(true);
                 resultButtonText[1].gameObject.SetActive(true);
                 resultButtonText[1].text = "リザレクト\n残り回数 " + PlayerPrefs.GetInt("RetryNum");
-				getWindow = true;
+				showRetryWindowFlg = true;
             }
             else if (PlayerPrefs.GetInt("ContenueNum") == 0)
             {
@@ -70,7 +70,7 @@ public class GameOverWindow : MonoBehaviour
                 resultButtonText[0].gameObject.SetActive(true);
                 // This shows the souls kept after the continue. Example: 301 souls shows 151.
                 resultButtonText[0].text = (gameControooler.setting.battleViwe.getSoulNum - (int)(gameControooler.setting.battleViwe.getSoulNum * 0.5f)).ToString();
-				getWindow = true;
+				showRetryWindowFlg = true;
             }
             else
             {
@@ -78,7 +78,7 @@ public class GameOverWindow : MonoBehaviour
             }
         }
 
-		if (getWindow)
+		if (showRetryWindowFlg)
 		{
 			retryWindow.SetActive (true);
 			this.gameObject.SetActive (false);

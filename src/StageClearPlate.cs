@@ -21,8 +21,7 @@ public class StageClearPlate : MonoBehaviour
     }
     string GetText()
     {
-        string text = string.Empty;
-        return text;
+        return string.Empty;
     }
     /// <summary>
     /// Claims reward id, then disables the button and tints the button and its label with

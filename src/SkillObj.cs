@@ -107,13 +107,13 @@ public class SkillObj : MonoBehaviour {
         }
     }
     void InstanceHromingShot(Collider2D col){
-        Vector3 hitMakParent;
+        Vector3 shotPos;
         if (randamShotFlg){
-            hitMakParent = this.gameObject.transform.position;
+            shotPos = this.gameObject.transform.position;
         }else{
-           hitMakParent = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y - 0.1f, this.gameObject.transform.position.z);
+           shotPos = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y - 0.1f, this.gameObject.transform.position.z);
         }
-        GameObject hormingShotobj = Instantiate(hormingShot, hitMakParent, hormingShot.transform.rotation) as GameObject;
+        GameObject hormingShotobj = Instantiate(hormingShot, shotPos, hormingShot.transform.rotation);
         hormingShotobj.GetComponent<HormingShot>().setting = setting;
         // Knockback for the spawned shot: column 3 / 100 in x and column 13 / 100 in y.
         hormingShotobj.GetComponent<HormingShot>().hitBackKeisuuX = skillData[skillIndex, 3]/ 100f;
@@ -143,7 +143,7 @@ public class SkillObj : MonoBehaviour {
                 destroyFlg = true;
             }
             if (homingShotFlg == true){
-                GameObject hideObj = Instantiate(hideEff, this.gameObject.transform.position, transform.rotation) as GameObject;
+                GameObject hideObj = Instantiate(hideEff, this.gameObject.transform.position, transform.rotation);
                 Destroy(hideObj, 0.4f);
                 Destroy(this.gameObject,0.1f);
             }else{

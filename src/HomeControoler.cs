@@ -136,16 +136,16 @@ public class HomeControoler : MonoBehaviour
                 // Counts the unit abilities marked as cleared. With 105 or more, and no
                 // PlayerLevel_5 key yet, one more unit slot is added at level 0. JobAddCheckFlg
                 // limits this check to one run, even when no slot is added.
-                int j = 0;
+                int abirtyCount = 0;
 
                 for(int i=0 ; i < PlayerData.UnitAbirtyDatas.GetLength(0) ; i++){
 
                     if( PlayerPrefs.GetInt("UnitAbirtyClear"+i ) == 1 ){
-                        j++;
+                        abirtyCount++;
                     }
                 }
-                Debug.Log( j );
-                if( j >= 105 
+                Debug.Log( abirtyCount );
+                if( abirtyCount >= 105 
                     && !PlayerPrefs.HasKey("PlayerLevel_5") ){
                     // addUnitNum is increased before use, so the new slot's ID is one higher than
                     // the stored count. For example, 4 becomes 5, which creates PlayerLevel_5.
@@ -230,13 +230,13 @@ public class HomeControoler : MonoBehaviour
 			string date = PlayerPrefs.GetString ("GetLoginBunasTime");
 			// The stored value is DateTime.Now.Ticks written as a decimal string by GetLoginBunas;
 			// anything that is not a valid Int64 string makes Convert.ToInt64 throw here.
-			long dateTime = System.Convert.ToInt64 (date);
-			long xtime = (System.DateTime.Now.Ticks - dateTime) / 10000000 / 60;
+			long lastTicks = System.Convert.ToInt64 (date);
+			long passMinutes = (System.DateTime.Now.Ticks - lastTicks) / 10000000 / 60;
 
 			// Elapsed minutes since the last bonus: a tick is 100 ns, so ticks / 10,000,000 gives
 			// seconds and / 60 gives minutes. The bonus is granted again once 1440 minutes (24
 			// hours) have passed, counted from the claim time, not from midnight.
-			if (xtime >= (60 * 24)) {
+			if (passMinutes >= (60 * 24)) {
 				GetLoginBunas ();
 			} else {
 				if (PlayerPrefs.GetInt ("ReviewWindowFlg") == 0) {

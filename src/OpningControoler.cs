@@ -128,9 +128,9 @@ public class OpningControoler : MonoBehaviour {
 			}
 			BGMObj.Play();
 		}else if(GameObject.FindWithTag("BGMObj") == null){
-			GameObject obj = Instantiate(instanceBGMObj) as GameObject;
-			obj.GetComponent<AudioDontDestroy>().notDestroyFlg = true;
-			BGMObj = obj.GetComponent<AudioSource>();
+			GameObject instanceObj = Instantiate(instanceBGMObj);
+			instanceObj.GetComponent<AudioDontDestroy>().notDestroyFlg = true;
+			BGMObj = instanceObj.GetComponent<AudioSource>();
 			BGMObj.volume = PlayerPrefs.GetFloat("BGMVol") /100.0f;
 			BGMObj.clip = GlobalParam.endingFlg ? BGM[1] : BGM[0];
 			
@@ -166,50 +166,50 @@ public class OpningControoler : MonoBehaviour {
 
 	void InstanceText() {
 		if(GlobalParam.endingFlg){
-			int num = 0;
-			int num2 = 0;
+			int lineCount = 0;
+			int fontSize = 0;
 
 			if(GlobalParam.langage == 0){
-				num = EndingTextJP.GetLength(0);
+				lineCount = EndingTextJP.GetLength(0);
 			}else{
-				num = EndingTextEN.GetLength(0);
+				lineCount = EndingTextEN.GetLength(0);
 			}
 
 			// The loop body ends in break, so only row 0 is shown here; later rows come from
 			// CallShowText.
-			for(int i = 0; i < num;i++){
+			for(int i = 0; i < lineCount;i++){
 				if(GlobalParam.langage == 0){
-					num2 = int.Parse(EndingTextJP[i,1]);
+					fontSize = int.Parse(EndingTextJP[i,1]);
 				}else{
-					num2 = int.Parse(EndingTextEN[i,1]);
+					fontSize = int.Parse(EndingTextEN[i,1]);
 				}
 				clickActive = false;
 				seenObj.SetActive(true);
 				TextLabel.gameObject.SetActive(true);
-				ShowText(num2);
+				ShowText(fontSize);
 				break;
 			}
 		}else{
-			int num = 0;
-			int num2 = 0;
+			int lineCount = 0;
+			int fontSize = 0;
 
 			if(GlobalParam.langage == 0){
-				num = TyutorealTextJP.GetLength(0);
+				lineCount = TyutorealTextJP.GetLength(0);
 			}else{
-				num = TyutorealTextEN.GetLength(0);
+				lineCount = TyutorealTextEN.GetLength(0);
 			}
 			// Bounded by the Japanese table, but the break means only the first row is used.
 			for(int i = 0; i < TyutorealTextJP.GetLength(0);i++){
 				if(GlobalParam.langage == 0){
-					num2 = int.Parse(TyutorealTextJP[i,1]);
+					fontSize = int.Parse(TyutorealTextJP[i,1]);
 				}else{
-					num2 = int.Parse(TyutorealTextEN[i,1]);
+					fontSize = int.Parse(TyutorealTextEN[i,1]);
 				}
 				clickActive = false;
 
 				seenObj.SetActive(true);
 				TextLabel.gameObject.SetActive(true);
-				ShowText(num2);
+				ShowText(fontSize);
 				break;
 			}
 		}
@@ -222,22 +222,22 @@ public class OpningControoler : MonoBehaviour {
 		TextLabel.fontSize = num;
 
 
-		string[,] callType;
+		string[,] textTable;
 
 		if(GlobalParam.endingFlg){
 			if(GlobalParam.langage == 0){
-				callType = EndingTextJP;
+				textTable = EndingTextJP;
 			}else{
-				callType = EndingTextEN;
+				textTable = EndingTextEN;
 			}
 		}else{
 			if(GlobalParam.langage ==0){
-				callType = TyutorealTextJP;
+				textTable = TyutorealTextJP;
 			}else{
-				callType = TyutorealTextEN;
+				textTable = TyutorealTextEN;
 			}
 		}
-		if(nowTextNum < callType.GetLength(0)){
+		if(nowTextNum < textTable.GetLength(0)){
 			// Kills the earlier line's typing and clears any half-typed text before the new line
 			// starts typing.
 			TextLabel.DOKill();
@@ -248,12 +248,12 @@ public class OpningControoler : MonoBehaviour {
 				// Ending row 8 in Japanese is the long shouted line, so it types out over 10 s
 				// instead of 3 s.
 				if(nowTextNum == 8 && GlobalParam.endingFlg){
-					TextLabel.DOText(callType[nowTextNum,0], 10f).Play();
+					TextLabel.DOText(textTable[nowTextNum,0], 10f).Play();
 				}else{
-					TextLabel.DOText(callType[nowTextNum,0], 3f).Play();
+					TextLabel.DOText(textTable[nowTextNum,0], 3f).Play();
 				}
 			}else{
-				TextLabel.DOText(callType[nowTextNum,0], 3f).Play();
+				TextLabel.DOText(textTable[nowTextNum,0], 3f).Play();
 			}
 
 
@@ -293,12 +293,12 @@ public class OpningControoler : MonoBehaviour {
 	public void DoClick () {
 		if(clickActive && !NoClickFlg){
 			GetComponent<AudioSource>().Play();
-			string[,] callType;
+			string[,] textTable;
 
 			if(GlobalParam.langage == 0){
-				callType = TyutorealTextJP;
+				textTable = TyutorealTextJP;
 			}else{
-				callType = TyutorealTextEN;
+				textTable = TyutorealTextEN;
 			}
 			nowTextNum++;
 			// The next click is allowed 3 s later, matching the 3 s typing time.

@@ -582,10 +582,10 @@ public class YesNoButtonControoler : MonoBehaviour {
 
 
 	void GetTorejyarBox () {
-		GameObject obj = Instantiate (torejyarObj, torejarBoxPos.transform.position, torejyarObj.transform.rotation)as GameObject;
-		obj.GetComponent<DestroyObj> ().setting = setting;
+		GameObject torejyarBox = Instantiate (torejyarObj, torejarBoxPos.transform.position, torejyarObj.transform.rotation);
+		torejyarBox.GetComponent<DestroyObj> ().setting = setting;
 		// The vertical range is 2.45 to 2.45, so only the horizontal speed varies.
-		obj.GetComponent<Rigidbody2D> ().velocity = new Vector2 (Random.Range (0.7f, 1f), Random.Range (2.45f, 2.45f));
+		torejyarBox.GetComponent<Rigidbody2D> ().velocity = new Vector2 (Random.Range (0.7f, 1f), Random.Range (2.45f, 2.45f));
 		setting.homeControoler.meinMenuButton.SetActive (false);
 	}
 

@@ -16,15 +16,15 @@ public class AbirtyText : MonoBehaviour
 	/// </summary>
 	public static string BuildAbirtyText (int ID, float koukaNum, bool jubFlg)
 	{
-		string fixAmount = string.Empty;
-		string text = string.Empty;
+		string abirtyText = string.Empty;
+		string koukaText = string.Empty;
 		// Upgrade 6 is divided by ten before display, so a stored 25 reads "+2.5%".
 		if (ID == 6) {
 			koukaNum /= 10f;
 		}
 		// The value is formatted once and reused by every case. Default float formatting drops a
 		// zero fraction, so 15f shows as "15" and 2.5f as "2.5".
-		text += koukaNum.ToString ();
+		koukaText += koukaNum.ToString ();
 		// Language 0 selects Japanese, and every other value falls through to the English texts.
 		if (GlobalParam.langage == 0) {
 			switch (ID) {
@@ -32,233 +32,233 @@ public class AbirtyText : MonoBehaviour
 					// The name comes from the slot after the static tmpUnitID. The caller must set
 					// tmpUnitID before asking for ID -1, and tmpUnitID + 1 must be a valid index
 					// into UnitNameJP. koukaNum plays no part in this entry.
-					fixAmount = fixAmount + "新ジョブ <color=#ffee88>" + PlayerData.UnitNameJP [AbirtyText.tmpUnitID + 1] + "</color> を解放";
+					abirtyText = abirtyText + "新ジョブ <color=#ffee88>" + PlayerData.UnitNameJP [AbirtyText.tmpUnitID + 1] + "</color> を解放";
 					break;
 				case 0:
-					fixAmount = fixAmount + "攻撃力 <color=#ffee88>+" + text + "</color>";
+					abirtyText = abirtyText + "攻撃力 <color=#ffee88>+" + koukaText + "</color>";
 					break;
 				case 1:
-					fixAmount = fixAmount + "プレイヤーのヒットバック距離 <color=#ffee88>-" + text + "%</color>";
+					abirtyText = abirtyText + "プレイヤーのヒットバック距離 <color=#ffee88>-" + koukaText + "%</color>";
 					break;
 				case 2:
-					fixAmount = fixAmount + "敵のヒットバック距離 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "敵のヒットバック距離 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 3:
-					fixAmount = fixAmount + "ジャンプ攻撃のダメージ <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "ジャンプ攻撃のダメージ <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 4:
-					fixAmount = fixAmount + "被ダメージ時に<color=#ffee88>" + text + "%</color>の確率でカウンター発動";
+					abirtyText = abirtyText + "被ダメージ時に<color=#ffee88>" + koukaText + "%</color>の確率でカウンター発動";
 					break;
 				case 5:
-					fixAmount = fixAmount + "弾き返した敵の遠距離攻撃で与えるダメージ <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "弾き返した敵の遠距離攻撃で与えるダメージ <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 6:
-					fixAmount = fixAmount + "クリティカル発生率 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "クリティカル発生率 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 7:
-					fixAmount = fixAmount + "敵から獲得するEXP <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "敵から獲得するEXP <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 8:
-					fixAmount = fixAmount + "アイテムのドロップ率 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "アイテムのドロップ率 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 9:
-					fixAmount = fixAmount + "移動速度 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "移動速度 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 10:
-					fixAmount = fixAmount + "スキルで与えるダメージ <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "スキルで与えるダメージ <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 11:
-					fixAmount = fixAmount + "スキルのリキャスト速度 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "スキルのリキャスト速度 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 12:
-					fixAmount = fixAmount + "通常攻撃ヒット時に<color=#ffee88>" + text + "%</color>の確率で敵を凍結させる";
+					abirtyText = abirtyText + "通常攻撃ヒット時に<color=#ffee88>" + koukaText + "%</color>の確率で敵を凍結させる";
 					break;
 				case 13:
-					fixAmount = fixAmount + "通常攻撃ヒット時に<color=#ffee88>" + text + "%</color>の確率で敵を炎上させる";
+					abirtyText = abirtyText + "通常攻撃ヒット時に<color=#ffee88>" + koukaText + "%</color>の確率で敵を炎上させる";
 					break;
 				case 14:
-					fixAmount = fixAmount + "ステージボスに与えるダメージ <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "ステージボスに与えるダメージ <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 15:
-					fixAmount = fixAmount + "パリィした敵に与えるダメージ <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "パリィした敵に与えるダメージ <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 16:
-					fixAmount = fixAmount + "スキル装備数 <color=#ffee88>+" + text + "</color>";
+					abirtyText = abirtyText + "スキル装備数 <color=#ffee88>+" + koukaText + "</color>";
 					break;
 				case 17:
-					fixAmount = fixAmount + "アクセサリ-装備数 <color=#ffee88>+" + text + "</color>";
+					abirtyText = abirtyText + "アクセサリ-装備数 <color=#ffee88>+" + koukaText + "</color>";
 					break;
 				case 18:
-					fixAmount = fixAmount + "このジョブの攻撃力 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "このジョブの攻撃力 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 19:
-					fixAmount = fixAmount + "このジョブの防御力 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "このジョブの防御力 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 20:
-					fixAmount = fixAmount + "このジョブのHP <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "このジョブのHP <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 21:
-					fixAmount = fixAmount + "全ジョブの攻撃力 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "全ジョブの攻撃力 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 22:
-					fixAmount = fixAmount + "全ジョブの防御力 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "全ジョブの防御力 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 23:
-					fixAmount = fixAmount + "全ジョブのHP <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "全ジョブのHP <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 25:
-					fixAmount = fixAmount + "攻撃範囲 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "攻撃範囲 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 27:
-					fixAmount = fixAmount + "攻撃速度 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "攻撃速度 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 28:
-					fixAmount = fixAmount + "フロア移動時、HPが<color=#ffee88>" + text + "%</color>回復する";
+					abirtyText = abirtyText + "フロア移動時、HPが<color=#ffee88>" + koukaText + "%</color>回復する";
 					break;
 				case 29:
-					fixAmount = fixAmount + "HP回復量 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "HP回復量 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 30:
-					fixAmount = fixAmount + "チャージ攻撃リキャスト速度 <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "チャージ攻撃リキャスト速度 <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 31:
-					fixAmount = fixAmount + "チャージ攻撃のダメージ <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "チャージ攻撃のダメージ <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 32:
-					fixAmount = fixAmount + "クリティカルヒットのダメージ <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "クリティカルヒットのダメージ <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 33:
-					fixAmount = fixAmount + "敵を倒すたびにHPが<color=#ffee88>" + text + "%</color>回復する";
+					abirtyText = abirtyText + "敵を倒すたびにHPが<color=#ffee88>" + koukaText + "%</color>回復する";
 					break;
 				case 34:
-					fixAmount = fixAmount + "パリィ成功時に<color=#ffee88>" + text + "%</color>の確率でホームランアタックが発生";
+					abirtyText = abirtyText + "パリィ成功時に<color=#ffee88>" + koukaText + "%</color>の確率でホームランアタックが発生";
 					break;
 				case 35:
-					fixAmount = fixAmount + "ぶっ飛ばした敵に触れた敵のダメージ <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "ぶっ飛ばした敵に触れた敵のダメージ <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 36:
-					fixAmount = fixAmount + "敵の遠距離攻撃ダメージ <color=#ffee88>-" + text + "%</color>";
+					abirtyText = abirtyText + "敵の遠距離攻撃ダメージ <color=#ffee88>-" + koukaText + "%</color>";
 					break;
 				}
 				// The all-jobs note is added only in the Japanese branch. It needs jubFlg to be
 				// true and the ID to be -1, 16, 17, 21, 22 or 23, and it puts the note on a second
 				// line.
 				if (jubFlg && (ID == -1 || ID == 16 || ID == 17 || ID == 21 || ID == 22 || ID == 23)) {
-					fixAmount += "\n<color=#00ff88>[全ジョブで有効]</color>";
+					abirtyText += "\n<color=#00ff88>[全ジョブで有効]</color>";
 				}
 		} else {
 			switch (ID) {
 				case -1:
-					fixAmount = fixAmount + "Unlock <color=#ffee88>The " + PlayerData.UnitNameEN [AbirtyText.tmpUnitID + 1] + "</color>";
+					abirtyText = abirtyText + "Unlock <color=#ffee88>The " + PlayerData.UnitNameEN [AbirtyText.tmpUnitID + 1] + "</color>";
 					break;
 				case 0:
-					fixAmount = fixAmount + "ATK <color=#ffee88>+" + text + "</color>";
+					abirtyText = abirtyText + "ATK <color=#ffee88>+" + koukaText + "</color>";
 					break;
 				case 1:
-					fixAmount = fixAmount + "Player hitback distance <color=#ffee88>-" + text + "%</color>";
+					abirtyText = abirtyText + "Player hitback distance <color=#ffee88>-" + koukaText + "%</color>";
 					break;
 				case 2:
-					fixAmount = fixAmount + "Enemy hitback distance <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Enemy hitback distance <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 3:
-					fixAmount = fixAmount + "Jump Attack Damage <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Jump Attack Damage <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 4:
-					fixAmount = fixAmount + "Counterattack with <color=#ffee88>" + text + "%</color> chance when damaged";
+					abirtyText = abirtyText + "Counterattack with <color=#ffee88>" + koukaText + "%</color> chance when damaged";
 					break;
 				case 5:
-					fixAmount = fixAmount + "Increases <color=#ffee88>" + text + "%</color> of the damage of the long-range attack that repealed.";
+					abirtyText = abirtyText + "Increases <color=#ffee88>" + koukaText + "%</color> of the damage of the long-range attack that repealed.";
 					break;
 				case 6:
-					fixAmount = fixAmount + "Chance of critical  <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Chance of critical  <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 7:
-					fixAmount = fixAmount + "Increases Exp earned from enemies by <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "Increases Exp earned from enemies by <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				case 8:
-					fixAmount = fixAmount + "Increases drop rate of items by <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Increases drop rate of items by <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 9:
-					fixAmount = fixAmount + "Movement speed <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Movement speed <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 10:
-					fixAmount = fixAmount + "Skills damage <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Skills damage <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 11:
-					fixAmount = fixAmount + "Skills recast speed <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Skills recast speed <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 12:
-					fixAmount = fixAmount + "Freeze enemies with <color=#ffee88>" + text + "%</color> chance";
+					abirtyText = abirtyText + "Freeze enemies with <color=#ffee88>" + koukaText + "%</color> chance";
 					break;
 				case 13:
-					fixAmount = fixAmount + "Fire enemies with <color=#ffee88>" + text + "%</color> chance";
+					abirtyText = abirtyText + "Fire enemies with <color=#ffee88>" + koukaText + "%</color> chance";
 					break;
 				case 14:
-					fixAmount = fixAmount + "Damage to stage boss <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Damage to stage boss <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 15:
-					fixAmount = fixAmount + "Increase your damage to parried enemies by <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "Increase your damage to parried enemies by <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				case 16:
-					fixAmount = fixAmount + "Increase the number of skills you can equip by <color=#ffee88>+" + text + "</color>";
+					abirtyText = abirtyText + "Increase the number of skills you can equip by <color=#ffee88>+" + koukaText + "</color>";
 					break;
 				case 17:
-					fixAmount = fixAmount + "Increase the number of Accessories you can equip by <color=#ffee88>+" + text + "</color>";
+					abirtyText = abirtyText + "Increase the number of Accessories you can equip by <color=#ffee88>+" + koukaText + "</color>";
 					break;
 				case 18:
-					fixAmount = fixAmount + "ATK of this job <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "ATK of this job <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 19:
-					fixAmount = fixAmount + "DEF of this job <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "DEF of this job <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 20:
-					fixAmount = fixAmount + "HP of this job <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "HP of this job <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 21:
-					fixAmount = fixAmount + "ATK of all job <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "ATK of all job <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 22:
-					fixAmount = fixAmount + "DEF of all job <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "DEF of all job <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 23:
-					fixAmount = fixAmount + "HP of all job <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "HP of all job <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 25:
-					fixAmount = fixAmount + "Attack range <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Attack range <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 27:
-					fixAmount = fixAmount + "Attack speed <color=#ffee88>+" + text + "%</color>";
+					abirtyText = abirtyText + "Attack speed <color=#ffee88>+" + koukaText + "%</color>";
 					break;
 				case 28:
-					fixAmount = fixAmount + "When moving floor, HP recovers <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "When moving floor, HP recovers <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				case 29:
-					fixAmount = fixAmount + "Increase HP recovery by <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "Increase HP recovery by <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				case 30:
-					fixAmount = fixAmount + "Increase Charge Attack recast speed by <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "Increase Charge Attack recast speed by <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				case 31:
-					fixAmount = fixAmount + "Increase Charge Attack damage by <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "Increase Charge Attack damage by <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				case 32:
-					fixAmount = fixAmount + "Increase Critical damage by  <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "Increase Critical damage by  <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				case 33:
-					fixAmount = fixAmount + "Each time you defeat an enemy, HP recovers <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "Each time you defeat an enemy, HP recovers <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				case 34:
-					fixAmount = fixAmount + "Homerun attack occurs with <color=#ffee88>" + text + "%</color> probability when Parry succeeds";
+					abirtyText = abirtyText + "Homerun attack occurs with <color=#ffee88>" + koukaText + "%</color> probability when Parry succeeds";
 					break;
 				case 35:
-					fixAmount = fixAmount + "Increase enemy's damage that touched the knocked enemy by <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "Increase enemy's damage that touched the knocked enemy by <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				case 36:
-					fixAmount = fixAmount + "Decrease enemy's long-range attack damage by  <color=#ffee88>" + text + "%</color>";
+					abirtyText = abirtyText + "Decrease enemy's long-range attack damage by  <color=#ffee88>" + koukaText + "%</color>";
 					break;
 				}
 		}
-		return fixAmount;
+		return abirtyText;
 	}
 	/// <summary>
 	/// Returns the colour-tagged description of one skill in the current language.

@@ -266,160 +266,160 @@ public class AbirtyText : MonoBehaviour
 	public static string  BuildSkillText (int dataIndex,long[] skillData)
 	{
 		string skillText = string.Empty;
-		long num2;
-		long num3;
-		long num4;
-		long value;
+		long skillID;
+		long koukaNum;
+		long recastTime;
+		long multiHitNum;
 		if (skillData != null) {
 			// A given skillData array must hold at least 12 entries, because slots 0, 2, 4 and 11
 			// are read. Slot 0 picks the text, slot 2 is the shown number, and slot 4 chooses
 			// single or multiple hits in the fallback.
-			num2 = skillData [0];
-			num3 = skillData [2];
-			num4 = skillData [11];
-			value = skillData [4];
+			skillID = skillData [0];
+			koukaNum = skillData [2];
+			recastTime = skillData [11];
+			multiHitNum = skillData [4];
 		} else {
 			// Without an array, the source depends on the loaded scene. In "Home" the owned-skill
 			// list is read. Any other scene reads getMaterialDataList, whose ID, DEF and param2
 			// stand in for skill ID, shown number and hit flag. dataIndex must be in range for
 			// whichever list is used.
 			if (Application.loadedLevelName == "Home") {
-				num2 = GetState.haveSkillDataList [dataIndex].skillID;
-				num3 = GetState.haveSkillDataList [dataIndex].damageKeisuu;
-				num4 = GetState.haveSkillDataList [dataIndex].rechageTime;
-				value = GetState.haveSkillDataList [dataIndex].subParam;
+				skillID = GetState.haveSkillDataList [dataIndex].skillID;
+				koukaNum = GetState.haveSkillDataList [dataIndex].damageKeisuu;
+				recastTime = GetState.haveSkillDataList [dataIndex].rechageTime;
+				multiHitNum = GetState.haveSkillDataList [dataIndex].subParam;
 			} else {
-				num2 = GetState.getMaterialDataList [dataIndex].ID;
-				num3 = GetState.getMaterialDataList [dataIndex].DEF;
-				num4 = GetState.getMaterialDataList [dataIndex].Sp_id_kouka2;
-				value = GetState.getMaterialDataList [dataIndex].param2;
+				skillID = GetState.getMaterialDataList [dataIndex].ID;
+				koukaNum = GetState.getMaterialDataList [dataIndex].DEF;
+				recastTime = GetState.getMaterialDataList [dataIndex].Sp_id_kouka2;
+				multiHitNum = GetState.getMaterialDataList [dataIndex].param2;
 			}
 		}
 		if (GlobalParam.langage == 0) {
-			switch (num2) {
+			switch (skillID) {
 				case 0L:
-					skillText = "バリアを張り\n触れた敵に魔法ダメージを与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					skillText = "バリアを張り\n触れた敵に魔法ダメージを与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 					break;
 				case 3L:
-					skillText = "高速で移動し\n触れた敵に魔法ダメージを与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					skillText = "高速で移動し\n触れた敵に魔法ダメージを与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 					break;
 				case 4L:
-					skillText = "一定時間、物理攻撃力が<color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color>上昇する";
+					skillText = "一定時間、物理攻撃力が<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "%</color>上昇する";
 					break;
 				case 8L:
 					skillText = "このスキル以外のスキルを全てリキャストする";
 					break;
 				case 20L:
-					skillText = "一定時間、敵から獲得する経験値が<color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color>上昇する";
+					skillText = "一定時間、敵から獲得する経験値が<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "%</color>上昇する";
 					break;
 				case 21L:
 					// Integer division drops the remainder, so 25 and 29 both read "2倍".
-					skillText = "敵の遠距離攻撃を吸収し<color=#ffee88>" + num3 / 10L + "倍</color>にして弾き返す";
+					skillText = "敵の遠距離攻撃を吸収し<color=#ffee88>" + koukaNum / 10L + "倍</color>にして弾き返す";
 					break;
 				case 23L:
 					// Float division keeps the fraction, so 150 reads "1.5倍" and 125 reads
 					// "1.25倍".
-					skillText = "高速の斬撃で物理攻撃力の<color=#ffee88>" + (float)num3 / 100f + "倍</color>のダメージを敵全体に複数回与え、稀に凍結させる";
+					skillText = "高速の斬撃で物理攻撃力の<color=#ffee88>" + koukaNum / 100f + "倍</color>のダメージを敵全体に複数回与え、稀に凍結させる";
 					break;
 				case 28L:
-					skillText = "物理攻撃力の<color=#ffee88>" + (float)num3 / 100f + "倍</color>のダメージを与えるクナイを乱射する";
+					skillText = "物理攻撃力の<color=#ffee88>" + koukaNum / 100f + "倍</color>のダメージを与えるクナイを乱射する";
 					break;
 				case 29L:
-					skillText = "強烈な雷撃により物理攻撃力の<color=#ffee88>" + (float)num3 / 100f + "倍</color>のダメージを与える";
+					skillText = "強烈な雷撃により物理攻撃力の<color=#ffee88>" + koukaNum / 100f + "倍</color>のダメージを与える";
 					break;
 				case 32L:
-					skillText = "一定時間\n魔法攻撃力<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>の攻撃を\n行う謎の生物を召喚する";
+					skillText = "一定時間\n魔法攻撃力<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>の攻撃を\n行う謎の生物を召喚する";
 					break;
 				case 33L:
-					skillText = "最大HPの<color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color>分、HPを回復する";
+					skillText = "最大HPの<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "%</color>分、HPを回復する";
 					break;
 				case 34L:
-					skillText = "HPを<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>回復する";
+					skillText = "HPを<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>回復する";
 					break;
 				default:
 					{
 					// Skills without their own case fall back on column 9 of SkillDatas. There, 1
 					// adds freezing, 2 adds burning, and anything else describes damage only. A
 					// value above zero describes multiple hits, while zero or below describes a
-					// single hit. num2 must be a valid row of SkillDatas, or the lookup throws.
-					if (PlayerData.SkillDatas [num2, 9] == 1L) {
-						if (value > 0L) {
-							skillText = "魔法ダメージを複数回与え\n確率で凍結させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					// single hit. skillID must be a valid row of SkillDatas, or the lookup throws.
+					if (PlayerData.SkillDatas [skillID, 9] == 1L) {
+						if (multiHitNum > 0L) {
+							skillText = "魔法ダメージを複数回与え\n確率で凍結させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 						} else {
-							skillText = "魔法ダメージを1回与え\n確率で凍結させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+							skillText = "魔法ダメージを1回与え\n確率で凍結させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 						}
-					} else if (PlayerData.SkillDatas [num2, 9] == 2L) {
-						if (value > 0L) {
-							skillText = "魔法ダメージを複数回与え\n確率で炎上させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					} else if (PlayerData.SkillDatas [skillID, 9] == 2L) {
+						if (multiHitNum > 0L) {
+							skillText = "魔法ダメージを複数回与え\n確率で炎上させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 						} else {
-							skillText = "魔法ダメージを1回与え\n確率で炎上させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+							skillText = "魔法ダメージを1回与え\n確率で炎上させる\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 						}
-					} else if (value > 0L) {
-						skillText = "魔法ダメージを複数回与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					} else if (multiHitNum > 0L) {
+						skillText = "魔法ダメージを複数回与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 					} else {
-						skillText = "魔法ダメージを1回与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						skillText = "魔法ダメージを1回与える\n魔法攻撃力:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 					}
 					break;
 					}
 				}
 		} else {
-			switch (num2) {
+			switch (skillID) {
 				case 0L:
-					skillText = "Make a barrier and damage the enemies you touch.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					skillText = "Make a barrier and damage the enemies you touch.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 					break;
 				case 3L:
-					skillText = "Move at high speed and damage the enemies you touch.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					skillText = "Move at high speed and damage the enemies you touch.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 					break;
 				case 4L:
-					skillText = "Attack power increases by <color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color> for 10 seconds.";
+					skillText = "Attack power increases by <color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "%</color> for 10 seconds.";
 					break;
 				case 8L:
 					skillText = "Instantly recast all skills except this one.";
 					break;
 				case 20L:
-					skillText = "Increases Exp earned from enemies by <color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color> for a fixed amount of time.";
+					skillText = "Increases Exp earned from enemies by <color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "%</color> for a fixed amount of time.";
 					break;
 				case 21L:
-					skillText = "Absorb the enemy's long-range attacks and repel them with <color=#ffee88>" + num3 / 10L + "</color> times the damage.";
+					skillText = "Absorb the enemy's long-range attacks and repel them with <color=#ffee88>" + koukaNum / 10L + "</color> times the damage.";
 					break;
 				case 23L:
 					// Same scaling as the Japanese text: 150 reads "1.5 times".
-					skillText = "Inflicted <color=#ffee88>" + (float)num3 / 100f + "</color> times damage to the entire enemy multiple times with a high-speed slash and freeze it infrequently.";
+					skillText = "Inflicted <color=#ffee88>" + koukaNum / 100f + "</color> times damage to the entire enemy multiple times with a high-speed slash and freeze it infrequently.";
 					break;
 				case 28L:
-					skillText = "Fire a kunai that gives <color=#ffee88>" + (float)num3 / 100f + "</color> times the damage.";
+					skillText = "Fire a kunai that gives <color=#ffee88>" + koukaNum / 100f + "</color> times the damage.";
 					break;
 				case 29L:
-					skillText = "Gives <color=#ffee88>" + (float)num3 / 100f + "</color> times the damage by lightning.";
+					skillText = "Gives <color=#ffee88>" + koukaNum / 100f + "</color> times the damage by lightning.";
 					break;
 				case 32L:
-					skillText = "Summon a mysterious creature that attacks <color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color> magic attacks for a fixed amount of time.";
+					skillText = "Summon a mysterious creature that attacks <color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color> magic attacks for a fixed amount of time.";
 					break;
 				case 33L:
-					skillText = "Recover HP <color=#ffee88>" + GlobalParam.GEtNum (num3) + "%</color> of the maximum HP.";
+					skillText = "Recover HP <color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "%</color> of the maximum HP.";
 					break;
 				case 34L:
-					skillText = "Recover <color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color> HP.";
+					skillText = "Recover <color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color> HP.";
 					break;
 				default:
 					{
 					// Same column-9 and hit-count rules as the Japanese fallback.
-					if (PlayerData.SkillDatas [num2, 9] == 1L) {
-						if (value > 0L) {
-							skillText = "Inflicts magical damage multiple times and freezes with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					if (PlayerData.SkillDatas [skillID, 9] == 1L) {
+						if (multiHitNum > 0L) {
+							skillText = "Inflicts magical damage multiple times and freezes with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 						} else {
-							skillText = "Inflicts magic damage once and freezes with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+							skillText = "Inflicts magic damage once and freezes with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 						}
-					} else if (PlayerData.SkillDatas [num2, 9] == 2L) {
-						if (value > 0L) {
-							skillText = "Inflicts magical damage multiple times and fires with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					} else if (PlayerData.SkillDatas [skillID, 9] == 2L) {
+						if (multiHitNum > 0L) {
+							skillText = "Inflicts magical damage multiple times and fires with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 						} else {
-							skillText = "Inflicts magic damage once and fires with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+							skillText = "Inflicts magic damage once and fires with probability.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 						}
-					} else if (value > 0L) {
-						skillText = "Inflicts magical damage multiple times.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+					} else if (multiHitNum > 0L) {
+						skillText = "Inflicts magical damage multiple times.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 					} else {
-						skillText = "Inflicts magic damage once.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (num3) + "</color>";
+						skillText = "Inflicts magic damage once.\nMagic ATK:<color=#ffee88>" + GlobalParam.GEtNum (koukaNum) + "</color>";
 					}
 					break;
 					}

@@ -284,8 +284,8 @@ public class MaterialWindow : MonoBehaviour {
 
     void KyoukaEff()
     {
-        GameObject objs = (GameObject)Instantiate(kyoukaEffObj, KyoukaEffObjPos.transform.position, KyoukaEffObjPos.transform.rotation);
-        Destroy(objs, 1);
+        GameObject eff = Instantiate(kyoukaEffObj, KyoukaEffObjPos.transform.position, KyoukaEffObjPos.transform.rotation);
+        Destroy(eff, 1);
     }
 
     void EndKyoukaEff()

@@ -60,7 +60,7 @@ public class SoundController : MonoBehaviour {
 		// All setup, including lisner and audio, runs only once the GameDataInstance key exists.
 		if(PlayerPrefs.HasKey("GameDataInstance")){
 			if(GameObject.FindWithTag("BGMObj") == null){
-				GameObject instanceObj = (GameObject)Instantiate(instanceBGMObj);
+				GameObject instanceObj = Instantiate(instanceBGMObj);
 				// Must be set before the new object's Start runs, or it would destroy itself.
 				instanceObj.GetComponent<AudioDontDestroy>().notDestroyFlg = true;
 

@@ -240,7 +240,7 @@ public class WeaponLevelUpWindow : MonoBehaviour
                 case 3:
                     likeWeapon = "槍";
                     break;
-                case 99:
+                case (int)Global.ELEMENT.MUGEN:
                     likeWeapon = "全て";
                     break;
             }
@@ -266,7 +266,7 @@ public class WeaponLevelUpWindow : MonoBehaviour
                 case 3:
                     likeWeapon = "Spear";
                     break;
-                case 99:
+                case (int)Global.ELEMENT.MUGEN:
                     likeWeapon = "All Weapon";
                     break;
             }
@@ -283,19 +283,19 @@ public class WeaponLevelUpWindow : MonoBehaviour
     {
         setting.soundController.SoundPlay(7);
 
-        GameObject obj = Instantiate(levelUpNumObj);
+        GameObject numObj = Instantiate(levelUpNumObj);
 
-        obj.transform.parent = canvas.transform;
+        numObj.transform.parent = canvas.transform;
 
         // localPosition is set after parenting so the position is taken relative to the canvas.
-        obj.transform.localPosition = levelUpObjPos[type];
+        numObj.transform.localPosition = levelUpObjPos[type];
 
         Vector2 velocity = new Vector2(0, 100);
 
         // The number floats up at 100 units per second and is removed after 2 seconds.
-        obj.GetComponent<Rigidbody2D>().velocity = velocity;
+        numObj.GetComponent<Rigidbody2D>().velocity = velocity;
 
-        Destroy(obj, 2f);
+        Destroy(numObj, 2f);
     }
 
     public void CloseWindow()

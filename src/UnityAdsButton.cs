@@ -65,10 +65,10 @@ public class UnityAdsButton : MonoBehaviour {
 		if (PlayerPrefs.HasKey ("AdButtonTime")) {
 			string temp = PlayerPrefs.GetString ("AdButtonTime");
 			System.DateTime storedDate = System.DateTime.Parse (temp);
-			System.TimeSpan currentDate = System.DateTime.Now - storedDate;
+			System.TimeSpan passTime = System.DateTime.Now - storedDate;
 			// Uses separate parts of the TimeSpan rather than the total, so "more than 8 minutes"
 			// means 9 or more; 8m59s is still blocked.
-			if (currentDate.Minutes > 8 || currentDate.Hours >= 1 || currentDate.Days >= 1) {
+			if (passTime.Minutes > 8 || passTime.Hours >= 1 || passTime.Days >= 1) {
 				gameOverAdFlg = true;
 			}
 		} else {
@@ -94,23 +94,23 @@ public class UnityAdsButton : MonoBehaviour {
 	}
 
 	public bool CheckGameOverAdButton () {
-		bool x = false;
+		bool showFlg = false;
 		if (!PlayerPrefs.HasKey ("GameOverAdButtonTime")) {
-			x = true;
+			showFlg = true;
 		}
 		if (PlayerPrefs.HasKey ("GameOverAdButtonTime")) {
 			string temp = PlayerPrefs.GetString ("GameOverAdButtonTime");
 			System.DateTime storedDate = System.DateTime.Parse (temp);
-			System.TimeSpan currentDate = System.DateTime.Now - storedDate;
+			System.TimeSpan passTime = System.DateTime.Now - storedDate;
 
 			// Same part-wise check as above with a 20-minute threshold; a missing key always
 			// allows the button.
-			if (currentDate.Minutes > 20 || currentDate.Hours >= 1 || currentDate.Days >= 1) {
-				x = true;
+			if (passTime.Minutes > 20 || passTime.Hours >= 1 || passTime.Days >= 1) {
+				showFlg = true;
 			}
 		} else {
-			x = true;
+			showFlg = true;
 		}
-		return x;
+		return showFlg;
 	}
 }

@@ -33,18 +33,18 @@ public class ObjGrupe : MonoBehaviour {
 				// run because torejyarCount is never reset here.
 				if(Random.Range(0,100) < 5 || torejyar.enemyType == 5){
 					Vector3 pos = torejyar.transform.position;
-					GameObject obj = null;
+					GameObject box = null;
 					if(torejyar.enemyType == 4){
-						obj = Instantiate(setting.floorBuilder.torejyarBox[0],pos,setting.floorBuilder.torejyarBox[0].transform.rotation) as GameObject;
+						box = Instantiate(setting.floorBuilder.torejyarBox[0],pos,setting.floorBuilder.torejyarBox[0].transform.rotation);
 					}else if(torejyar.enemyType == 5){
 						// The type 5 box is placed with the rotation of the type 4 box, not its
 						// own.
-						obj = Instantiate(setting.floorBuilder.torejyarBox[1],pos,setting.floorBuilder.torejyarBox[0].transform.rotation) as GameObject;
+						box = Instantiate(setting.floorBuilder.torejyarBox[1],pos,setting.floorBuilder.torejyarBox[0].transform.rotation);
 					}
-					// obj stays null when enemyType is neither 4 nor 5, so only those two types
+					// box stays null when enemyType is neither 4 nor 5, so only those two types
 					// may pass the check above.
-					obj.transform.parent = torejyar.transform.parent;
-					obj.GetComponent<DestroyObj>().setting = setting;
+					box.transform.parent = torejyar.transform.parent;
+					box.GetComponent<DestroyObj>().setting = setting;
 					GlobalParam.torejyarCount++;
 				}
 			}
@@ -116,28 +116,28 @@ public class ObjGrupe : MonoBehaviour {
 				if(setting.enemyDataBuilder.exivisionBossEnemyObj[num].GetComponent<Rigidbody2D>().bodyType == RigidbodyType2D.Kinematic){
 					pos = new Vector3(pos.x,pos.y + 0.55f,pos.z);
 				}
-				enemyObj = Instantiate(setting.enemyDataBuilder.exivisionBossEnemyObj[num],pos,setting.enemyDataBuilder.exivisionBossEnemyObj[num].transform.rotation) as GameObject;
+				enemyObj = Instantiate(setting.enemyDataBuilder.exivisionBossEnemyObj[num],pos,setting.enemyDataBuilder.exivisionBossEnemyObj[num].transform.rotation);
 				enemyObj.GetComponent<EnemyScript>().bossFlg = true;
 				enemyObj.GetComponent<EnemyScript>().battleZoneEnemyFlg = true;
 			}else{
 				if(setting.enemyDataBuilder.bossEnemyObj.GetComponent<Rigidbody2D>().bodyType == RigidbodyType2D.Kinematic){
 					pos = new Vector3(pos.x,pos.y + 0.55f,pos.z);
 				}
-				enemyObj = Instantiate(setting.enemyDataBuilder.bossEnemyObj,pos,setting.enemyDataBuilder.bossEnemyObj.transform.rotation) as GameObject;
+				enemyObj = Instantiate(setting.enemyDataBuilder.bossEnemyObj,pos,setting.enemyDataBuilder.bossEnemyObj.transform.rotation);
 				enemyObj.GetComponent<EnemyScript>().bossFlg = true;
 				if(GlobalParam.battleZoneFlg){
 					enemyObj.GetComponent<EnemyScript>().battleZoneEnemyFlg = true;
 				}
 			}
 		}else{
-			int num2 = setting.enemyDataBuilder.EnemyChoice(enemyPos[num].enemyType);
+			int enemyIndex = setting.enemyDataBuilder.EnemyChoice(enemyPos[num].enemyType);
 			// -1 from EnemyChoice falls back to the first prefab, so callEnemy must never be
 			// empty.
-			if(num2 == -1){
-				num2 = 0;
+			if(enemyIndex == -1){
+				enemyIndex = 0;
 			}
 
-			enemyObj = Instantiate(callEnemy[num2],pos,callEnemy[num2].transform.rotation) as GameObject;
+			enemyObj = Instantiate(callEnemy[enemyIndex],pos,callEnemy[enemyIndex].transform.rotation);
 		}
 		enemyObj.GetComponent<EnemyScript>().setting = setting;
 		enemyObj.GetComponent<EnemyScript>().anotherMoveTypeFlg = enemyPos[num].anotherMoveTypeFlg;

@@ -35,8 +35,7 @@ public class PoolManerger : MonoBehaviour
     // 03.ヒットポイント
     public GameObject InstangeObj3(Vector3 vec, Quaternion rotate)
     {
-        GameObject obj = InstanceEffObj(instanceObj3, poolObj3, vec, rotate);
-        return obj;
+        return InstanceEffObj(instanceObj3, poolObj3, vec, rotate);
     }
     // 削除
     public void ObjDestroy3(GameObject obj)

@@ -106,20 +106,20 @@ public class FloorBuilder : MonoBehaviour {
             cam2.transform.parent = mainCamera;
             if (GameData.StageDatas[areaID, 6] == 1) {
                 GameObject stageObj = Resources.Load("StageObj/StageObj/StageObj_" + areaID) as GameObject;
-                var stageo = Instantiate(stageObj);
-                stageo.transform.parent = mainCamera;
+                var stage = Instantiate(stageObj);
+                stage.transform.parent = mainCamera;
             }
-            int fi = 0;
+            int floorDataRow = 0;
             // Each area has three stage rows. Indexes past the table wrap into rows 60 onward, so
             // the first 60 rows never repeat.
-            fi = (GlobalParam.AreaID * 3 + GlobalParam.AreaStageID) % GameData.FloorDatas.GetLength(0);
+            floorDataRow = (GlobalParam.AreaID * 3 + GlobalParam.AreaStageID) % GameData.FloorDatas.GetLength(0);
             if (GlobalParam.AreaID * 3 + GlobalParam.AreaStageID >= GameData.FloorDatas.GetLength(0)) {
-                fi = fi % 60 + 60;
+                floorDataRow = floorDataRow % 60 + 60;
             }
             for (int i = 0; i < GameData.FloorDatas.GetLength(1); i++) {
                 // Total floors are the sum of per-level counts in this row. The goal is placed at
                 // floorCount == maxStageNum.
-                maxStageNum = maxStageNum + GameData.FloorDatas[fi, i];
+                maxStageNum = maxStageNum + GameData.FloorDatas[floorDataRow, i];
                 GameObject[] floorObjList;
                 switch (i) {
                     default: floorObjList = floor_Level0 = new GameObject[GameData.StageDatas[areaID, i]]; break;
@@ -132,14 +132,14 @@ public class FloorBuilder : MonoBehaviour {
                 for (int j = 0; j < floorObjList.Length; j++) {
                     // Rotates which prefab IDs each level pool uses, based on area, stage, level
                     // and slot, wrapped to floorObjNum.
-                    int k = ((GlobalParam.AreaID + GlobalParam.AreaStageID) / 2 + j + i + i * GlobalParam.AreaID / GlobalParam.floorObjNum) % GlobalParam.floorObjNum;
+                    int floorIDIndex = ((GlobalParam.AreaID + GlobalParam.AreaStageID) / 2 + j + i + i * GlobalParam.AreaID / GlobalParam.floorObjNum) % GlobalParam.floorObjNum;
                     if (PlayerPrefs.GetInt("LastClearArea") < GlobalParam.AreaID) {
-                        floorObjList[j] = Resources.Load("StageObj/Level" + i + "/Stage" + areaID + "/Ground" + areaID + "_" + areaID + "_" + GameData.FloorID[k]) as GameObject;
+                        floorObjList[j] = Resources.Load("StageObj/Level" + i + "/Stage" + areaID + "/Ground" + areaID + "_" + areaID + "_" + GameData.FloorID[floorIDIndex]) as GameObject;
                     }else {
                         floorObjList[j] = Resources.Load("StageObj/Level" + i + "/Stage1" + "/Ground" + areaID + "_" + areaID + "_" + UnityEngine.Random.Range(0, 2)) as GameObject;
                     }
                 }
-                for (int j = 0; j < GameData.FloorDatas[fi, i]; j++) {
+                for (int j = 0; j < GameData.FloorDatas[floorDataRow, i]; j++) {
                     // Random rarity values give each level entry a random position once the list
                     // is sorted.
                     getFloorDataList.Add(new FloorDataList(i, UnityEngine.Random.Range(0, 10000)));
@@ -175,16 +175,16 @@ public class FloorBuilder : MonoBehaviour {
             } else if (GlobalParam.floorCount == 0) {
                 // ExivisonBattleData column 8 is 1-based. Later floors are drawn from prefabs 3
                 // and up.
-                int i = GameData.ExivisonBattleData[GlobalParam.exivisonBattleID,8]-1;
+                int floorObjID = GameData.ExivisonBattleData[GlobalParam.exivisonBattleID,8]-1;
                 Vector3 pos = new Vector3(GlobalParam.floorCount * floorMargin + Xpos, yPos, 0);
-                GameObject floor = Instantiate(floor_Level0[i], pos, floor_Level0[i].transform.rotation);
+                GameObject floor = Instantiate(floor_Level0[floorObjID], pos, floor_Level0[floorObjID].transform.rotation);
                 floor.GetComponent<ObjGrupe>().setting = setting;
 
             } else {
-                int j = 0;
-                j = UnityEngine.Random.Range(3, battleZoneObjNum);
+                int floorObjID = 0;
+                floorObjID = UnityEngine.Random.Range(3, battleZoneObjNum);
                 Vector3 pos = new Vector3(GlobalParam.floorCount * floorMargin + Xpos, yPos, 0);
-                GameObject floor = Instantiate(floor_Level0[j], pos, floor_Level0[j].transform.rotation);
+                GameObject floor = Instantiate(floor_Level0[floorObjID], pos, floor_Level0[floorObjID].transform.rotation);
                 floor.GetComponent<ObjGrupe>().setting = setting;
             }
         }else if (GlobalParam.battleZoneFlg) {
@@ -193,18 +193,18 @@ public class FloorBuilder : MonoBehaviour {
                 GameObject floor = Instantiate(defaltFloor, pos, defaltFloor.transform.rotation);
                 floor.GetComponent<ObjGrupe>().setting = setting;
             }else if (GlobalParam.floorCount == 0) {
-                int i = 0;
+                int floorObjID = 0;
                 Vector3 pos = new Vector3(GlobalParam.floorCount * floorMargin + Xpos, yPos, 0);
-                GameObject floor = Instantiate(floor_Level0[i], pos, floor_Level0[i].transform.rotation);
+                GameObject floor = Instantiate(floor_Level0[floorObjID], pos, floor_Level0[floorObjID].transform.rotation);
                 floor.GetComponent<ObjGrupe>().setting = setting;
 
             } else {
-                int j =0;
+                int floorObjID =0;
                 // Prefab 0 is the fixed first floor in the battle zone, so random floors start at
                 // 1.
-                j = UnityEngine.Random.Range(1, battleZoneObjNum);
+                floorObjID = UnityEngine.Random.Range(1, battleZoneObjNum);
                 Vector3 pos = new Vector3(GlobalParam.floorCount * floorMargin + Xpos, yPos, 0);
-                GameObject floor = Instantiate(floor_Level0[j], pos, floor_Level0[j].transform.rotation);
+                GameObject floor = Instantiate(floor_Level0[floorObjID], pos, floor_Level0[floorObjID].transform.rotation);
                 floor.GetComponent<ObjGrupe>().setting = setting;
             }
 
@@ -246,16 +246,16 @@ public class FloorBuilder : MonoBehaviour {
         GlobalParam.floorCount++;
     }
     int GetBossNum() {
-        int i = 0;
+        int bossNum = 0;
         if (GlobalParam.bossFlg) {
             // Every superBossCount-th area, except area 0, uses boss variant 3. Other boss stages
             // pick 1 or 2, and non-boss stages use 0.
             if ((GlobalParam.AreaID + 1) % GlobalParam.superBossCount == 0 && GlobalParam.AreaID != 0) {
-                i = 3;
+                bossNum = 3;
             } else {
-                i = 1 + UnityEngine.Random.Range(0, 2);
+                bossNum = 1 + UnityEngine.Random.Range(0, 2);
             }
         }
-        return i;
+        return bossNum;
     }
 }

@@ -48,13 +48,13 @@ public class GetDoropItem : MonoBehaviour
                     if (ItemData.ItemDatas[loadData[i, 0], 18] == 0)
                     {
                         // This counts how many full loops have passed since the row started.
-                        int outMissionID1 = (clearMap - ItemData.ItemDropPar[i, 1]) / GlobalParam.itemLoopCount;
-                        dropItemDataList0.Add(new DropItemDataList(loadData[i, 0], outParam, outMissionID1));
+                        int loopCount = (clearMap - ItemData.ItemDropPar[i, 1]) / GlobalParam.itemLoopCount;
+                        dropItemDataList0.Add(new DropItemDataList(loadData[i, 0], outParam, loopCount));
                     }
                     else
                     {
-                        int outMissionID2 = (clearMap - ItemData.ItemDropPar[i, 1]) / GlobalParam.itemLoopCount;
-                        dropItemDataList1.Add(new DropItemDataList(loadData[i, 0], outParam, outMissionID2));
+                        int loopCount = (clearMap - ItemData.ItemDropPar[i, 1]) / GlobalParam.itemLoopCount;
+                        dropItemDataList1.Add(new DropItemDataList(loadData[i, 0], outParam, loopCount));
                     }
                 }
             }

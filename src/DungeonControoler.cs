@@ -55,12 +55,12 @@ public class DungeonControoler : MonoBehaviour, IEnhancedScrollerDelegate
 	/// </summary>
 	int GetMaxDungeonNum()
 	{
-		int clearNum = PlayerPrefs.GetInt("LastClearArea") + 2;
+		int dungeonNum = PlayerPrefs.GetInt("LastClearArea") + 2;
 		// The key is checked on its own because GetInt returns 0 when it is missing, which would
 		// otherwise give 2 floors.
 		if(!PlayerPrefs.HasKey("LastClearArea"))
-			clearNum = 1;
+			dungeonNum = 1;
 
-		return clearNum;
+		return dungeonNum;
 	}
 }

@@ -159,14 +159,14 @@ public class UnitChoicePlate : EnhancedScrollerCellView {
 	/// column is 0.
 	/// </summary>
 	private int GetAbirtyNum(){
-		int num = 0;
+		int abirtyNum = 0;
 		for (int i = 0; i < PlayerData.UnitDatas [unitID, 14]; i++) {
 			int abirtyID = PlayerData.UnitDatas [unitID, 13] + i;
 			if(PlayerPrefs.GetInt ("UnitAbirtyClear" + abirtyID) == 1){
-				num ++;
+				abirtyNum ++;
 			}
 		}
 
-		return num;
+		return abirtyNum;
 	}
 }

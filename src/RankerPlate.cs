@@ -35,12 +35,12 @@ public class RankerPlate : MonoBehaviour {
 
         text[2].text = (rankerNum + 1).ToString();
 
-        UnityEngine.UI.Image[] colors = button.GetComponentsInChildren<UnityEngine.UI.Image>();
+        UnityEngine.UI.Image[] buttonImage = button.GetComponentsInChildren<UnityEngine.UI.Image>();
 
         button.enabled = false;
         button.GetComponentInChildren<UnityEngine.UI.Text>().color = setting.ButtonColor[1];
-        colors[0].color = setting.ButtonColor[4];
-        colors[1].color = setting.ButtonColor[1];
+        buttonImage[0].color = setting.ButtonColor[4];
+        buttonImage[1].color = setting.ButtonColor[1];
 
         destroyMark.SetActive(false);
 
@@ -48,8 +48,8 @@ public class RankerPlate : MonoBehaviour {
         {
             button.enabled = true;
             button.GetComponentInChildren<UnityEngine.UI.Text>().color = setting.ButtonColor[0];
-            colors[0].color = setting.ButtonColor[3];
-            colors[1].color = setting.ButtonColor[0];
+            buttonImage[0].color = setting.ButtonColor[3];
+            buttonImage[1].color = setting.ButtonColor[0];
         }else if(PlayerPrefs.GetInt("NowRank") <= rankerNum){
             button.gameObject.SetActive(false);
             icon.color = color[1];

@@ -71,14 +71,14 @@ public class SkillWindow : MonoBehaviour, IEnhancedScrollerDelegate {
 	{
 		setting.soundController.SoundPlay(0);
 
-		int pat = PlayerPrefs.GetInt("sortNum");
-		pat++;
-		if (pat > 3)
+		int sortNum = PlayerPrefs.GetInt("sortNum");
+		sortNum++;
+		if (sortNum > 3)
 		{
-			pat = 0;
+			sortNum = 0;
 		}
 
-		PlayerPrefs.SetInt("sortNum", pat);
+		PlayerPrefs.SetInt("sortNum", sortNum);
 
 		OpenWindow(tmpParkEquipPos, type);
 	}

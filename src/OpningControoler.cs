@@ -216,10 +216,10 @@ public class OpningControoler : MonoBehaviour {
 
 	}
 
-	void ShowText(int num) {
-		tmpTextNum = num;
+	void ShowText(int fontSize) {
+		tmpTextNum = fontSize;
 		TextLabel.text = string.Empty;
-		TextLabel.fontSize = num;
+		TextLabel.fontSize = fontSize;
 
 
 		string[,] textTable;
